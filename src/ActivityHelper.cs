@@ -8,7 +8,6 @@ using System.Xml;
 using System.Web;
 using ZedGraph;
 using System.Data;
-using Speech;
 #endregion
 
 namespace TalbeRel

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Xml;
 using TalbeRel;
 using System.Data;
-using System.Speech.Recognition;
 using System.Security.Cryptography;
 
 

@@ -7,7 +7,6 @@ using TalbeRel.Properties;
 using System.Diagnostics;
 using System.Web;
 using ZedGraph;
-using Speech;
 #endregion
 
 namespace TalbeRel

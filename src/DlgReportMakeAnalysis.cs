@@ -6,7 +6,6 @@ using TalbeRel.Properties;
 
 using System.Web;
 using ZedGraph;
-using Speech;
 #endregion
 
 namespace TalbeRel

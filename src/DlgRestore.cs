@@ -1,0 +1,16 @@
+namespace TalbeRel
+{
+    /// <summary>
+    /// Restores a backup of the course accounts through KeptFoldersPanel("restore"); restore is
+    /// set when a backup was restored, and the owner then reloads the account.
+    /// </summary>
+    public class DlgRestore : DlgHost
+    {
+        public bool restore;
+
+        public DlgRestore(MainForm caller)
+            : base("Restore Data", null, new KeptFoldersPanel(caller, "restore"), null, null, null)
+        {
+        }
+    }
+}
