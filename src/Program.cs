@@ -4,7 +4,7 @@ using System.Windows.Forms;
 
 namespace TalbeRel
 {
-    static class Program
+    public static class Program
     {
         /// <summary>
         /// Reads the settings, creates the shared dialogs and runs the main window.

@@ -1,0 +1,70 @@
+using System;
+using System.Windows.Forms;
+using System.Xml;
+using TalbeRel;
+using Xunit;
+
+namespace TalbeRel.Tests
+{
+    public class FoundationTests
+    {
+        [Fact]
+        public void MainFormShowsTheActivityDocumentInItsActivityTab()
+        {
+            XmlDocument activity = new XmlDocument();
+            string today = DateTime.Now.ToString("yyyyMMdd");
+            activity.LoadXml("<activity><day date=\"" + DateTime.Now.AddDays(-1).ToString("yyyyMMdd") + "\" learn=\"7\" review=\"3\" />"
+                + "<day date=\"" + today + "\" learn=\"5\" review=\"9\" /></activity>");
+            MainForm form = TestEnv.LoggedInMainForm(10, activity);
+
+            DataGridView grid = form.GetActivityMainGrid();
+            Assert.True(grid.Rows.Count > 2);   // the plan was extended past today
+            Assert.Equal(DateTime.Now.Date.AddDays(-1), ((DateTime)grid.Rows[0].Cells["Date"].Value).Date);
+            Assert.Equal(7, grid.Rows[0].Cells["Learn"].Value);
+            Assert.Equal(today, ((XmlElement)form.GetMainSeletedDay()).GetAttribute("date"));
+            Assert.Equal(TestEnv.WordCount, form.GetMainDic().Rows.Count);
+            Assert.Equal(10, Utilities.contentLearnedWord);
+        }
+
+        [Fact]
+        public void OptionListsRoundTripThroughComboAndSelectedValue()
+        {
+            TestEnv.NewDataFolder();
+            GlobalVars vars = new GlobalVars();
+            XmlElement user = vars.paraDoc.CreateElement("user");
+            vars.paraDoc.DocumentElement.AppendChild(user);
+            vars.MakeDefaultUser(user);
+            vars.curUsrNode = user;
+            Assert.Equal("100", vars.GetSelectNodeValue("maximum_review_days", "option", "x"));
+            Assert.Equal("7", vars.GetSelectNodeValue("no_such_list", "option", "7"));
+
+            ComboBox combo = new ComboBox();
+            XmlNode list = user.SelectSingleNode("maximum_review_days");
+            vars.SetComboFromXMLNodeList(combo, list.ChildNodes, "option");
+            Assert.Equal("100", combo.Text);
+            combo.Items.Add("365");
+            combo.SelectedItem = "365";
+            vars.SetNodeByCombo(combo, list, "option");
+
+            Assert.Equal("365", vars.GetSelectNodeValue("maximum_review_days", "option", "x"));
+            ComboBox again = new ComboBox();
+            vars.SetComboFromXMLNodeList(again, list.ChildNodes, "option");
+            Assert.Equal(6, again.Items.Count);
+            Assert.Equal("365", again.Text);
+        }
+
+        [Fact]
+        public void BoolAttributesUseTheDefaultOnlyWhenMissing()
+        {
+            TestEnv.NewDataFolder();
+            GlobalVars vars = new GlobalVars();
+            vars.curUsrNode = vars.paraDoc.CreateElement("user");
+            Assert.True(vars.GetCurBoolAttribute("test_hint", "1"));
+            Assert.False(vars.GetCurBoolAttribute("test_hint", ""));
+            vars.curUsrNode.SetAttribute("test_hint", "0");
+            Assert.False(vars.GetCurBoolAttribute("test_hint", "1"));
+            vars.curUsrNode.SetAttribute("test_hint", "1");
+            Assert.True(vars.GetCurBoolAttribute("test_hint", "0"));
+        }
+    }
+}
