@@ -180,5 +180,27 @@ namespace TalbeRel
             }
             base.OnFormClosing(e);
         }
+
+        /// <summary>
+        /// A modal dialog that ends by Hide() leaves the windows it disabled disabled under Mono, so
+        /// they are enabled again: all of them, or only the modal dialog still showing.
+        /// </summary>
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            if (Visible)
+                return;
+            Form modal = null;
+            foreach (Form f in Application.OpenForms)
+            {
+                if (f != this && f.Visible && f.Modal)
+                    modal = f;
+            }
+            foreach (Form f in Application.OpenForms)
+            {
+                if (f != this && (modal == null || f == modal))
+                    f.Enabled = true;
+            }
+        }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 using System.Xml;
 
@@ -46,6 +47,7 @@ namespace TalbeRel
 
         public MainForm()
         {
+            Directory.CreateDirectory(Utilities.defaultDataPath);
             gVars = new GlobalVars();
             mainDic = NewMainDic();
             mainDoc = new XmlDocument();

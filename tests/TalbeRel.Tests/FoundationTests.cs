@@ -27,6 +27,40 @@ namespace TalbeRel.Tests
         }
 
         [Fact]
+        public void ProgramStartLogsInThroughTheLoginDialogAndLeavesTheWindowUsable()
+        {
+            TestEnv.NewDataFolder();
+            TestEnv.WriteAccount(0, null);
+            MainForm form = new MainForm();
+            bool enabledAfterLogin = false;
+            Timer timer = new Timer();
+            timer.Interval = 100;
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f is DlgLogin && f.Visible)
+                    {
+                        ((DlgLogin)f).Login();
+                        return;
+                    }
+                }
+                if (Utilities.inLogin)
+                {
+                    timer.Stop();
+                    enabledAfterLogin = form.Enabled;
+                    Application.ExitThread();
+                }
+            };
+            timer.Start();
+            Application.Run(form);
+
+            Assert.True(enabledAfterLogin);
+            Assert.Equal("tester1", Utilities.userName);
+            Assert.Equal(TestEnv.WordCount, Utilities.contentWord);
+        }
+
+        [Fact]
         public void OptionListsRoundTripThroughComboAndSelectedValue()
         {
             TestEnv.NewDataFolder();
