@@ -231,7 +231,7 @@ public class TestListenPanel : System.Windows.Forms.UserControl {
 		DataRow r = caller.GetMainDicRowByGuid(test.guids[test.aac2[test.ac2]]);
 		if (r == null) return;	
 		string strWord = r["Word"].ToString();
-		caller.vox.Speak(strWord, SpeechVoiceSpeakFlags.SVSFlagsAsync);
+		caller.gVars.vox.Speak(strWord, SpeechVoiceSpeakFlags.SVSFlagsAsync);
 		// 返回输入
 		m_listening_word.Focus();
 	}
