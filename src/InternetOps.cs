@@ -47,6 +47,8 @@ namespace TalbeRel
         {
             try
             {
+                // An earlier file of the same name goes first, so a failed download leaves none.
+                File.Delete(localFile);
                 byte[] data;
                 WebRequest request = WebRequest.Create(url);
                 request.Timeout = 30000;
@@ -62,8 +64,10 @@ namespace TalbeRel
                 }
                 if (saveMode == 1)
                 {
+                    // Loaded from the bytes, so a byte order mark or a declared encoding is honoured.
                     XmlDocument doc = new XmlDocument();
-                    doc.LoadXml(Encoding.UTF8.GetString(data));
+                    doc.XmlResolver = null;
+                    doc.Load(new MemoryStream(data));
                     data = Convert.FromBase64String(doc.DocumentElement.GetAttribute("value"));
                 }
                 File.WriteAllBytes(localFile, data);
