@@ -1,5 +1,6 @@
 using System;
 using System.Configuration;
+using System.IO;
 using System.Windows.Forms;
 
 namespace TalbeRel
@@ -27,6 +28,19 @@ namespace TalbeRel
             Utilities.defaultUrl = ConfigurationManager.AppSettings["defaultUrl"] ?? Utilities.defaultUrl;
             Utilities.defaultReportSMTP = ConfigurationManager.AppSettings["smtpHost"] ?? Utilities.defaultReportSMTP;
             InternetOps.smtpPort = Utilities.getSafeInt(ConfigurationManager.AppSettings["smtpPort"] ?? "25");
+            Utilities.defaultBackEndMGN = BackEndFolder("backEndMGN", Utilities.defaultBackEndMGN);
+            Utilities.defaultBackEndWEB = BackEndFolder("backEndWEB", Utilities.defaultBackEndWEB);
+            Utilities.defaultBackEndWEBOld = BackEndFolder("backEndWEBOld", Utilities.defaultBackEndWEBOld);
+            Utilities.defaultBackEndDAT = BackEndFolder("backEndDAT", Utilities.defaultBackEndDAT);
+        }
+
+        /// <summary>
+        /// A back-end folder of the settings, relative to the program's folder unless absolute.
+        /// </summary>
+        private static string BackEndFolder(string key, string defaultFolder)
+        {
+            string folder = ConfigurationManager.AppSettings[key];
+            return folder == null ? defaultFolder : Path.GetFullPath(Path.Combine(Utilities.GetCurrentEXEPath(), folder));
         }
 
         public static void CreateSharedDialogs()
