@@ -252,8 +252,9 @@ namespace TalbeRel {
             outcontent = outcontent + "quit\r\n";
             // Written as ASCII, so any non-ASCII character in the commands becomes '?'.
             WriteTextFile(outfile, outcontent, false);
-            // -s: makes ftp.exe read its commands from the file instead of the console.
-            String Arg = "-s:" + outfile;
+            // -s: makes ftp.exe read its commands from the file instead of the console. The path is
+            // quoted, so blanks or (under Mono) backslashes in it reach ftp.exe unchanged.
+            String Arg = "-s:\"" + outfile + "\"";
             System.Diagnostics.ProcessStartInfo pInfo = new System.Diagnostics.ProcessStartInfo();
             pInfo.FileName = "ftp.exe";
             pInfo.Arguments = Arg;
@@ -319,10 +320,9 @@ namespace TalbeRel {
             XmlNode prog_month = doc.DocumentElement.SelectSingleNode("//Program_Release_Month");
             XmlNode prog_year = doc.DocumentElement.SelectSingleNode("//Program_Release_Year");
             String currentVersion = Utilities.version.Substring(0,Utilities.version.LastIndexOf("."));
-            // Utilities.version must have its last space before its last dot. For example,
-            // "Builder 3.2.1" gives currentVersion "Builder 3.2"; the last space is at index 7, so
-            // the text after it trims to "3.2".
-            prog_version.InnerText = currentVersion.Substring(Utilities.version.LastIndexOf(" ")).Trim(); 
+            // The text after the last space, if any: "Builder 3.2.1" gives currentVersion
+            // "Builder 3.2" and so "3.2"; "3.5.2.01" gives "3.5.2".
+            prog_version.InnerText = currentVersion.Substring(currentVersion.LastIndexOf(" ") + 1).Trim(); 
             prog_day.InnerText = System.DateTime.Now.ToString("dd");
             prog_month.InnerText = System.DateTime.Now.ToString("MM");
             prog_year.InnerText = System.DateTime.Now.ToString("yyyy");
