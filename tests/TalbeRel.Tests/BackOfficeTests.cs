@@ -1,0 +1,124 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using System.Xml;
+using TalbeRel;
+using Xunit;
+
+namespace TalbeRel.Tests
+{
+    /// <summary>
+    /// The back-office windows over copies of the shipped back-end folders (run with MONO_IOMAP=all:
+    /// the forms join folder and file names with backslashes).
+    /// </summary>
+    public class BackOfficeTests
+    {
+        private static MainForm BackOffice()
+        {
+            MainForm form = TestEnv.LoggedInMainForm();
+            string root = Utilities.defaultPath + "/backend";
+            Utilities.defaultBackEndMGN = root + "/mgn";
+            Utilities.defaultBackEndDAT = root + "/dat";
+            Utilities.defaultBackEndWEB = root + "/web";
+            CommonTools.DirectoryCopy(Reach.RepoPath("backoffice/mgn"), Utilities.defaultBackEndMGN, true);
+            CommonTools.DirectoryCopy(Reach.RepoPath("backoffice/dat"), Utilities.defaultBackEndDAT, true);
+            CommonTools.DirectoryCopy(Reach.RepoPath("stubs/webserver/www"), Utilities.defaultBackEndWEB, true);
+            return form;
+        }
+
+        /// <summary>
+        /// The XML inside a published bizdata file, read the way the client reads it.
+        /// </summary>
+        private static XmlDocument Published(string file)
+        {
+            XmlDocument wrapped = new XmlDocument();
+            wrapped.Load(file);
+            File.WriteAllBytes(Utilities.defaultPath + "/published.ann", Convert.FromBase64String(wrapped.DocumentElement.GetAttribute("value")));
+            return Utilities.ReadFromXML(new XmlDocument(), Utilities.defaultPath, "published", "<items />");
+        }
+
+        [Fact]
+        public void DictionarySupportSavesAnEditedWordAndPublishesTheCourseAndItsLanguageFile()
+        {
+            MainForm form = BackOffice();
+            FormDictionary dic = new FormDictionary(form);
+            dic.Show();
+            Reach.Find<TextBox>(dic, "t_explanation").Text = "become less intense";   // the first word, abate
+            // l_save confirms with a MessageBox; a timer answers it inside its modal loop.
+            Timer answer = new Timer();
+            answer.Interval = 100;
+            answer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f.Modal)
+                    {
+                        f.Close();
+                        break;
+                    }
+                }
+            };
+            answer.Start();
+            Reach.Click(dic, "l_save_LinkClicked");
+            answer.Stop();
+            Assert.Contains("Explanation=\"become less intense\"", File.ReadAllText(Utilities.defaultBackEndMGN + "/dic/genDic.xml"));
+
+            Reach.Find<ComboBox>(dic, "comboBox_course").SelectedIndex = 1;
+            Reach.Click(dic, "l_refresh_LinkClicked");
+            Assert.Equal(8, Reach.Find<DataGridView>(dic, "dataGridView").Rows.Count);   // the SAT words
+            Reach.Find<TextBox>(dic, "textBox_version").Text = "2024.31";
+            Reach.Click(dic, "l_makeShortDic_LinkClicked");
+            XmlDocument course = Published(Utilities.defaultBackEndWEB + "/bizdata/exbs64.xml");
+            Assert.Equal("2024.31", course.DocumentElement.GetAttribute("content_version"));
+            Assert.Equal("6|2", course.DocumentElement.GetAttribute("content_numbers"));
+            Assert.Equal("become less intense", ((XmlElement)course.DocumentElement.FirstChild).GetAttribute("Explanation"));
+            Assert.Contains("parameter15=\"2024.31\"", File.ReadAllText(Utilities.defaultBackEndWEB + "/puredata/channels.xml"));
+
+            XmlDocument led = new XmlDocument();
+            led.LoadXml("<words><word guid=\"{b24ba711-9089-4e72-bec4-ad6b6f7d416d}\" Explanation2=\"menguar\" />"
+                + "<word guid=\"{93ffa798-cbd4-4ecb-ae55-495ca761a971}\" Explanation2=\"iconoclasta\" /></words>");
+            Utilities.SaveXML(led, Utilities.defaultBackEndMGN + "/dic/languages", "led_es");
+            Reach.Click(dic, "l_publishLanguageFiles_LinkClicked");
+            XmlDocument es = Published(Utilities.defaultBackEndWEB + "/bizdata/exbs/es.xml");
+            Assert.Equal(1, es.DocumentElement.ChildNodes.Count);   // only the course's words
+            Assert.Equal("menguar", ((XmlElement)es.DocumentElement.FirstChild).GetAttribute("Explanation2"));
+            Assert.Equal("Spanish", es.DocumentElement.GetAttribute("local_language"));
+            dic.Close();
+        }
+
+        [Fact]
+        public void WebsiteMaintenanceBuildsPagesUploadsThroughFtpAndUpdatesPads()
+        {
+            FormWebsite web = new FormWebsite(BackOffice());
+            Reach.Click(web, "LinkLabel_rebuildPagesLinkClicked");
+            string page = File.ReadAllText(Utilities.defaultBackEndWEB + "/englishword1200/satword1200c.htm");
+            Assert.Contains("<h1>SAT 1200 Words in 30 Days</h1>", page);
+            Assert.Contains("<a href=\"../rightcolumn/news.htm\">", page);
+
+            string kept = Utilities.defaultPath + "/ftp";
+            Environment.SetEnvironmentVariable("FTP_KEEP", kept);
+            Environment.SetEnvironmentVariable("PATH", Reach.RepoPath("stubs/ftp") + ":" + Environment.GetEnvironmentVariable("PATH"));
+            Reach.Click(web, "LinkLabel_uploadDicLinkClicked");
+            Reach.WaitFor(() => Directory.Exists(kept) && Directory.GetFiles(kept).Length > 0, 5000);
+            string script = File.ReadAllText(Directory.GetFiles(kept)[0]);
+            Assert.StartsWith("open ftp.vocabhost.example\r\n", script);
+            Assert.Contains("lcd " + Utilities.defaultBackEndWEB + "\\bizdata\nmput *.xml\nquit\r\n", script);
+
+            // Update Pads, with a program version that holds no blank.
+            Directory.CreateDirectory(Utilities.defaultBackEndWEB + "/englishvocabularybuilder");
+            foreach (string course in new[] { "sat", "ielts", "toefl", "gre" })
+            {
+                string installer = Utilities.defaultBackEndMGN + "/pub/exb" + course[0] + "/out";
+                Directory.CreateDirectory(installer);
+                File.WriteAllBytes(installer + "/setup.exe", new byte[2048]);
+                File.WriteAllText(Utilities.defaultBackEndWEB + "/englishvocabularybuilder/englishvocabularybuilder_" + course + "_pad.xml",
+                    "<XML_DIZ_INFO><Program_Version /><File_Size_Bytes /><File_Size_K /><File_Size_MB /><Program_Release_Day />"
+                    + "<Program_Release_Month /><Program_Release_Year /></XML_DIZ_INFO>");
+            }
+            Reach.Click(web, "LinkLabel_updatepadLinkClicked");
+            string pad = File.ReadAllText(Utilities.defaultBackEndWEB + "/englishvocabularybuilder/englishvocabularybuilder_gre_pad.xml");
+            Assert.Contains("<Program_Version>3.5.2</Program_Version>", pad);
+            Assert.Contains("<File_Size_K>2</File_Size_K>", pad);
+        }
+    }
+}
