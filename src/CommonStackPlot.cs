@@ -19,10 +19,9 @@ namespace TalbeRel
 
         public string GetReportFimeName()
         {
-            // Keeps only the base name between the last backslash and ".ann", so
-            // "C:\\Reports\\week1.ann" gives "week1"; a path that does not match the pattern comes
-            // back unchanged.
-            return Regex.Replace(fileName, @"^([\w\s:\\]+)\\([\w]+)\.ann$", @"$2");
+            // Keeps only the base name without ".ann", so "C:\\Reports\\week1.ann" gives "week1"
+            // (also for the paths with '/', '.' or '-' that Mono lists).
+            return System.IO.Path.GetFileNameWithoutExtension(fileName);
         }
 
         public override string ToString()

@@ -114,7 +114,7 @@ namespace TalbeRel
                 { "auto_new_next_day", "0" }, { "plan_include_today", "0" }, { "learn_auto_Reading_word", "1" },
                 { "learn_follow_word", "1" }, { "review_answer_kept", "1" }, { "review_auto_Reading_1", "1" },
                 { "test_auto_Reading_word", "1" }, { "test_hint", "0" }, { "review_skip_value", "2" },
-                { "report_period", "7" }, { "report_style", "0" }, { "report_include_today", "0" }, { "report_auto", "0" },
+                { "report_period", "Week" }, { "report_style", "Abstract" }, { "report_include_today", "0" }, { "report_auto", "0" },
                 { "course_can_added", "" }, { "course_files_le", "" }, { "last_open_date", "" } };
             for (int i = 0; i < defaults.GetLength(0); i++)
             {

@@ -556,9 +556,9 @@ namespace TalbeRel
             if (history)
             {
                 // Worked example with today included and days = 7: begin is now - 6 and end is
-                // now, giving seven days inclusive. Both bounds are yyyyMMdd strings, so they
-                // compare in date order as plain strings.
-                this.beginDay = (Utilities.workDate.NowF(caller)).AddDays(-(days-1+((today)?0:-1))).ToString("yyyyMMdd");
+                // now, giving seven days inclusive; without today it is now - 7 to now - 1. Both
+                // bounds are yyyyMMdd strings, so they compare in date order as plain strings.
+                this.beginDay = (Utilities.workDate.NowF(caller)).AddDays(-(days-1+((today)?0:1))).ToString("yyyyMMdd");
                 this.endDay = (Utilities.workDate.NowF(caller)).AddDays((today) ? 0 : -1).ToString("yyyyMMdd");
             }
             else

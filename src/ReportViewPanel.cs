@@ -175,7 +175,7 @@ namespace TalbeRel
 
         public string GetReportPathName()
         {
-            String RPPath = caller.gVars.GetSelectNodeValue("report_folder", "option", "C:\\\\pacificlavareport");
+            String RPPath = caller.gVars.GetSelectNodeValue("report_folder", "option", @"C:\\talberelreport");
             // Creating the folder keeps Directory.GetFiles from throwing when the folder does not
             // exist yet.
             if (!Directory.Exists(RPPath))
