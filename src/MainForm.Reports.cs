@@ -58,6 +58,8 @@ namespace TalbeRel
                 if (!Utilities.inLogin) return;
                 ReportViewPanel panel = new ReportViewPanel();
                 panel.SetCaller(this);
+                // Its Resize handler lays out the lists and the browser; a size change runs it.
+                panel.Height += 30;
                 using (DlgHost dlg = new DlgHost("View Reports", Resources.subscription, panel, null, null, null))
                     dlg.ShowDialog(this);
             });

@@ -66,15 +66,15 @@ namespace TalbeRel
             m_byRange_value1.CustomFormat = m_byRange_value2.CustomFormat = "yyyy-MM-dd";
             AddControl(new Label(), "Report Type", 9, 10, 0);
             AddControl(m_style, null, 77, 6, 176);
-            AddControl(new Label(), "Date Range", 270, 10, 0);
-            AddControl(m_byRange_value1, null, 336, 6, 95);
-            AddControl(new Label(), "_", 434, 6, 0);
-            AddControl(m_byRange_value2, null, 450, 6, 95);
+            AddControl(new Label(), "Date Range", 264, 10, 0);
+            AddControl(m_byRange_value1, null, 330, 6, 95);
+            AddControl(new Label(), "_", 428, 4, 0);
+            AddControl(m_byRange_value2, null, 442, 6, 95);
             AddControl(new Label(), "Receiver", 24, 37, 0);
             AddControl(comboBox_receivers, null, 77, 32, 176);
-            AddControl(linkLabel_make, "Make Report", 270, 35, 0);
-            AddControl(linkLabel_send, "Save and Send Report", 348, 35, 0);
-            AddControl(linkLabel_save, "Save Report", 473, 35, 0);
+            AddControl(linkLabel_make, "Make Report", 264, 35, 0);
+            AddControl(linkLabel_send, "Save and Send Report", 340, 35, 0);
+            AddControl(linkLabel_save, "Save Report", 470, 35, 0);
             linkLabel_make.LinkClicked += new LinkLabelLinkClickedEventHandler(linkLabel_make_LinkClicked);
             linkLabel_send.LinkClicked += new LinkLabelLinkClickedEventHandler(linkLabel_send_LinkClicked);
             linkLabel_save.LinkClicked += new LinkLabelLinkClickedEventHandler(linkLabel_save_LinkClicked);
@@ -84,6 +84,8 @@ namespace TalbeRel
 
             panel.Dock = DockStyle.Fill;
             panel.Size = new Size(560, 364);
+            AutoScaleDimensions = new SizeF(6F, 13F);
+            AutoScaleMode = AutoScaleMode.Font;
             Controls.Add(panel);
             Name = "ReportMakePanel";
             Size = new Size(560, 364);
