@@ -159,17 +159,6 @@ namespace TalbeRel
         }
 
         /// <summary>
-        /// Mono leaves the owner disabled when a modal dialog is only hidden; a DialogResult ends
-        /// the modal loop in the way that enables the owner again.
-        /// </summary>
-        protected override void OnVisibleChanged(EventArgs e)
-        {
-            if (!Visible && Modal)
-                DialogResult = DialogResult.Cancel;
-            base.OnVisibleChanged(e);
-        }
-
-        /// <summary>
         /// The X button acts as Cancel and never closes the form itself. The Visible check skips the
         /// second FormClosing that the modal loop raises after the handler hid the form.
         /// </summary>
