@@ -1,0 +1,103 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Xml;
+
+namespace TalbeRel
+{
+    /// <summary>
+    /// A small button that switches the explanation language of its connected panels, or of the
+    /// grid of the control it sits in, through the show codes of
+    /// LocalizedExplanationHelper.GetExplanationsByGuid; the choice is kept as the user's
+    /// explanation_show_detail.
+    /// </summary>
+    public class ButtonLocalizedExplanationSelector : Button
+    {
+        private MainForm caller;
+        /// <summary>
+        /// Null when the selector drives a grid instead (RefreshLocalizedExplanation of an owner).
+        /// </summary>
+        private List<LocalizedExplanationPanel> panels = new List<LocalizedExplanationPanel>();
+        private string showCode = "-1";
+
+        public ButtonLocalizedExplanationSelector()
+        {
+            FlatStyle = FlatStyle.Flat;
+            Font = new Font(FontFamily.GenericSansSerif, 5.5f);
+            Padding = new Padding(0);
+        }
+
+        /// <summary>
+        /// "-1" until InitializeSelectorImage has read the user's setting.
+        /// </summary>
+        public string ShowCode
+        {
+            get { return showCode; }
+            set
+            {
+                showCode = value;
+                Text = value.Equals("0") ? "EL" : value.Equals("1") ? "LE" : value.Equals("3") ? "L" : "E";
+                if (panels != null)
+                {
+                    foreach (LocalizedExplanationPanel p in panels)
+                        p.ShowByCode();
+                }
+            }
+        }
+
+        /// <summary>
+        /// panels null: the owner's grid is refreshed instead. enabled false leaves the selector
+        /// showing the user's setting without switching it.
+        /// </summary>
+        public void InitializeLESelector(MainForm _caller, LocalizedExplanationPanel[] _panels, bool enabled)
+        {
+            caller = _caller;
+            panels = _panels == null ? null : new List<LocalizedExplanationPanel>(_panels);
+            Enabled = enabled;
+        }
+
+        public void AddConnectedPanel(LocalizedExplanationPanel p)
+        {
+            panels.Add(p);
+        }
+
+        /// <summary>
+        /// Takes the user's explanation_show_detail; a user with no first language, or English,
+        /// sees English only.
+        /// </summary>
+        public void InitializeSelectorImage()
+        {
+            ShowCode = HasLocal() ? Utilities.GetElementAttribute(caller.gVars.curUsrNode, "explanation_show_detail", "2") : "2";
+        }
+
+        private bool HasLocal()
+        {
+            return caller != null && caller.gVars.curUsrNode != null && new LocalizedExplanationHelper(caller).HasLocalizedExplanation();
+        }
+
+        /// <summary>
+        /// Cycles English, local, English [local], local [English].
+        /// </summary>
+        protected override void OnClick(EventArgs e)
+        {
+            base.OnClick(e);
+            if (!HasLocal())
+                return;
+            ShowCode = showCode.Equals("3") ? "0" : showCode.Equals("0") ? "1" : showCode.Equals("1") ? "2" : "3";
+            caller.gVars.curUsrNode.SetAttribute("explanation_show_detail", showCode);
+            if (panels == null)
+            {
+                for (Control c = Parent; c != null; c = c.Parent)
+                {
+                    System.Reflection.MethodInfo m = c.GetType().GetMethod("RefreshLocalizedExplanation");
+                    if (m != null)
+                    {
+                        m.Invoke(c, null);
+                        break;
+                    }
+                }
+            }
+        }
+    }
+}
