@@ -16,7 +16,8 @@ namespace TalbeRel
     {
         private MainForm caller;
         /// <summary>
-        /// Null when the selector drives a grid instead (RefreshLocalizedExplanation of an owner).
+        /// Empty when the selector drives a grid instead (RefreshLocalizedExplanation of an owner);
+        /// detail panels shown under that grid join it later.
         /// </summary>
         private List<LocalizedExplanationPanel> panels = new List<LocalizedExplanationPanel>();
         private string showCode = "-1";
@@ -53,7 +54,7 @@ namespace TalbeRel
         public void InitializeLESelector(MainForm _caller, LocalizedExplanationPanel[] _panels, bool enabled)
         {
             caller = _caller;
-            panels = _panels == null ? null : new List<LocalizedExplanationPanel>(_panels);
+            panels = new List<LocalizedExplanationPanel>(_panels ?? new LocalizedExplanationPanel[0]);
             Enabled = enabled;
         }
 
@@ -86,16 +87,13 @@ namespace TalbeRel
                 return;
             ShowCode = showCode.Equals("3") ? "0" : showCode.Equals("0") ? "1" : showCode.Equals("1") ? "2" : "3";
             caller.gVars.curUsrNode.SetAttribute("explanation_show_detail", showCode);
-            if (panels == null)
+            for (Control c = Parent; c != null; c = c.Parent)
             {
-                for (Control c = Parent; c != null; c = c.Parent)
+                System.Reflection.MethodInfo m = c.GetType().GetMethod("RefreshLocalizedExplanation");
+                if (m != null)
                 {
-                    System.Reflection.MethodInfo m = c.GetType().GetMethod("RefreshLocalizedExplanation");
-                    if (m != null)
-                    {
-                        m.Invoke(c, null);
-                        break;
-                    }
+                    m.Invoke(c, null);
+                    break;
                 }
             }
         }
