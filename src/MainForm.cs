@@ -336,6 +336,7 @@ namespace TalbeRel
                         words.Add(row["guid"].ToString(), row["Word"].ToString());
                     }
                 }
+                today.SetAttribute("learn", today.SelectNodes("word[@type=\"L\"]").Count.ToString());
                 activityPanel.RefreshMainGridByRow(today, null);
             }
             return words.Count < wanted ? null : words;
@@ -376,11 +377,17 @@ namespace TalbeRel
 
         #region Tests and reviews
         /// <summary>
-        /// While a test or review runs (Utilities.inTR), the menus and the other tabs are locked.
+        /// While a test or review runs (Utilities.inTR), the menus and the other tabs are locked;
+        /// when it ends, the selected day's row shows its results and the data is saved.
         /// </summary>
         public void AdjustActionStatus()
         {
             menuStrip.Enabled = !Utilities.inTR;
+            if (!Utilities.inTR && GetMainSeletedDay() != null)
+            {
+                activityPanel.RefreshMainGridByRow(GetMainSeletedDay(), null);
+                SaveUserData();
+            }
         }
 
         private void tabControl_Selecting(object sender, TabControlCancelEventArgs e)
