@@ -1,5 +1,3 @@
-using System;
-
 namespace TalbeRel
 {
     public partial class MainForm
@@ -7,19 +5,14 @@ namespace TalbeRel
         private TestPanel testPanel;
 
         /// <summary>
-        /// The Test tab. It stays blank until an account is loaded; the data is saved after each
-        /// submitted test.
+        /// The Test tab. It stays blank until an account is loaded; AdjustActionStatus saves the
+        /// data when a test ends.
         /// </summary>
         partial void AddTestParts()
         {
             testPanel = new TestPanel();
             AddTab("Test", testPanel);
             testPanel.CleanTestPanel();
-            testPanel.Controls.Find("button_submit", true)[0].Click += delegate
-            {
-                if (testPanel.status.Equals("blank"))
-                    SaveUserData();
-            };
             UserLoaded += delegate
             {
                 testPanel.SetCaller(this);
