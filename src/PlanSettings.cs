@@ -43,7 +43,7 @@ namespace TalbeRel
             m_plan_autoNextDay = AddCheck(groupBox_new, "Move undone new words to the next day");
             m_plan_includeToday = AddCheck(groupBox_new, "Plan includes today");
 
-            m_plan_reviewPattern = AddCombo(groupBox_review, "Review pattern", 150);
+            m_plan_reviewPattern = AddCombo(groupBox_review, "Review pattern", 250);
             m_plan_maximumReview = AddCombo(groupBox_review, "Maximum review interval (days)", 60);
             m_plan_timePerReview = AddNumber(groupBox_review, "Minutes per reviewed word", 0.05m, 10, 2);
             m_plan_skipValue = AddNumber(groupBox_review, "Skip review from mark", 1, 10, 0);

@@ -272,7 +272,7 @@ namespace TalbeRel
             this.dataGridView.RowHeadersWidth = 26;
             this.dataGridView.RowHeadersWidthSizeMode = System.Windows.Forms.DataGridViewRowHeadersWidthSizeMode.DisableResizing;
             this.dataGridView.RowTemplate.DefaultCellStyle.Font = new System.Drawing.Font("Microsoft Sans Serif", 14.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.dataGridView.RowTemplate.Height = 26;
+            this.dataGridView.RowTemplate.Height = 28;
             this.dataGridView.ShowCellToolTips = false;
             this.dataGridView.Size = new System.Drawing.Size(469, 278);
             this.dataGridView.TabIndex = 3;

@@ -372,7 +372,7 @@ namespace TalbeRel
 
         private void ShowExplanation(string text, int rowIndex)
         {
-            // With the row height of 26, this is 31 pixels (31.2 truncated).
+            // With the row height of 28, this is 33 pixels (33.6 truncated).
             int rowMargin = (int)(dataGridView.RowTemplate.Height * 1.2);
 
             //メッセージを設定します。
