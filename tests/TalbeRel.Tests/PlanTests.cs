@@ -35,7 +35,8 @@ namespace TalbeRel.Tests
         }
 
         /// <summary>
-        /// Clicks a Plan menu item; act runs on the dialog of type T once it is shown.
+        /// Runs act on the dialog of type T once it is shown; item, when given, is the Plan menu
+        /// item that opens it.
         /// </summary>
         static void Menu<T>(MainForm form, string item, Action<T> act) where T : Form
         {
@@ -65,6 +66,12 @@ namespace TalbeRel.Tests
         static XmlElement Day(MainForm form, int fromToday)
         {
             return (XmlElement)form.GetMainDoc().SelectSingleNode("/activity/day[@date=\"" + DateTime.Now.AddDays(fromToday).ToString("yyyyMMdd") + "\"]");
+        }
+
+        static object ActivityTabLearn(MainForm form, int fromToday)
+        {
+            return form.GetActivityMainGrid().Rows.Cast<DataGridViewRow>()
+                .First(r => ((DateTime)r.Cells["Date"].Value).Date == DateTime.Now.Date.AddDays(fromToday)).Cells["Learn"].Value;
         }
 
         [Fact]
@@ -109,8 +116,7 @@ namespace TalbeRel.Tests
             days.Rows[1].Cells["check"].Value = true;   // the day after: 6 open
             Click(assign, "Assign Automatically");
             Assert.Equal("6", Day(form, 2).GetAttribute("learn"));
-            Assert.Equal(6, form.GetActivityMainGrid().Rows.Cast<DataGridViewRow>()
-                .First(r => ((DateTime)r.Cells["Date"].Value).Date == DateTime.Now.Date.AddDays(2)).Cells["Learn"].Value);
+            Assert.Equal(6, ActivityTabLearn(form, 2));
 
             MainForm again = new MainForm();
             DlgLogin login = new DlgLogin(again);
@@ -146,8 +152,7 @@ namespace TalbeRel.Tests
             Assert.Equal("5", Day(form, 1).GetAttribute("learn"));
             Assert.Equal(0, Day(form, 1).ChildNodes.Count);
             Assert.True(ContentUtilities.WordStatusTestNew(word, false));
-            Assert.Equal(5, form.GetActivityMainGrid().Rows.Cast<DataGridViewRow>()
-                .First(r => ((DateTime)r.Cells["Date"].Value).Date == DateTime.Now.Date.AddDays(1)).Cells["Learn"].Value);
+            Assert.Equal(5, ActivityTabLearn(form, 1));
         }
 
         [Fact]
