@@ -9,8 +9,14 @@ namespace TalbeRel
         public bool restore;
 
         public DlgRestore(MainForm caller)
-            : base("Restore Data", null, new KeptFoldersPanel(caller, "restore"), null, null, null)
+            : this(new KeptFoldersPanel(caller, "restore"))
         {
+        }
+
+        private DlgRestore(KeptFoldersPanel panel)
+            : base("Restore Data", null, panel, "Restore", delegate { panel.Restore(); }, null)
+        {
+            OKClicked += delegate { if (restore) Hide(); };
         }
     }
 }

@@ -68,7 +68,8 @@ namespace TalbeRel
             this.m_folder.Size = new System.Drawing.Size(301, 21);
             this.m_folder.TabIndex = 22;
             this.m_folder.TabStop = false;
-            this.m_folder.TextChanged += new System.EventHandler(this.m_folder_TextChanged);
+            // A drop-down list changes its text only by selection, and Mono raises no TextChanged for it.
+            this.m_folder.SelectedIndexChanged += new System.EventHandler(this.m_folder_TextChanged);
             // 
             // linkLabel_add
             // 

@@ -209,7 +209,8 @@ namespace TalbeRel
             this.m_speachRate.Name = "m_speachRate";
             this.m_speachRate.Size = new Size(76, 21);
             this.m_speachRate.TabIndex = 22;
-            this.m_speachRate.TextChanged += new EventHandler(this.m_speachRate_TextChanged);
+            // A drop-down list changes its text only by selection, and Mono raises no TextChanged for it.
+            this.m_speachRate.SelectedIndexChanged += new EventHandler(this.m_speachRate_TextChanged);
             // 
             // label6
             // 
@@ -228,7 +229,7 @@ namespace TalbeRel
             this.m_speaker.Name = "m_speaker";
             this.m_speaker.Size = new Size(199, 21);
             this.m_speaker.TabIndex = 21;
-            this.m_speaker.TextChanged += new EventHandler(this.m_speaker_TextChanged);
+            this.m_speaker.SelectedIndexChanged += new EventHandler(this.m_speaker_TextChanged);
             // 
             // label5
             // 
