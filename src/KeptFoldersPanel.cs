@@ -562,15 +562,14 @@ namespace TalbeRel
                 // against the name dated seven days back therefore selects that file and all older
                 // ones for deletion.
                 String lastweek = DateTime.Now.AddDays(-7).ToString("yyyyMMdd");
-                // Backslashes at both ends are removed, so a folder given with a trailing one
-                // still builds a name that lines up with FileInfo.FullName.
-                backupFolder = backupFolder.Trim(new char[] { '\\' });
+                // Names only: under Mono FullName joins the folder with '/', which sorts before
+                // the '\' of a built path, so every dated file would be taken as old.
                 for (int i = 0; i < bdFiles.Length; i++)
                 {
                     if (bdFiles[i].FullName.EndsWith("backup.dat"))
                         continue;
 
-                    if (bdFiles[i].FullName.CompareTo(backupFolder + "\\" + caller.gVars.curUserId + "_"
+                    if (bdFiles[i].Name.CompareTo(caller.gVars.curUserId + "_"
                         + Utilities.courseId + "_backup" + lastweek + ".dat") <= 0)
                     {
                         try

@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using System.IO;
 using System.Reflection;
@@ -80,12 +81,12 @@ namespace TalbeRel.Tests
             Assert.Equal("word00", form.GetMainDic().Rows[0]["Word"]);
             Assert.Equal(new[] { "Backup: All data files for your SAT 3600 Words have been saved." }, DlgMsg.Shown);
 
-            File.Delete(backup);
             ((System.Xml.XmlElement)form.gVars.curUsrNode.SelectSingleNode("backup_folder")).SetAttribute("auto", "1");
             // Closing the main window, as its X button does.
             typeof(Form).GetMethod("OnFormClosing", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(form, new object[] { new FormClosingEventArgs(CloseReason.UserClosing, false) });
-            Assert.True(File.Exists(backup));
+            // The backup made before is kept under yesterday's date beside the new one.
+            Assert.True(File.Exists(backup.Replace("_backup.dat", "_backup" + DateTime.Now.AddDays(-1).ToString("yyyyMMdd") + ".dat")));
         }
 
         [Fact]
