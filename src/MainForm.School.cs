@@ -1,3 +1,5 @@
+using System.Windows.Forms;
+
 namespace TalbeRel
 {
     /// <summary>
@@ -9,6 +11,24 @@ namespace TalbeRel
         {
             AddMenuItem(menuTools, "My Students...", delegate { new DlgStudentStatus(this).ShowDialog(this); });
             AddMenuItem(menuTools, "Quick Send...", delegate { new DlgQuickSend(this).ShowDialog(this); });
+            AddMenuItem(menuWords, "Reminder...", delegate { ShowReminder(); });
+        }
+
+        /// <summary>
+        /// The reminder list; its Study and Exercise links hand their words to the study tab.
+        /// </summary>
+        private void ShowReminder()
+        {
+            if (!Utilities.inLogin)
+                return;
+            DlgReminder dlg = new DlgReminder(this);
+            dlg.ShowDialog(this);
+            if (dlg.exitSource == "exercise" || dlg.exitSource == "study")
+            {
+                // Shown first: the panel sets itself up when it loads.
+                tabControl.SelectedTab = (TabPage)exercisePanel.Parent;
+                exercisePanel.SetReminderWords(dlg.words);
+            }
         }
     }
 }

@@ -1,7 +1,10 @@
 using System;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Xml;
 using TalbeRel;
@@ -16,6 +19,20 @@ namespace TalbeRel.Tests
     internal static class Ui
     {
         public static void Open<T>(MainForm form, string menu, string item, Action<T> act) where T : Form
+        {
+            Run<T>(delegate
+            {
+                foreach (ToolStripMenuItem m in form.MainMenuStrip.Items)
+                    foreach (ToolStripItem i in m.DropDownItems)
+                        if (m.Text == menu && i.Text == item)
+                            i.PerformClick();
+            }, act);
+        }
+
+        /// <summary>
+        /// Runs start, and act on the dialog of type T that start shows modally.
+        /// </summary>
+        public static void Run<T>(Action start, Action<T> act) where T : Form
         {
             Exception failure = null;
             bool seen = false;
@@ -35,14 +52,11 @@ namespace TalbeRel.Tests
                 }
             };
             Application.Idle += idle;
-            foreach (ToolStripMenuItem m in form.MainMenuStrip.Items)
-                foreach (ToolStripItem i in m.DropDownItems)
-                    if (m.Text == menu && i.Text == item)
-                        i.PerformClick();
+            start();
             Application.Idle -= idle;
             if (failure != null)
                 ExceptionDispatchInfo.Capture(failure).Throw();
-            Assert.True(seen, item + " showed no " + typeof(T).Name);
+            Assert.True(seen, "no " + typeof(T).Name + " showed");
         }
 
         public static T Get<T>(object o, string field)
@@ -76,7 +90,7 @@ namespace TalbeRel.Tests
         public void TutorAndStudentAreSavedAndTheStatusPageIsDownloaded()
         {
             MainForm form = TestEnv.LoggedInMainForm();
-            string site = Path.Combine(Path.GetTempPath(), "talberel-site-" + Guid.NewGuid().ToString("N"));
+            string site = Path.Combine(Utilities.defaultPath, "site");
             string name = InternetOps.GetStudyStatusFileName("ann@school.example", "bob@home.example");
             Directory.CreateDirectory(Path.Combine(site, "userdata/exbi/" + name.Substring(0, 1)));
             File.WriteAllText(Path.Combine(site, "userdata/exbi/" + name.Substring(0, 1) + "/" + name + ".htm"), "<p>Bob studied</p>");
@@ -113,6 +127,81 @@ namespace TalbeRel.Tests
                 Assert.Equal("Bob", panel.m_studentList.Items[0].ToString());
                 Assert.Equal("IELTS 3600 Words", Ui.Get<ComboBox>(panel, "comboBox_course").Text);
             });
+        }
+
+        [Fact]
+        public void ChosenReminderWordsGoToTheStudyTab()
+        {
+            MainForm form = TestEnv.LoggedInMainForm();
+            form.GetMainDic().Rows[3]["rc"] = "1:2";
+            form.GetMainDic().Rows[5]["rc"] = "1:1";
+            // Shown, the window asks for a login first; the account is logged in already.
+            Ui.Run<DlgLogin>(form.Show, dlg => { });
+            Ui.Open<DlgReminder>(form, "&Words", "Reminder...", dlg =>
+            {
+                DataGridView grid = ((ReminderPanel)dlg.InfoAreaControl).m_grid;
+                Assert.Equal(2, grid.Rows.Count);
+                grid.Rows[1].Cells[0].Value = true;
+                Ui.Call(dlg.InfoAreaControl, "linkLabel_exercise_LinkClicked");
+            });
+
+            TabControl tabs = Ui.Get<TabControl>(form, "tabControl");
+            Assert.Equal("Study", tabs.SelectedTab.Text);
+            DataGridView study = Ui.Get<DataGridView>(tabs.SelectedTab.Controls[0], "m_select_dataGridView");
+            Assert.Equal(1, study.Rows.Count);
+            Assert.Equal("word05", study.Rows[0].Cells["Word"].Value);
+        }
+
+        [Fact]
+        public void QuickMailReachesTheMailServer()
+        {
+            MainForm form = TestEnv.LoggedInMainForm();
+            TcpListener server = new TcpListener(IPAddress.Loopback, 0);
+            server.Start();
+            Utilities.defaultReportSMTP = "127.0.0.1";
+            InternetOps.smtpPort = ((IPEndPoint)server.LocalEndpoint).Port;
+            Task<string> mail = Task.Run(() => ReceiveOneMail(server));
+
+            Ui.Open<DlgQuickSend>(form, "&Tools", "Quick Send...", dlg =>
+            {
+                QuickSendPanel panel = (QuickSendPanel)dlg.InfoAreaControl;
+                ComboBox purpose = Ui.Get<ComboBox>(panel, "comboBox_purpose");
+                purpose.SelectedIndex = purpose.Items.Count - 1;
+                Ui.Get<TextBox>(panel, "textBox_context").Text = "Please check word07.";
+                Ui.Click(dlg, "Send");
+                Assert.False(dlg.Visible);
+            });
+            server.Stop();
+
+            Assert.Equal(new[] { "Quick Send: Your message has been sent by email successfully." }, DlgMsg.Shown);
+            Assert.True(mail.Wait(5000));
+            Assert.Contains("To: tester1@example.org", mail.Result);
+            Assert.Contains("Subject: tester1: Send email to myself", mail.Result);
+            Assert.Contains("Please check word07.", mail.Result);
+        }
+
+        /// <summary>
+        /// The mail server's side of one SMTP session; returns the message's text.
+        /// </summary>
+        static string ReceiveOneMail(TcpListener server)
+        {
+            using (TcpClient client = server.AcceptTcpClient())
+            using (StreamReader reader = new StreamReader(client.GetStream()))
+            using (StreamWriter writer = new StreamWriter(client.GetStream()) { AutoFlush = true, NewLine = "\r\n" })
+            {
+                string data = null;
+                writer.WriteLine("220 test");
+                for (string line; (line = reader.ReadLine()) != null && !line.StartsWith("QUIT"); )
+                {
+                    if (data != null && line != ".")
+                        data += line + "\n";
+                    else if (line.StartsWith("DATA"))
+                        data = "";
+                    writer.WriteLine(line.StartsWith("DATA") ? "354 go on" : "250 OK");
+                }
+                writer.WriteLine("221 bye");
+                return data;
+            }
         }
 
         [Fact]
