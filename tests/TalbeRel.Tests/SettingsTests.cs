@@ -8,10 +8,6 @@ using Xunit;
 
 namespace TalbeRel.Tests
 {
-    /// <summary>
-    /// The backup test needs MONO_IOMAP=all, as the program runs: backup and restore join the
-    /// account's folder and file names with backslashes.
-    /// </summary>
     public class SettingsTests
     {
         [Fact]
