@@ -68,7 +68,8 @@ namespace TalbeRel
             this.m_folder.Size = new System.Drawing.Size(301, 21);
             this.m_folder.TabIndex = 22;
             this.m_folder.TabStop = false;
-            this.m_folder.TextChanged += new System.EventHandler(this.m_folder_TextChanged);
+            // A drop-down list changes its text only by selection, and Mono raises no TextChanged for it.
+            this.m_folder.SelectedIndexChanged += new System.EventHandler(this.m_folder_TextChanged);
             // 
             // linkLabel_add
             // 
@@ -561,15 +562,14 @@ namespace TalbeRel
                 // against the name dated seven days back therefore selects that file and all older
                 // ones for deletion.
                 String lastweek = DateTime.Now.AddDays(-7).ToString("yyyyMMdd");
-                // Backslashes at both ends are removed, so a folder given with a trailing one
-                // still builds a name that lines up with FileInfo.FullName.
-                backupFolder = backupFolder.Trim(new char[] { '\\' });
+                // Names only: under Mono FullName joins the folder with '/', which sorts before
+                // the '\' of a built path, so every dated file would be taken as old.
                 for (int i = 0; i < bdFiles.Length; i++)
                 {
                     if (bdFiles[i].FullName.EndsWith("backup.dat"))
                         continue;
 
-                    if (bdFiles[i].FullName.CompareTo(backupFolder + "\\" + caller.gVars.curUserId + "_"
+                    if (bdFiles[i].Name.CompareTo(caller.gVars.curUserId + "_"
                         + Utilities.courseId + "_backup" + lastweek + ".dat") <= 0)
                     {
                         try

@@ -1,0 +1,224 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.ExceptionServices;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using System.Xml;
+using TalbeRel;
+using Xunit;
+
+namespace TalbeRel.Tests
+{
+    /// <summary>
+    /// Opens a dialog through MainForm's menu and works it while its modal loop runs: the
+    /// action gets the dialog when it shows; the dialog is hidden afterwards if still shown.
+    /// </summary>
+    internal static class Ui
+    {
+        public static void Open<T>(MainForm form, string menu, string item, Action<T> act) where T : Form
+        {
+            Run<T>(delegate
+            {
+                foreach (ToolStripMenuItem m in form.MainMenuStrip.Items)
+                    foreach (ToolStripItem i in m.DropDownItems)
+                        if (m.Text == menu && i.Text == item)
+                            i.PerformClick();
+            }, act);
+        }
+
+        /// <summary>
+        /// Runs start, and act on the dialog of type T that start shows modally.
+        /// </summary>
+        public static void Run<T>(Action start, Action<T> act) where T : Form
+        {
+            Exception failure = null;
+            bool seen = false;
+            EventHandler idle = null;
+            idle = delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (!(f is T) || !f.Visible || seen)
+                        continue;
+                    seen = true;
+                    try { act((T)f); }
+                    catch (Exception e) { failure = e; }
+                    if (f.Visible)
+                        f.Hide();
+                    return;
+                }
+            };
+            Application.Idle += idle;
+            start();
+            Application.Idle -= idle;
+            if (failure != null)
+                ExceptionDispatchInfo.Capture(failure).Throw();
+            Assert.True(seen, "no " + typeof(T).Name + " showed");
+        }
+
+        public static T Get<T>(object o, string field)
+        {
+            return (T)o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        /// <summary>
+        /// Runs a private event handler of a panel, as its link or button would.
+        /// </summary>
+        public static void Call(object o, string handler)
+        {
+            o.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { null, null });
+        }
+
+        public static void Click(Control parent, string text)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c is Button && c.Text == text && c.Visible)
+                    ((Button)c).PerformClick();
+                else
+                    Click(c, text);
+            }
+        }
+    }
+
+    public class SchoolTests
+    {
+        [Fact]
+        public void TutorAndStudentAreSavedAndTheStatusPageIsDownloaded()
+        {
+            MainForm form = TestEnv.LoggedInMainForm();
+            string site = Path.Combine(Utilities.defaultPath, "site");
+            string name = InternetOps.GetStudyStatusFileName("ann@school.example", "bob@home.example");
+            Directory.CreateDirectory(Path.Combine(site, "userdata/exbi/" + name.Substring(0, 1)));
+            File.WriteAllText(Path.Combine(site, "userdata/exbi/" + name.Substring(0, 1) + "/" + name + ".htm"), "<p>Bob studied</p>");
+            Utilities.defaultUrl = new Uri(site).AbsoluteUri;
+
+            Ui.Open<DlgStudentStatus>(form, "&Tools", "My Students...", dlg =>
+            {
+                StudentStatusPanel panel = (StudentStatusPanel)dlg.InfoAreaControl;
+                // No tutor yet: the panel opens in add mode.
+                Ui.Get<TextBox>(panel, "textBox_tutorName").Text = "Ann";
+                Ui.Get<TextBox>(panel, "textBox_tutorEmail").Text = "ann@school.example";
+                Ui.Call(panel, "linkLabel_tutorSave_LinkClicked");
+                Ui.Call(panel, "linkLabel_studentAdd_LinkClicked");
+                Ui.Get<TextBox>(panel, "textBox_studentName").Text = "Bob";
+                Ui.Get<TextBox>(panel, "textBox_studentEmail").Text = "bob@home.example";
+                Ui.Get<ComboBox>(panel, "comboBox_course").SelectedItem = "IELTS 3600 Words";
+                Ui.Call(panel, "linkLabel_studentSave_LinkClicked");
+                Ui.Call(panel, "m_studentList_DoubleClick");
+                Ui.Click(dlg, "Close");
+            });
+
+            Assert.Empty(DlgMsg.Shown);
+            Assert.Equal("<p>Bob studied</p>", File.ReadAllText(Utilities.defaultWorkPath + "\\downloadFile.htm"));
+            XmlDocument school = Utilities.ReadFromXML(new XmlDocument(), Utilities.defaultWorkPath, "myschool", "<tutors />");
+            XmlElement student = (XmlElement)school.SelectSingleNode("/tutors/tutor[@name='Ann' and @email='ann@school.example']/student");
+            Assert.Equal("Bob", student.GetAttribute("name"));
+            Assert.Equal("exbi", student.GetAttribute("course"));
+
+            // Opened again, the tutor and the student are read back from the file.
+            Ui.Open<DlgStudentStatus>(form, "&Tools", "My Students...", dlg =>
+            {
+                StudentStatusPanel panel = (StudentStatusPanel)dlg.InfoAreaControl;
+                Assert.Equal("Ann", Ui.Get<TextBox>(panel, "textBox_tutorName").Text);
+                Assert.Equal("Bob", panel.m_studentList.Items[0].ToString());
+                Assert.Equal("IELTS 3600 Words", Ui.Get<ComboBox>(panel, "comboBox_course").Text);
+            });
+        }
+
+        [Fact]
+        public void ChosenReminderWordsGoToTheStudyTab()
+        {
+            MainForm form = TestEnv.LoggedInMainForm();
+            form.GetMainDic().Rows[3]["rc"] = "1:2";
+            form.GetMainDic().Rows[5]["rc"] = "1:1";
+            // Shown, the window asks for a login first; the account is logged in already.
+            Ui.Run<DlgLogin>(form.Show, dlg => { });
+            Ui.Open<DlgReminder>(form, "&Words", "Reminder...", dlg =>
+            {
+                DataGridView grid = ((ReminderPanel)dlg.InfoAreaControl).m_grid;
+                Assert.Equal(2, grid.Rows.Count);
+                grid.Rows[1].Cells[0].Value = true;
+                Ui.Call(dlg.InfoAreaControl, "linkLabel_exercise_LinkClicked");
+            });
+
+            TabControl tabs = Ui.Get<TabControl>(form, "tabControl");
+            Assert.Equal("Study", tabs.SelectedTab.Text);
+            DataGridView study = Ui.Get<DataGridView>(tabs.SelectedTab.Controls[0], "m_select_dataGridView");
+            Assert.Equal(1, study.Rows.Count);
+            Assert.Equal("word05", study.Rows[0].Cells["Word"].Value);
+        }
+
+        [Fact]
+        public void QuickMailReachesTheMailServer()
+        {
+            MainForm form = TestEnv.LoggedInMainForm();
+            TcpListener server = new TcpListener(IPAddress.Loopback, 0);
+            server.Start();
+            Utilities.defaultReportSMTP = "127.0.0.1";
+            InternetOps.smtpPort = ((IPEndPoint)server.LocalEndpoint).Port;
+            Task<string> mail = Task.Run(() => ReceiveOneMail(server));
+
+            Ui.Open<DlgQuickSend>(form, "&Tools", "Quick Send...", dlg =>
+            {
+                QuickSendPanel panel = (QuickSendPanel)dlg.InfoAreaControl;
+                ComboBox purpose = Ui.Get<ComboBox>(panel, "comboBox_purpose");
+                purpose.SelectedIndex = purpose.Items.Count - 1;
+                Ui.Get<TextBox>(panel, "textBox_context").Text = "Please check word07.";
+                Ui.Click(dlg, "Send");
+                Assert.False(dlg.Visible);
+            });
+            server.Stop();
+
+            Assert.Equal(new[] { "Quick Send: Your message has been sent by email successfully." }, DlgMsg.Shown);
+            Assert.True(mail.Wait(5000));
+            Assert.Contains("To: tester1@example.org", mail.Result);
+            Assert.Contains("Subject: tester1: Send email to myself", mail.Result);
+            Assert.Contains("Please check word07.", mail.Result);
+        }
+
+        /// <summary>
+        /// The mail server's side of one SMTP session; returns the message's text.
+        /// </summary>
+        static string ReceiveOneMail(TcpListener server)
+        {
+            using (TcpClient client = server.AcceptTcpClient())
+            using (StreamReader reader = new StreamReader(client.GetStream()))
+            using (StreamWriter writer = new StreamWriter(client.GetStream()) { AutoFlush = true, NewLine = "\r\n" })
+            {
+                string data = null;
+                writer.WriteLine("220 test");
+                for (string line; (line = reader.ReadLine()) != null && !line.StartsWith("QUIT"); )
+                {
+                    if (data != null && line != ".")
+                        data += line + "\n";
+                    else if (line.StartsWith("DATA"))
+                        data = "";
+                    writer.WriteLine(line.StartsWith("DATA") ? "354 go on" : "250 OK");
+                }
+                writer.WriteLine("221 bye");
+                return data;
+            }
+        }
+
+        [Fact]
+        public void QuickSendRefusesAnInvalidSenderAndStaysOpen()
+        {
+            MainForm form = TestEnv.LoggedInMainForm();
+            Ui.Open<DlgQuickSend>(form, "&Tools", "Quick Send...", dlg =>
+            {
+                QuickSendPanel panel = (QuickSendPanel)dlg.InfoAreaControl;
+                Ui.Get<ComboBox>(panel, "comboBox_purpose").SelectedIndex = 7;
+                Ui.Get<TextBox>(panel, "textBox_context").Text = "Hello";
+                Ui.Get<TextBox>(panel, "textBox_sender").Text = "not an address";
+                Ui.Click(dlg, "Send");
+                Assert.True(dlg.Visible);
+                Assert.Equal(System.Drawing.Color.Orange, Ui.Get<TextBox>(panel, "textBox_sender").BackColor);
+            });
+            Assert.Empty(DlgMsg.Shown);
+        }
+    }
+}
