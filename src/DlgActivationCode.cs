@@ -18,7 +18,7 @@ namespace TalbeRel
                 !string.IsNullOrEmpty(this.textBox_email.Text.Trim()))
             {
                 string errmsg=Utilities.DownloadByURL(Utilities.defaultDataPath + "\\accesscode.txt", "http://www.tutoring.example/netservice/yearsubs.aspx?at=getyear&em=" + Uri.EscapeDataString(this.textBox_email.Text.Trim()) + "&co=" + Uri.EscapeDataString(this.textBox_accesscode.Text.Trim()));
-                string accesscodeValue=File.ReadAllText(Utilities.defaultDataPath + "\\accesscode.txt");
+                string accesscodeValue=string.IsNullOrEmpty(errmsg) ? File.ReadAllText(Utilities.defaultDataPath + "\\accesscode.txt") : "";
                 if (string.IsNullOrEmpty(errmsg) && accesscodeValue.Equals("y"))
                 {
                     this.textBox_accesscode.Enabled = false;

@@ -1,0 +1,10 @@
+namespace TalbeRel
+{
+    public partial class MainForm
+    {
+        partial void AddAccountParts()
+        {
+            AddMenuItem(menuTools, "&Activate...", delegate { new DlgActivationCode().ShowDialog(this); });
+        }
+    }
+}
