@@ -21,13 +21,15 @@ namespace TalbeRel
 
         public GlobalVars()
         {
+            Utilities.ReadFromXML(paraDoc, Utilities.defaultDataPath, "anneconfig", "<users />");
             LoadUsers();
         }
 
+        /// <summary>
+        /// Lists the user entries of paraDoc again (after one was added), keeping curUsrNode valid.
+        /// </summary>
         public void LoadUsers()
         {
-            paraDoc = new XmlDocument();
-            Utilities.ReadFromXML(paraDoc, Utilities.defaultDataPath, "anneconfig", "<users />");
             userList.Clear();
             foreach (XmlNode n in paraDoc.DocumentElement.SelectNodes("user"))
                 userList.Add((XmlElement)n);
