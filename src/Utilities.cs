@@ -120,7 +120,8 @@ namespace TalbeRel
         public static string GetCurrentEXEPath()
         {
             Assembly s = Assembly.GetEntryAssembly();
-            return Path.GetDirectoryName(s.Location);
+            // A host that loads the exe (the tests) has no entry assembly; its base folder is the exe's.
+            return s == null ? AppDomain.CurrentDomain.BaseDirectory.TrimEnd('/', '\\') : Path.GetDirectoryName(s.Location);
         }
 
         public static void InitDictAndActivityPara(bool force)

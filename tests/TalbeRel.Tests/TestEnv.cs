@@ -33,6 +33,10 @@ namespace TalbeRel.Tests
             Utilities.inTR = false;
             Utilities.registerVerify = false;
             Utilities.workDate = new WorkDate();
+            // The servers of App.config (the stand-ins), never the hosts Utilities names.
+            Utilities.defaultUrl = "http://127.0.0.1:8765";
+            Utilities.defaultReportSMTP = "127.0.0.1";
+            InternetOps.smtpPort = 2525;
             DlgMsg.Silent = true;
             DlgMsg.Shown.Clear();
             DlgAsk.Answer = new[] { "ok", "" };
