@@ -1,5 +1,6 @@
 using System;
 using System.Configuration;
+using System.IO;
 using System.Windows.Forms;
 
 namespace TalbeRel
@@ -15,6 +16,8 @@ namespace TalbeRel
             Application.EnableVisualStyles();
             Application.SetCompatibleTextRenderingDefault(false);
             ApplySettings();
+            // The setup leaves the data folder; a first start without one makes it.
+            Directory.CreateDirectory(Utilities.defaultDataPath);
             CreateSharedDialogs();
             Application.Run(new MainForm());
         }

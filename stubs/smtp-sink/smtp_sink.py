@@ -14,7 +14,17 @@ import sys
 
 folder = sys.argv[1] if len(sys.argv) > 1 else os.environ.get("TALBEREL_MAIL_DIR", "/tmp/talberel-mail")
 port = int(sys.argv[2]) if len(sys.argv) > 2 else 2525
-counter = itertools.count(len(os.listdir(folder)) + 1 if os.path.isdir(folder) else 1)
+counter = itertools.count(1)
+
+
+def new_file():
+    """The next free NNNN.eml of the folder, created exclusively."""
+    os.makedirs(folder, exist_ok=True)
+    while True:
+        try:
+            return open(os.path.join(folder, "%04d.eml" % next(counter)), "xb")
+        except FileExistsError:
+            pass
 
 
 class Session(socketserver.StreamRequestHandler):
@@ -34,8 +44,7 @@ class Session(socketserver.StreamRequestHandler):
                     if data.rstrip(b"\r\n") == b".":
                         break
                     lines.append(data[1:] if data.startswith(b"..") else data)
-                os.makedirs(folder, exist_ok=True)
-                with open(os.path.join(folder, "%04d.eml" % next(counter)), "wb") as f:
+                with new_file() as f:
                     f.write(b"".join(lines))
                 self.reply("250 OK kept")
             elif verb == "QUIT":
