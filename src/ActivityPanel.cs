@@ -42,7 +42,9 @@ namespace TalbeRel
                 grid.BackgroundColor = Color.White;
                 grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             }
-            AddColumn(m_activity_grid, "Date", "Date", typeof(DateTime)).DefaultCellStyle.Format = "yyyy-MM-dd ddd";
+            DataGridViewColumn date = AddColumn(m_activity_grid, "Date", "Date", typeof(DateTime));
+            date.DefaultCellStyle.Format = "yyyy-MM-dd ddd";
+            date.FillWeight = 200;
             AddColumn(m_activity_grid, "Learn", "New Words", typeof(int));
             AddColumn(m_activity_grid, "LearnDone", "Learned", typeof(int));
             AddColumn(m_activity_grid, "Review", "Review", typeof(int));

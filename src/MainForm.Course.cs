@@ -14,9 +14,7 @@ namespace TalbeRel
 
         partial void AddCourseParts()
         {
-            // Above the separator and Exit.
-            menuFile.DropDownItems.Insert(menuFile.DropDownItems.Count - 2,
-                new ToolStripMenuItem("&Update Course Account...", null, delegate { ShowCourseUpdate(); }));
+            AddMenuItem(menuFile, "&Update Course Account...", delegate { ShowCourseUpdate(); });
             AddMenuItem(menuWords, "Words in &Course...", delegate { ShowWordsInCourse(); });
             UserLoaded += delegate { RebuildLocalizedExplanationTab(); };
         }

@@ -63,6 +63,8 @@ namespace TalbeRel
             AddCourseParts();
             AddSettingsParts();
             AddBackOfficeParts();
+            menuFile.DropDownItems.Add(new ToolStripSeparator());
+            AddMenuItem(menuFile, "E&xit", delegate { Close(); });
         }
 
         private void InitializeComponent()
@@ -80,8 +82,6 @@ namespace TalbeRel
             menuStrip.Items.AddRange(new ToolStripItem[] { menuFile, menuPlan, menuWords, menuReports, menuTools });
             AddMenuItem(menuFile, "&Log In...", delegate { ShowLogin(); });
             AddMenuItem(menuFile, "&Create Course Account...", delegate { ShowCreateAccount(); });
-            menuFile.DropDownItems.Add(new ToolStripSeparator());
-            AddMenuItem(menuFile, "E&xit", delegate { Close(); });
 
             tabWelcome = new TabPage("Welcome");
             tabActivity = new TabPage("Activity");
