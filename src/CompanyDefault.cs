@@ -159,6 +159,16 @@ namespace TalbeRel
         }
 
         /// <summary>
+        /// Under Mono a modal dialog that ends by Hide() leaves its owner disabled.
+        /// </summary>
+        protected override void OnVisibleChanged(EventArgs e)
+        {
+            base.OnVisibleChanged(e);
+            if (!Visible && Owner != null)
+                Owner.Enabled = true;
+        }
+
+        /// <summary>
         /// The X button acts as Cancel and never closes the form itself. The Visible check skips the
         /// second FormClosing that the modal loop raises after the handler hid the form.
         /// </summary>

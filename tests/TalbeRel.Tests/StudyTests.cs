@@ -36,7 +36,6 @@ namespace TalbeRel.Tests
             TabControl tabs = form.Controls.OfType<TabControl>().First();
             tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().First(p => p.Text == tab);
             Application.DoEvents();
-            form.Enabled = true;   // Mono leaves the owner disabled when a modal dialog ends inside DoEvents
             return form;
         }
 
