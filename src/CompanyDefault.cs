@@ -158,14 +158,27 @@ namespace TalbeRel
             }
         }
 
-        /// <summary>
-        /// Under Mono a modal dialog that ends by Hide() leaves its owner disabled.
-        /// </summary>
-        protected override void OnVisibleChanged(EventArgs e)
+        public new DialogResult ShowDialog()
         {
-            base.OnVisibleChanged(e);
-            if (!Visible && Owner != null)
-                Owner.Enabled = true;
+            return ShowDialog(null);
+        }
+
+        /// <summary>
+        /// Under Mono a modal dialog that ends by Hide() leaves the other windows disabled, so
+        /// those enabled before are enabled again.
+        /// </summary>
+        public new DialogResult ShowDialog(IWin32Window owner)
+        {
+            System.Collections.Generic.List<Form> enabled = new System.Collections.Generic.List<Form>();
+            foreach (Form f in Application.OpenForms)
+            {
+                if (f.Enabled)
+                    enabled.Add(f);
+            }
+            DialogResult result = base.ShowDialog(owner);
+            foreach (Form f in enabled)
+                f.Enabled = true;
+            return result;
         }
 
         /// <summary>
