@@ -2,15 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Xml;
 
 namespace TalbeRel
 {
     /// <summary>
     /// A small button that switches the explanation language of its connected panels, or of the
     /// grid of the control it sits in, through the show codes of
-    /// LocalizedExplanationHelper.GetExplanationsByGuid; the choice is kept as the user's
-    /// explanation_show_detail.
+    /// LocalizedExplanationHelper.GetExplanationsByGuid.
     /// </summary>
     public class ButtonLocalizedExplanationSelector : Button
     {
@@ -20,6 +18,7 @@ namespace TalbeRel
         /// </summary>
         private List<LocalizedExplanationPanel> panels = new List<LocalizedExplanationPanel>();
         private string showCode = "-1";
+        private bool keepChoice;
 
         public ButtonLocalizedExplanationSelector()
         {
@@ -47,14 +46,14 @@ namespace TalbeRel
         }
 
         /// <summary>
-        /// panels null: the owner's grid is refreshed instead. enabled false leaves the selector
-        /// showing the user's setting without switching it.
+        /// panels null: the owner's grid is refreshed instead. keep: a switch is also kept as the
+        /// user's explanation_show_detail, which InitializeSelectorImage reads.
         /// </summary>
-        public void InitializeLESelector(MainForm _caller, LocalizedExplanationPanel[] _panels, bool enabled)
+        public void InitializeLESelector(MainForm _caller, LocalizedExplanationPanel[] _panels, bool keep)
         {
             caller = _caller;
             panels = _panels == null ? null : new List<LocalizedExplanationPanel>(_panels);
-            Enabled = enabled;
+            keepChoice = keep;
         }
 
         public void AddConnectedPanel(LocalizedExplanationPanel p)
@@ -85,7 +84,8 @@ namespace TalbeRel
             if (!HasLocal())
                 return;
             ShowCode = showCode.Equals("3") ? "0" : showCode.Equals("0") ? "1" : showCode.Equals("1") ? "2" : "3";
-            caller.gVars.curUsrNode.SetAttribute("explanation_show_detail", showCode);
+            if (keepChoice)
+                caller.gVars.curUsrNode.SetAttribute("explanation_show_detail", showCode);
             if (panels == null)
             {
                 for (Control c = Parent; c != null; c = c.Parent)

@@ -51,9 +51,16 @@ namespace TalbeRel
                 exercisePanel.CleanExercisePanel(false);
                 wordDetail.CleanDetailRow();
                 wordGrid.DataSource = new DataView(mainDic, "visible = true", "", DataViewRowState.CurrentRows);
+            };
+            // Columns are generated again whenever the grid rebinds.
+            wordGrid.DataBindingComplete += delegate
+            {
                 foreach (DataGridViewColumn c in wordGrid.Columns)
+                {
+                    if (c.Name == "explanation2")
+                        c.Name = "Explanation2";
                     c.Visible = c.Name == "Word" || c.Name == "Type" || c.Name == "Explanation";
-                wordGrid.Columns["explanation2"].Name = "Explanation2";
+                }
                 new LocalizedExplanationHelper(this).AdjustExplanationColumns(wordGrid);
             };
         }
