@@ -2,25 +2,20 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using System.Xml;
 
 namespace TalbeRel
 {
     /// <summary>
     /// A small button that switches the explanation language of its connected panels, or of the
     /// grid of the control it sits in, through the show codes of
-    /// LocalizedExplanationHelper.GetExplanationsByGuid; the choice is kept as the user's
-    /// explanation_show_detail.
+    /// LocalizedExplanationHelper.GetExplanationsByGuid.
     /// </summary>
     public class ButtonLocalizedExplanationSelector : Button
     {
         private MainForm caller;
-        /// <summary>
-        /// Empty when the selector drives a grid instead (RefreshLocalizedExplanation of an owner);
-        /// detail panels shown under that grid join it later.
-        /// </summary>
         private List<LocalizedExplanationPanel> panels = new List<LocalizedExplanationPanel>();
         private string showCode = "-1";
+        private bool keepChoice;
 
         public ButtonLocalizedExplanationSelector()
         {
@@ -39,23 +34,20 @@ namespace TalbeRel
             {
                 showCode = value;
                 Text = value.Equals("0") ? "EL" : value.Equals("1") ? "LE" : value.Equals("3") ? "L" : "E";
-                if (panels != null)
-                {
-                    foreach (LocalizedExplanationPanel p in panels)
-                        p.ShowByCode();
-                }
+                foreach (LocalizedExplanationPanel p in panels)
+                    p.ShowByCode();
             }
         }
 
         /// <summary>
-        /// panels null: the owner's grid is refreshed instead. enabled false leaves the selector
-        /// showing the user's setting without switching it.
+        /// panels null: none yet (a ReviewPanel's grid follows the switch). keep: a switch is also
+        /// kept as the user's explanation_show_detail, which InitializeSelectorImage reads.
         /// </summary>
-        public void InitializeLESelector(MainForm _caller, LocalizedExplanationPanel[] _panels, bool enabled)
+        public void InitializeLESelector(MainForm _caller, LocalizedExplanationPanel[] _panels, bool keep)
         {
             caller = _caller;
             panels = new List<LocalizedExplanationPanel>(_panels ?? new LocalizedExplanationPanel[0]);
-            Enabled = enabled;
+            keepChoice = keep;
         }
 
         public void AddConnectedPanel(LocalizedExplanationPanel p)
@@ -86,13 +78,13 @@ namespace TalbeRel
             if (!HasLocal())
                 return;
             ShowCode = showCode.Equals("3") ? "0" : showCode.Equals("0") ? "1" : showCode.Equals("1") ? "2" : "3";
-            caller.gVars.curUsrNode.SetAttribute("explanation_show_detail", showCode);
+            if (keepChoice)
+                caller.gVars.curUsrNode.SetAttribute("explanation_show_detail", showCode);
             for (Control c = Parent; c != null; c = c.Parent)
             {
-                System.Reflection.MethodInfo m = c.GetType().GetMethod("RefreshLocalizedExplanation");
-                if (m != null)
+                if (c is ReviewPanel)
                 {
-                    m.Invoke(c, null);
+                    ((ReviewPanel)c).RefreshLocalizedExplanation();
                     break;
                 }
             }
