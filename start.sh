@@ -1,6 +1,6 @@
 #!/bin/sh
 # Starts TalbeRel on this machine: builds it, starts Xvfb (unless DISPLAY is set) and the stand-ins
-# of stubs/ (mail sink, course web server, ftp.exe on PATH), then runs the program under Mono.
+# of stubs/ (mail sink, course web server, ftp.exe on PATH, a PDF printer), then runs the program under Mono.
 # The stand-ins stop when the program ends.
 set -e
 top=$(cd "$(dirname "$0")" && pwd)
@@ -10,6 +10,7 @@ if [ -z "$DISPLAY" ]; then
     Xvfb :99 -screen 0 1280x1024x24 >/dev/null 2>&1 &
     sleep 1
 fi
+"$top/stubs/printer/setup.sh"
 setsid python3 "$top/stubs/smtp-sink/smtp_sink.py" &
 sink=$!
 setsid "$top/stubs/webserver/serve.sh" &
