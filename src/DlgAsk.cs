@@ -55,6 +55,7 @@ namespace TalbeRel
             captionLabel.Location = new Point(14, 14);
 
             messageLabel.Location = new Point(14, 40);
+            messageLabel.UseMnemonic = false;
 
             okButton.Size = new Size(88, 26);
             okButton.DialogResult = DialogResult.OK;

@@ -54,6 +54,7 @@ namespace TalbeRel
             captionLabel.Location = new Point(58, 14);
 
             messageLabel.Location = new Point(58, 40);
+            messageLabel.UseMnemonic = false;
 
             okButton.Text = "OK";
             okButton.Size = new Size(88, 26);
