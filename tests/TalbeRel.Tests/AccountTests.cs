@@ -11,60 +11,34 @@ namespace TalbeRel.Tests
 {
     public class AccountTests
     {
-        private static Control Find(Control parent, string name)
-        {
-            return parent.Controls.Find(name, true)[0];
-        }
-
         /// <summary>
-        /// Answers the modal dialogs MainForm opens: fills the account form and presses Create,
-        /// then logs in with the new password.
-        /// </summary>
-        private static Timer AnswerDialogs(string user)
-        {
-            Timer timer = new Timer { Interval = 100 };
-            int ticks = 0;
-            timer.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Visible).ToList())
-                {
-                    if (ticks++ > 50)
-                        f.Hide();
-                    else if (f is DlgHost)
-                    {
-                        Find(f, "textBox_userName").Text = user;
-                        Find(f, "textBox_password").Text = "secret1";
-                        Find(f, "textBox_password2").Text = "secret1";
-                        Find(f, "m_registerEmailUser").Text = user + "@example.org";
-                        ((UserPanel)Find(f, "UserPanel")).SubmitUser();
-                    }
-                    else if (f is DlgLogin)
-                    {
-                        Find(f, "textBox_password").Text = "secret1";
-                        ((DlgLogin)f).Login();
-                        timer.Stop();
-                    }
-                }
-            };
-            timer.Start();
-            return timer;
-        }
-
-        /// <summary>
-        /// Starts the main window as Program does and answers its dialogs until logged in.
+        /// Starts the main window as Program does and answers its dialogs until logged in: with
+        /// newUser, the account form first.
         /// </summary>
         private static MainForm Start(string newUser)
         {
             MainForm form = new MainForm();
-            Timer timer = AnswerDialogs(newUser);
-            form.Show();
-            for (int i = 0; i < 100 && !Utilities.inLogin; i++)
+            Action show = form.Show;
+            if (newUser != null)
+                show = () => Ui.Run<DlgHost>(form.Show, f => Create(f, newUser));
+            Ui.Run<DlgLogin>(show, f =>
             {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(50);
-            }
-            timer.Stop();
+                Ui.Find<Control>(f, "textBox_password").Text = "secret1";
+                f.Login();
+            });
             return form;
+        }
+
+        /// <summary>
+        /// Fills the account form and presses Create.
+        /// </summary>
+        private static void Create(DlgHost f, string user)
+        {
+            Ui.Find<Control>(f, "textBox_userName").Text = user;
+            Ui.Find<Control>(f, "textBox_password").Text = "secret1";
+            Ui.Find<Control>(f, "textBox_password2").Text = "secret1";
+            Ui.Find<Control>(f, "m_registerEmailUser").Text = user + "@example.org";
+            Ui.Find<UserPanel>(f, "UserPanel").SubmitUser();
         }
 
         [Fact]
@@ -88,7 +62,7 @@ namespace TalbeRel.Tests
             Assert.Equal(40, Utilities.contentWord);   // the level-1 words of dictionary2
             Assert.Equal(0, Utilities.contentLearnedWord);
             Assert.True(File.Exists((Utilities.defaultDataPath + "\\student1_exbs\\dictionary2.ann").Replace('\\', '/')));
-            Assert.Equal("Hi, student1 !", Find(form, "m_hi").Text);
+            Assert.Equal("Hi, student1 !", Ui.Find<Control>(form, "m_hi").Text);
             form.Close();
         }
 
@@ -96,9 +70,7 @@ namespace TalbeRel.Tests
         public void AccountCreatedWhileLoggedInKeepsTheCurrentEntryInTheUsersDocument()
         {
             MainForm form = TestEnv.LoggedInMainForm(0);
-            Timer timer = AnswerDialogs("student2");
-            form.ShowCreateAccount();
-            timer.Stop();
+            Ui.Run<DlgHost>(form.ShowCreateAccount, f => Create(f, "student2"));
             Assert.Equal(2, form.gVars.userList.Count);
             Assert.Same(form.gVars.paraDoc, form.gVars.curUsrNode.OwnerDocument);   // the document that is saved
             Assert.Equal("tester1", form.gVars.curUsrNode.GetAttribute("user_id"));
@@ -110,8 +82,8 @@ namespace TalbeRel.Tests
             TestEnv.NewDataFolder();
             TestEnv.WriteAccount(10, null);
             MainForm form = Start(null);
-            Control welcome = Find(form, "WelcomePanel");
-            Assert.Equal("With 1 Mark : 10", Find(welcome, "m_activity_mark1_label").Text);
+            Control welcome = Ui.Find<Control>(form, "WelcomePanel");
+            Assert.Equal("With 1 Mark : 10", Ui.Find<Control>(welcome, "m_activity_mark1_label").Text);
             ZedGraph.CurveList pie = welcome.Controls.OfType<ZedGraph.ZedGraphControl>().Single().GraphPane.CurveList;
             Assert.Equal(30, ((ZedGraph.PieItem)pie["New"]).Value);
             Assert.Equal(10, ((ZedGraph.PieItem)pie["Mark 1"]).Value);
@@ -127,9 +99,9 @@ namespace TalbeRel.Tests
             form.gVars.userList[0].SetAttribute("password", "right1");
             DlgLogin dlg = new DlgLogin(form);
             dlg.Show();
-            Find(dlg, "textBox_password").Text = "wrong1";
+            Ui.Find<Control>(dlg, "textBox_password").Text = "wrong1";
             Assert.False(((LoginPanel)dlg.InfoAreaControl).Login());
-            Assert.Equal("Password is not right, please try again.", Find(dlg, "label_passwordTip").Text);
+            Assert.Equal("Password is not right, please try again.", Ui.Find<Control>(dlg, "label_passwordTip").Text);
             Assert.False(Utilities.inLogin);
             dlg.Close();
         }
@@ -140,9 +112,9 @@ namespace TalbeRel.Tests
             TestEnv.NewDataFolder();
             DlgActivationCode dlg = new DlgActivationCode();
             dlg.Show();
-            Find(dlg, "textBox_code").Text = "H1234567890";
-            ((Button)Find(dlg, "button_verify")).PerformClick();
-            Assert.Equal("Activation code is wrong, please try again.", Find(dlg, "label_info").Text);
+            Ui.Find<Control>(dlg, "textBox_code").Text = "H1234567890";
+            Ui.Find<Button>(dlg, "button_verify").PerformClick();
+            Assert.Equal("Activation code is wrong, please try again.", Ui.Find<Control>(dlg, "label_info").Text);
 
             // The membership download goes to a closed local port as its proxy, so it fails
             // without reaching the membership host.
@@ -150,15 +122,15 @@ namespace TalbeRel.Tests
             WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:9");
             try
             {
-                Find(dlg, "textBox_email").Text = "a@example.org";
-                Find(dlg, "textBox_accesscode").Text = "12345";
-                ((Button)Find(dlg, "button_verify")).PerformClick();
+                Ui.Find<Control>(dlg, "textBox_email").Text = "a@example.org";
+                Ui.Find<Control>(dlg, "textBox_accesscode").Text = "12345";
+                Ui.Find<Button>(dlg, "button_verify").PerformClick();
             }
             finally
             {
                 WebRequest.DefaultWebProxy = proxy;
             }
-            Assert.Equal("Your membership cannot be verified, please check input and ensure Internet is ready.", Find(dlg, "label_info").Text);
+            Assert.Equal("Your membership cannot be verified, please check input and ensure Internet is ready.", Ui.Find<Control>(dlg, "label_info").Text);
             Assert.False(Utilities.registerVerify);
             dlg.Close();
         }

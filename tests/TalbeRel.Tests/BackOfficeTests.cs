@@ -20,9 +20,9 @@ namespace TalbeRel.Tests
             Utilities.defaultBackEndMGN = root + "/mgn";
             Utilities.defaultBackEndDAT = root + "/dat";
             Utilities.defaultBackEndWEB = root + "/web";
-            CommonTools.DirectoryCopy(Reach.RepoPath("backoffice/mgn"), Utilities.defaultBackEndMGN, true);
-            CommonTools.DirectoryCopy(Reach.RepoPath("backoffice/dat"), Utilities.defaultBackEndDAT, true);
-            CommonTools.DirectoryCopy(Reach.RepoPath("stubs/webserver/www"), Utilities.defaultBackEndWEB, true);
+            CommonTools.DirectoryCopy(Ui.RepoPath("backoffice/mgn"), Utilities.defaultBackEndMGN, true);
+            CommonTools.DirectoryCopy(Ui.RepoPath("backoffice/dat"), Utilities.defaultBackEndDAT, true);
+            CommonTools.DirectoryCopy(Ui.RepoPath("stubs/webserver/www"), Utilities.defaultBackEndWEB, true);
             return form;
         }
 
@@ -43,31 +43,16 @@ namespace TalbeRel.Tests
             MainForm form = BackOffice();
             FormDictionary dic = new FormDictionary(form);
             dic.Show();
-            Reach.Find<TextBox>(dic, "t_explanation").Text = "become less intense";   // the first word, abate
-            // l_save confirms with a MessageBox; a timer answers it inside its modal loop.
-            Timer answer = new Timer();
-            answer.Interval = 100;
-            answer.Tick += delegate
-            {
-                foreach (Form f in Application.OpenForms)
-                {
-                    if (f.Modal)
-                    {
-                        f.Close();
-                        break;
-                    }
-                }
-            };
-            answer.Start();
-            Reach.Click(dic, "l_save_LinkClicked");
-            answer.Stop();
+            Ui.Find<TextBox>(dic, "t_explanation").Text = "become less intense";   // the first word, abate
+            // l_save confirms with a MessageBox, answered inside its modal loop.
+            Ui.Run<Form>(() => Ui.Call(dic, "l_save_LinkClicked"), f => f.Close());
             Assert.Contains("Explanation=\"become less intense\"", File.ReadAllText(Utilities.defaultBackEndMGN + "/dic/genDic.xml"));
 
-            Reach.Find<ComboBox>(dic, "comboBox_course").SelectedIndex = 1;
-            Reach.Click(dic, "l_refresh_LinkClicked");
-            Assert.Equal(8, Reach.Find<DataGridView>(dic, "dataGridView").Rows.Count);   // the SAT words
-            Reach.Find<TextBox>(dic, "textBox_version").Text = "2024.31";
-            Reach.Click(dic, "l_makeShortDic_LinkClicked");
+            Ui.Find<ComboBox>(dic, "comboBox_course").SelectedIndex = 1;
+            Ui.Call(dic, "l_refresh_LinkClicked");
+            Assert.Equal(8, Ui.Find<DataGridView>(dic, "dataGridView").Rows.Count);   // the SAT words
+            Ui.Find<TextBox>(dic, "textBox_version").Text = "2024.31";
+            Ui.Call(dic, "l_makeShortDic_LinkClicked");
             XmlDocument course = Published(Utilities.defaultBackEndWEB + "/bizdata/exbs64.xml");
             Assert.Equal("2024.31", course.DocumentElement.GetAttribute("content_version"));
             Assert.Equal("6|2", course.DocumentElement.GetAttribute("content_numbers"));
@@ -78,7 +63,7 @@ namespace TalbeRel.Tests
             led.LoadXml("<words><word guid=\"{b24ba711-9089-4e72-bec4-ad6b6f7d416d}\" Explanation2=\"menguar\" />"
                 + "<word guid=\"{93ffa798-cbd4-4ecb-ae55-495ca761a971}\" Explanation2=\"iconoclasta\" /></words>");
             Utilities.SaveXML(led, Utilities.defaultBackEndMGN + "/dic/languages", "led_es");
-            Reach.Click(dic, "l_publishLanguageFiles_LinkClicked");
+            Ui.Call(dic, "l_publishLanguageFiles_LinkClicked");
             XmlDocument es = Published(Utilities.defaultBackEndWEB + "/bizdata/exbs/es.xml");
             Assert.Equal(1, es.DocumentElement.ChildNodes.Count);   // only the course's words
             Assert.Equal("menguar", ((XmlElement)es.DocumentElement.FirstChild).GetAttribute("Explanation2"));
@@ -90,16 +75,16 @@ namespace TalbeRel.Tests
         public void WebsiteMaintenanceBuildsPagesUploadsThroughFtpAndUpdatesPads()
         {
             FormWebsite web = new FormWebsite(BackOffice());
-            Reach.Click(web, "LinkLabel_rebuildPagesLinkClicked");
+            Ui.Call(web, "LinkLabel_rebuildPagesLinkClicked");
             string page = File.ReadAllText(Utilities.defaultBackEndWEB + "/englishword1200/satword1200c.htm");
             Assert.Contains("<h1>SAT 1200 Words in 30 Days</h1>", page);
             Assert.Contains("<a href=\"../rightcolumn/news.htm\">", page);
 
             string kept = Utilities.defaultPath + "/ftp";
             Environment.SetEnvironmentVariable("FTP_KEEP", kept);
-            Environment.SetEnvironmentVariable("PATH", Reach.RepoPath("stubs/ftp") + ":" + Environment.GetEnvironmentVariable("PATH"));
-            Reach.Click(web, "LinkLabel_uploadDicLinkClicked");
-            Reach.WaitFor(() => Directory.Exists(kept) && Directory.GetFiles(kept).Length > 0, 5000);
+            Environment.SetEnvironmentVariable("PATH", Ui.RepoPath("stubs/ftp") + ":" + Environment.GetEnvironmentVariable("PATH"));
+            Ui.Call(web, "LinkLabel_uploadDicLinkClicked");
+            Ui.WaitFor(() => Directory.Exists(kept) && Directory.GetFiles(kept).Length > 0, 5000);
             string script = File.ReadAllText(Directory.GetFiles(kept)[0]);
             Assert.StartsWith("open ftp.vocabhost.example\r\n", script);
             Assert.Contains("lcd " + Utilities.defaultBackEndWEB + "\\bizdata\nmput *.xml\nquit\r\n", script);
@@ -115,7 +100,7 @@ namespace TalbeRel.Tests
                     "<XML_DIZ_INFO><Program_Version /><File_Size_Bytes /><File_Size_K /><File_Size_MB /><Program_Release_Day />"
                     + "<Program_Release_Month /><Program_Release_Year /></XML_DIZ_INFO>");
             }
-            Reach.Click(web, "LinkLabel_updatepadLinkClicked");
+            Ui.Call(web, "LinkLabel_updatepadLinkClicked");
             string pad = File.ReadAllText(Utilities.defaultBackEndWEB + "/englishvocabularybuilder/englishvocabularybuilder_gre_pad.xml");
             Assert.Contains("<Program_Version>3.5.2</Program_Version>", pad);
             Assert.Contains("<File_Size_K>2</File_Size_K>", pad);

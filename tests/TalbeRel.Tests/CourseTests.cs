@@ -1,10 +1,6 @@
 using System;
 using System.Data;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using TalbeRel;
@@ -12,88 +8,6 @@ using Xunit;
 
 namespace TalbeRel.Tests
 {
-    /// <summary>
-    /// Private members the program's menus and links reach, the repository's data, and a web
-    /// server on 127.0.0.1 over a folder.
-    /// </summary>
-    public static class Reach
-    {
-        public static object Call(object target, string method, params object[] args)
-        {
-            Type type = target.GetType();
-            while (type.GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public) == null)
-                type = type.BaseType;
-            return type.GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
-                .Invoke(target, args.Length == 0 ? null : args);
-        }
-
-        /// <summary>
-        /// A LinkLabel's handler, called as a click calls it.
-        /// </summary>
-        public static void Click(object target, string handler)
-        {
-            Call(target, handler, null, null);
-        }
-
-        public static T Find<T>(Control root, string name) where T : Control
-        {
-            return (T)root.Controls.Find(name, true)[0];
-        }
-
-        public static string RepoPath(string relative)
-        {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(dir, "stubs")))
-                dir = Path.GetDirectoryName(dir.TrimEnd('/'));
-            return Path.Combine(dir, relative);
-        }
-
-        public static int FreePort()
-        {
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            return port;
-        }
-
-        public static string Serve(string folder)
-        {
-            string url = "http://127.0.0.1:" + FreePort();
-            HttpListener listener = new HttpListener();
-            listener.Prefixes.Add(url + "/");
-            listener.Start();
-            Thread server = new Thread(() =>
-            {
-                while (true)
-                {
-                    HttpListenerContext c = listener.GetContext();
-                    string file = Path.Combine(folder, c.Request.Url.AbsolutePath.TrimStart('/'));
-                    if (File.Exists(file))
-                    {
-                        byte[] data = File.ReadAllBytes(file);
-                        c.Response.OutputStream.Write(data, 0, data.Length);
-                    }
-                    else
-                        c.Response.StatusCode = 404;
-                    c.Response.Close();
-                }
-            });
-            server.IsBackground = true;
-            server.Start();
-            return url;
-        }
-
-        public static void WaitFor(Func<bool> done, int ms)
-        {
-            for (int i = 0; i < ms / 50 && !done(); i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(50);
-            }
-        }
-    }
-
     public class CourseTests
     {
         /// <summary>
@@ -104,22 +18,11 @@ namespace TalbeRel.Tests
         {
             Utilities.defaultUrl = url;
             Utilities.channelDoc = null;
-            CompanyDefault dlg = (CompanyDefault)Reach.Call(form, "CourseUpdateDialog");
-            Reach.Click(dlg.InfoAreaControl, "linkLabel_downloadcore_LinkClicked");
+            CompanyDefault dlg = (CompanyDefault)Ui.Call(form, "CourseUpdateDialog");
+            Ui.Call(dlg.InfoAreaControl, "linkLabel_downloadcore_LinkClicked");
             if (apply)
-                Reach.Click(dlg.InfoAreaControl, "linkLabel_updatecore_LinkClicked");
+                Ui.Call(dlg.InfoAreaControl, "linkLabel_updatecore_LinkClicked");
             return dlg;
-        }
-
-        private static MainForm LogInAgain()
-        {
-            MainForm form = new MainForm();
-            DlgLogin dlg = new DlgLogin(form);
-            dlg.appendOKJob = new AppendOKJob(form.LoadUserData);
-            dlg.Show();
-            dlg.Login();
-            dlg.Close();
-            return form;
         }
 
         private static LocalizedExplanation LocalizedExplanationTab(MainForm form)
@@ -136,14 +39,14 @@ namespace TalbeRel.Tests
         public void CourseUpdateAppliesTheNewerCourseWithinTheLevelKeysAndKeepsTheProfile()
         {
             MainForm form = TestEnv.LoggedInMainForm();
-            CompanyDefault dlg = UpdateCourse(form, Reach.Serve(Reach.RepoPath("stubs/webserver/www")), true);
-            Reach.Find<TextBox>(dlg, "m_registerName").Text = "Tess Tester";
-            Reach.Call(dlg, "OKButton_Click", null, EventArgs.Empty);
+            CompanyDefault dlg = UpdateCourse(form, Ui.Serve(Ui.RepoPath("stubs/webserver/www")), true);
+            Ui.Find<TextBox>(dlg, "m_registerName").Text = "Tess Tester";
+            Ui.Call(dlg, "OKButton_Click", null, EventArgs.Empty);
             form.SaveUserData();    // as the menu item does when the dialog closes
 
             Assert.Empty(DlgMsg.Shown);
             Assert.False(dlg.Visible);
-            MainForm again = LogInAgain();
+            MainForm again = TestEnv.LogIn();
             DataTable dic = again.GetMainDic();
             Assert.Equal(TestEnv.WordCount + 6, dic.Rows.Count);   // the six basic-level words of 2024.30
             Assert.Single(dic.Select("Word = 'eloquent'"));
@@ -156,12 +59,12 @@ namespace TalbeRel.Tests
         public void LocalizedExplanationsTabDownloadsTheDefaultFileAndAppliesItToTheWords()
         {
             MainForm form = TestEnv.LoggedInMainForm();
-            UpdateCourse(form, Reach.Serve(Reach.RepoPath("stubs/webserver/www")), true);
-            Reach.Call(form, "RebuildLocalizedExplanationTab");   // as after the update dialog
+            UpdateCourse(form, Ui.Serve(Ui.RepoPath("stubs/webserver/www")), true);
+            Ui.Call(form, "RebuildLocalizedExplanationTab");   // as after the update dialog
             LocalizedExplanation le = LocalizedExplanationTab(form);
-            Reach.Find<ComboBox>(le, "comboBox_language").Text = "Spanish";
-            Reach.Click(le, "linkLabel_loadDefault_LinkClicked");
-            Reach.WaitFor(() => le.m_grid.Rows.Count > 0, 10000);
+            Ui.Find<ComboBox>(le, "comboBox_language").Text = "Spanish";
+            Ui.Call(le, "linkLabel_loadDefault_LinkClicked");
+            Ui.WaitFor(() => le.m_grid.Rows.Count > 0, 10000);
 
             Assert.Equal(8, le.m_grid.Rows.Count);   // the course file's words
             DataGridViewRow row = le.m_grid.Rows[4];
@@ -169,8 +72,8 @@ namespace TalbeRel.Tests
             Assert.Equal("fluent and persuasive in speaking", row.Cells["Explanation"].Value);
             Assert.Equal("elocuente", row.Cells["Explanation2"].Value);
 
-            Reach.Call(Reach.Find<LinkLabel>(le, "linkLabel_apply"), "OnLinkClicked", new LinkLabelLinkClickedEventArgs(null));
-            DataRow word = LogInAgain().GetMainDic().Select("Word = 'eloquent'")[0];
+            Ui.Call(Ui.Find<LinkLabel>(le, "linkLabel_apply"), "OnLinkClicked", new LinkLabelLinkClickedEventArgs(null));
+            DataRow word = TestEnv.LogIn().GetMainDic().Select("Word = 'eloquent'")[0];
             Assert.Equal("elocuente", word["Explanation2"]);
         }
 
@@ -178,18 +81,18 @@ namespace TalbeRel.Tests
         public void WordsInCourseListsTheCourseFileByLevel()
         {
             MainForm form = TestEnv.LoggedInMainForm();
-            UpdateCourse(form, Reach.Serve(Reach.RepoPath("stubs/webserver/www")), false);
+            UpdateCourse(form, Ui.Serve(Ui.RepoPath("stubs/webserver/www")), false);
             DlgWordsInCourse dlg = new DlgWordsInCourse(form);
             dlg.InitialzeGld();
             dlg.Show();
             Control panel = dlg.InfoAreaControl;
-            Reach.Click(panel, "linkLabel_refresh_LinkClicked");
-            Assert.Equal(8, Reach.Find<DataGridView>(panel, "dataGridView").Rows.Count);
+            Ui.Call(panel, "linkLabel_refresh_LinkClicked");
+            Assert.Equal(8, Ui.Find<DataGridView>(panel, "dataGridView").Rows.Count);
 
-            Reach.Find<CheckBox>(panel, "checkBox_level2").Checked = false;
-            Reach.Click(panel, "linkLabel_refresh_LinkClicked");
-            Assert.Equal(6, Reach.Find<DataGridView>(panel, "dataGridView").Rows.Count);
-            Assert.Contains("In total 6 words", Reach.Find<TextBox>(panel, "textBox_abstract").Text);
+            Ui.Find<CheckBox>(panel, "checkBox_level2").Checked = false;
+            Ui.Call(panel, "linkLabel_refresh_LinkClicked");
+            Assert.Equal(6, Ui.Find<DataGridView>(panel, "dataGridView").Rows.Count);
+            Assert.Contains("In total 6 words", Ui.Find<TextBox>(panel, "textBox_abstract").Text);
             dlg.Close();
         }
 
@@ -197,20 +100,20 @@ namespace TalbeRel.Tests
         public void AServerThatAnswersNothingGivesTheMessageAndNoStaleFile()
         {
             MainForm form = TestEnv.LoggedInMainForm();
-            UpdateCourse(form, Reach.Serve(Reach.RepoPath("stubs/webserver/www")), false);
-            string deadUrl = "http://127.0.0.1:" + Reach.FreePort();
+            UpdateCourse(form, Ui.Serve(Ui.RepoPath("stubs/webserver/www")), false);
+            string deadUrl = "http://127.0.0.1:" + Ui.FreePort();
             UpdateCourse(form, deadUrl, false);
             Assert.Contains("Update Course Account: Failed to get available version number. \r\nPlease ensure your Internet works and "
                 + deadUrl + " is accessible.", DlgMsg.Shown);
 
             // An explanation file downloaded before must not stand in for the failed download.
             string earlier = Utilities.GetDataPath().Replace('\\', '/') + "/tempDownload.dat";
-            File.Copy(Reach.RepoPath("stubs/webserver/www/bizdata/exbs/es.xml"), earlier);
-            Reach.Call(form, "RebuildLocalizedExplanationTab");
+            File.Copy(Ui.RepoPath("stubs/webserver/www/bizdata/exbs/es.xml"), earlier);
+            Ui.Call(form, "RebuildLocalizedExplanationTab");
             LocalizedExplanation le = LocalizedExplanationTab(form);
-            Reach.Find<ComboBox>(le, "comboBox_language").Text = "Spanish";
-            Reach.Click(le, "linkLabel_loadDefault_LinkClicked");
-            Reach.WaitFor(() => le.m_grid.Rows.Count > 0, 2000);
+            Ui.Find<ComboBox>(le, "comboBox_language").Text = "Spanish";
+            Ui.Call(le, "linkLabel_loadDefault_LinkClicked");
+            Ui.WaitFor(() => le.m_grid.Rows.Count > 0, 2000);
             Assert.Equal(0, le.m_grid.Rows.Count);
             Assert.False(File.Exists(earlier));
         }

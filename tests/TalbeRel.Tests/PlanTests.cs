@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using TalbeRel;
@@ -11,58 +10,6 @@ namespace TalbeRel.Tests
 {
     public class PlanTests
     {
-        static T Find<T>(Control root, Func<T, bool> match = null) where T : Control
-        {
-            foreach (Control c in root.Controls)
-            {
-                T found = c as T;
-                if (found != null && (match == null || match(found)))
-                    return found;
-                found = Find(c, match);
-                if (found != null)
-                    return found;
-            }
-            return null;
-        }
-
-        /// <summary>
-        /// Clicks a button of root; the main window is never shown (it would open the login).
-        /// </summary>
-        static void Click(Control root, string text)
-        {
-            typeof(Button).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(Find<Button>(root, b => b.Text == text), new object[] { EventArgs.Empty });
-        }
-
-        /// <summary>
-        /// Runs act on the dialog of type T once it is shown; item, when given, is the Plan menu
-        /// item that opens it.
-        /// </summary>
-        static void Menu<T>(MainForm form, string item, Action<T> act) where T : Form
-        {
-            Timer timer = new Timer();
-            timer.Interval = 50;
-            timer.Tick += delegate
-            {
-                T dlg = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (dlg == null)
-                    return;
-                timer.Stop();
-                act(dlg);
-            };
-            timer.Start();
-            if (item != null)
-                ((ToolStripMenuItem)form.MainMenuStrip.Items.Cast<ToolStripItem>().First(i => i.Text == "&Plan"))
-                    .DropDownItems.Cast<ToolStripItem>().First(i => i.Text == item).PerformClick();
-        }
-
-        static T Tab<T>(MainForm form, string text) where T : Control
-        {
-            TabControl tabs = Find<TabControl>(form);
-            tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().First(p => p.Text == text);
-            return (T)tabs.SelectedTab.Controls[0];
-        }
-
         static XmlElement Day(MainForm form, int fromToday)
         {
             return (XmlElement)form.GetMainDoc().SelectSingleNode("/activity/day[@date=\"" + DateTime.Now.AddDays(fromToday).ToString("yyyyMMdd") + "\"]");
@@ -78,18 +25,17 @@ namespace TalbeRel.Tests
         public void PlanTabShowsThePlanFromTomorrowAndTheChosenDayOfThePicture()
         {
             MainForm form = TestEnv.LoggedInMainForm(10);
-            PlanGeneralData plan = Tab<PlanGeneralData>(form, "Plan");
+            PlanGeneralData plan = Ui.Tab<PlanGeneralData>(form, "Plan");
 
             // 30 new words at 12 a day from today: 12 today, then 12 and 6 from tomorrow.
             Assert.Equal("New word per day : 12", plan.m_plan_label_newPerDay.Text);
             Assert.Equal("Learned words : 10   (Rest words : 30)", plan.m_plan_label_learnRest.Text);
             Assert.StartsWith("Learn new words : 18 ", plan.m_plan_label_newAndReviewWord.Text);
-            PictureBox picture = Find<PictureBox>(plan);
+            PictureBox picture = Ui.Find<PictureBox>(plan);
             Assert.NotNull(picture.Image);
 
-            typeof(Control).GetMethod("OnMouseDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(picture, new object[] { new MouseEventArgs(MouseButtons.Left, 2, 101, 60, 0) });
-            DataGridView days = Find<DataGridView>(plan);
+            Ui.Call(picture, "OnMouseDoubleClick", new MouseEventArgs(MouseButtons.Left, 2, 101, 60, 0));
+            DataGridView days = Ui.Find<DataGridView>(plan);
             Assert.Equal(DateTime.Now.Date.AddDays(2), ((DateTime)days.SelectedRows[0].Cells["Date"].Value).Date);
         }
 
@@ -97,33 +43,27 @@ namespace TalbeRel.Tests
         public void WordsAssignedByHandAndAutomaticallyStayOnTheirPlanDaysAfterARestart()
         {
             MainForm form = TestEnv.LoggedInMainForm(10);
-            PlanAdvancedAssignment assign = Tab<PlanAdvancedAssignment>(form, "Plan Words");
-            DataGridView days = Find<DataGridView>(assign);
+            PlanAdvancedAssignment assign = Ui.Tab<PlanAdvancedAssignment>(form, "Plan Words");
+            DataGridView days = Ui.Find<DataGridView>(assign);
             days.Rows[0].Cells["check"].Value = true;   // tomorrow: 12 open
             string[] picked = null;
-            Menu<DlgSelectWords>(form, null, dlg =>
+            Ui.Run<DlgSelectWords>(() => Ui.Click(assign, "Assign Manually..."), dlg =>
             {
-                DataGridView words = Find<DataGridView>(dlg);
+                DataGridView words = Ui.Find<DataGridView>(dlg);
                 for (int i = 0; i < 5; i++)
                     words.Rows[i].Cells["check"].Value = true;
                 picked = Enumerable.Range(0, 5).Select(i => words.Rows[i].Cells["guid"].Value.ToString()).ToArray();
-                Click(dlg, "Submit");
+                Ui.Click(dlg, "Submit");
             });
-            Click(assign, "Assign Manually...");
             Assert.Equal("5", Day(form, 1).GetAttribute("learn"));
             Assert.True((int)form.GetMainDicRowByGuid(picked[0])["TryTimes"] < -10000);
 
             days.Rows[1].Cells["check"].Value = true;   // the day after: 6 open
-            Click(assign, "Assign Automatically");
+            Ui.Click(assign, "Assign Automatically");
             Assert.Equal("6", Day(form, 2).GetAttribute("learn"));
             Assert.Equal(6, ActivityTabLearn(form, 2));
 
-            MainForm again = new MainForm();
-            DlgLogin login = new DlgLogin(again);
-            login.appendOKJob = new AppendOKJob(again.LoadUserData);
-            login.Show();
-            login.Login();
-            login.Close();
+            MainForm again = TestEnv.LogIn();
             Assert.Equal(picked, Day(again, 1).SelectNodes("word[@type=\"L\"]/@guid").Cast<XmlNode>().Select(n => n.Value).ToArray());
             Assert.Equal(6, Day(again, 2).SelectNodes("word[@type=\"L\"]").Count);
             Assert.True((int)again.GetMainDicRowByGuid(picked[0])["TryTimes"] < -10000);
@@ -140,11 +80,11 @@ namespace TalbeRel.Tests
             Day(form, 1).AppendChild(l);
             ContentUtilities.WordStatusAdjust(word, ContentUtilities.PLANNED, DateTime.MinValue, 0);
 
-            Menu<DlgPlanSettings>(form, "Plan &Options...", dlg =>
+            Ui.Open<DlgPlanSettings>(form, "&Plan", "Plan &Options...", dlg =>
             {
-                Find<NumericUpDown>(dlg).Value = 5;     // new words per day
-                Find<NumericUpDown>(dlg, n => n.Maximum == 10 && n.DecimalPlaces == 0).Value = 4;     // skip value
-                Click(dlg, "Close");
+                Ui.Find<NumericUpDown>(dlg).Value = 5;     // new words per day
+                Ui.Find<NumericUpDown>(dlg, n => n.Maximum == 10 && n.DecimalPlaces == 0).Value = 4;     // skip value
+                Ui.Click(dlg, "Close");
             });
 
             Assert.Equal("5", form.gVars.curUsrNode.GetAttribute("new_word_per_day"));
@@ -159,11 +99,11 @@ namespace TalbeRel.Tests
         public void MarkKnownWordsSetsTheChosenMark()
         {
             MainForm form = TestEnv.LoggedInMainForm(10);
-            Menu<DlgPlanMarkKnown>(form, "&Mark Known Words...", dlg =>
+            Ui.Open<DlgPlanMarkKnown>(form, "&Plan", "&Mark Known Words...", dlg =>
             {
-                DataGridViewComboBoxCell cell = (DataGridViewComboBoxCell)Find<DataGridView>(dlg).Rows[0].Cells["MarkedGroup"];
+                DataGridViewComboBoxCell cell = (DataGridViewComboBoxCell)Ui.Find<DataGridView>(dlg).Rows[0].Cells["MarkedGroup"];
                 cell.Value = cell.Items[2];     // Mark 4
-                Click(dlg, "Save");
+                Ui.Click(dlg, "Save");
             });
             DataRow row = form.GetMainDic().Rows[10];   // the first new word
             Assert.Equal(4d, (double)row["TryMark"]);
@@ -174,12 +114,12 @@ namespace TalbeRel.Tests
         public void ReviewMarksSetTheTickedLearnedWordsToTheChosenMark()
         {
             MainForm form = TestEnv.LoggedInMainForm(10);
-            Menu<DlgHost>(form, "&Review Marks...", dlg =>
+            Ui.Open<DlgHost>(form, "&Plan", "&Review Marks...", dlg =>
             {
-                DataGridView words = Find<DataGridView>(dlg);
+                DataGridView words = Ui.Find<DataGridView>(dlg);
                 Assert.Equal(10, words.Rows.Count);
                 words.Rows[1].Cells[0].Value = true;
-                Click(dlg, "Save");
+                Ui.Click(dlg, "Save");
             });
             DataRow row = form.GetMainDic().Rows[1];
             Assert.Equal(2d, (double)row["TryMark"]);   // "Set as: 2", from mark 1

@@ -1,11 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
-using System.Reflection;
-using System.Text;
-using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using TalbeRel;
@@ -53,82 +48,9 @@ namespace TalbeRel.Tests
             day.AppendChild(word);
         }
 
-        static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
-        static void Click(object o, string handler)
-        {
-            o.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { null, null });
-        }
-
         static string ReportFolder()
         {
             return (Utilities.defaultReportPath + "\\tester1_exbs").Replace('\\', '/');
-        }
-
-        /// <summary>
-        /// Clicks a Reports menu item and runs act on the dialog it shows modally, then hides it
-        /// unless act did.
-        /// </summary>
-        static void WithDialog<T>(MainForm form, string item, Action<T> act) where T : Form
-        {
-            Exception error = null;
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
-            timer.Interval = 100;
-            timer.Tick += delegate
-            {
-                T dlg = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
-                if (dlg == null) return;
-                timer.Stop();
-                try { act(dlg); } catch (Exception e) { error = e; }
-                if (dlg.Visible) dlg.Hide();
-            };
-            timer.Start();
-            ToolStripMenuItem reports = (ToolStripMenuItem)form.MainMenuStrip.Items[3];
-            reports.DropDownItems.Cast<ToolStripItem>().First(i => i.Text.Replace("&", "") == item).PerformClick();
-            timer.Stop();
-            if (error != null) throw new Exception("in dialog", error);
-        }
-
-        /// <summary>
-        /// Runs send against a one-message SMTP listener that the program's mail settings point
-        /// at; returns the message as received.
-        /// </summary>
-        static string CatchMail(Action send)
-        {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            Utilities.defaultReportSMTP = "127.0.0.1";
-            InternetOps.smtpPort = ((IPEndPoint)listener.LocalEndpoint).Port;
-            StringBuilder data = new StringBuilder();
-            Thread thread = new Thread(delegate ()
-            {
-                using (TcpClient client = listener.AcceptTcpClient())
-                {
-                    StreamReader r = new StreamReader(client.GetStream());
-                    StreamWriter w = new StreamWriter(client.GetStream()) { AutoFlush = true, NewLine = "\r\n" };
-                    w.WriteLine("220 sink");
-                    bool inData = false;
-                    for (string line = r.ReadLine(); line != null; line = r.ReadLine())
-                    {
-                        if (inData)
-                        {
-                            inData = line != ".";
-                            if (inData) data.AppendLine(line); else w.WriteLine("250 ok");
-                        }
-                        else if (line.StartsWith("QUIT")) { w.WriteLine("221 bye"); break; }
-                        else if (line.StartsWith("DATA")) { inData = true; w.WriteLine("354 go"); }
-                        else w.WriteLine("250 ok");
-                    }
-                }
-            });
-            thread.Start();
-            send();
-            thread.Join(5000);
-            listener.Stop();
-            return data.ToString();
         }
 
         [Fact]
@@ -157,15 +79,15 @@ namespace TalbeRel.Tests
             MainForm form = LoggedIn();
             FailWord(form, -2, 1);
             FailWord(form, 0, 2);
-            WithDialog<DlgReportMakeAnalysis>(form, "Make Analysis Report...", dlg =>
+            Ui.Open<DlgReportMakeAnalysis>(form, "&Reports", "Make A&nalysis Report...", dlg =>
             {
                 Control panel = dlg.InfoAreaControl;
-                Field<ComboBox>(panel, "m_style").Text = "Failed Words Last 7 Days";
+                Ui.Get<ComboBox>(panel, "m_style").Text = "Failed Words Last 7 Days";
                 foreach (bool today in new[] { false, true })
                 {
-                    Field<CheckBox>(panel, "checkBox_todayHistory").Checked = today;
-                    Click(panel, "linkLabel_make_LinkClicked");
-                    string html = Field<string>(panel, "reportContent");
+                    Ui.Get<CheckBox>(panel, "checkBox_todayHistory").Checked = today;
+                    Ui.Call(panel, "linkLabel_make_LinkClicked");
+                    string html = Ui.Get<string>(panel, "reportContent");
                     int last = today ? 0 : -1;
                     Assert.Contains("(From " + DateTime.Now.AddDays(last - 6).ToString("yyyy-MM-dd") + " to " + DateTime.Now.AddDays(last).ToString("yyyy-MM-dd") + " Word number: " + (today ? 2 : 1) + ")", html);
                     Assert.Contains("<td>word01</td>", html);
@@ -177,13 +99,13 @@ namespace TalbeRel.Tests
         public void AnalysisOfPlannedWordsReplansAndTheActivityIsSaved()
         {
             MainForm form = LoggedIn();
-            WithDialog<DlgReportMakeAnalysis>(form, "Make Analysis Report...", dlg =>
+            Ui.Open<DlgReportMakeAnalysis>(form, "&Reports", "Make A&nalysis Report...", dlg =>
             {
                 Control panel = dlg.InfoAreaControl;
-                Field<ComboBox>(panel, "m_style").Text = "Planned Words Next 7 Days";
-                Click(panel, "linkLabel_make_LinkClicked");
-                Assert.Matches("Word number: [1-9][0-9]*\\)", Field<string>(panel, "reportContent"));
-                Click(panel, "linkLabel_save_LinkClicked");
+                Ui.Get<ComboBox>(panel, "m_style").Text = "Planned Words Next 7 Days";
+                Ui.Call(panel, "linkLabel_make_LinkClicked");
+                Assert.Matches("Word number: [1-9][0-9]*\\)", Ui.Get<string>(panel, "reportContent"));
+                Ui.Call(panel, "linkLabel_save_LinkClicked");
             });
             XmlDocument saved = Utilities.ReadFromXML(new XmlDocument(), "activity", "<activity />");
             Assert.NotNull(saved.SelectSingleNode("/activity/day[@date=\"" + Day(1) + "\"]/word[@type=\"L\"]"));
@@ -196,13 +118,13 @@ namespace TalbeRel.Tests
             MainForm form = LoggedIn();
             FailWord(form, -2, 1);
             string mail = null;
-            WithDialog<DlgReportMake>(form, "Make Activity Report...", dlg =>
+            Ui.Open<DlgReportMake>(form, "&Reports", "Make &Activity Report...", dlg =>
             {
                 Control panel = dlg.InfoAreaControl;
-                Field<ComboBox>(panel, "m_style").Text = "Detail";
-                Field<DateTimePicker>(panel, "m_byRange_value1").Value = DateTime.Now.AddDays(-2);
-                Click(panel, "linkLabel_make_LinkClicked");
-                mail = CatchMail(() => Click(panel, "linkLabel_send_LinkClicked"));
+                Ui.Get<ComboBox>(panel, "m_style").Text = "Detail";
+                Ui.Get<DateTimePicker>(panel, "m_byRange_value1").Value = DateTime.Now.AddDays(-2);
+                Ui.Call(panel, "linkLabel_make_LinkClicked");
+                mail = Ui.CatchMail(() => Ui.Call(panel, "linkLabel_send_LinkClicked"));
             });
             string file = Directory.GetFiles(ReportFolder(), "*_activity_manual.ann").Single();
             Assert.EndsWith("_" + Day(-2) + "_" + Day(-1) + "_activity_manual.ann", file);
@@ -218,14 +140,14 @@ namespace TalbeRel.Tests
         public void ReportOptionsStayOpenOnABadAddressAndSurviveARestart()
         {
             MainForm form = LoggedIn();
-            WithDialog<DlgHost>(form, "Report Options...", dlg =>
+            Ui.Open<DlgHost>(form, "&Reports", "Report &Options...", dlg =>
             {
                 Control settings = dlg.InfoAreaControl;
-                Field<TextBox>(settings, "textBox_parent").Text = "parent at home";
-                Field<ComboBox>(settings, "m_report_period").Text = "Month";
+                Ui.Get<TextBox>(settings, "textBox_parent").Text = "parent at home";
+                Ui.Get<ComboBox>(settings, "m_report_period").Text = "Month";
                 dlg.CancelButton.PerformClick();
                 Assert.True(dlg.Visible);
-                Field<TextBox>(settings, "textBox_parent").Text = "parent@example.org";
+                Ui.Get<TextBox>(settings, "textBox_parent").Text = "parent@example.org";
                 dlg.CancelButton.PerformClick();
                 Assert.False(dlg.Visible);
             });
@@ -239,30 +161,30 @@ namespace TalbeRel.Tests
         public void ViewReportsListsShowsResendsAndDeletesWhatTheMakersSaved()
         {
             MainForm form = LoggedIn();
-            WithDialog<DlgReportMake>(form, "Make Activity Report...", dlg =>
+            Ui.Open<DlgReportMake>(form, "&Reports", "Make &Activity Report...", dlg =>
             {
-                Click(dlg.InfoAreaControl, "linkLabel_make_LinkClicked");
-                Click(dlg.InfoAreaControl, "linkLabel_save_LinkClicked");
+                Ui.Call(dlg.InfoAreaControl, "linkLabel_make_LinkClicked");
+                Ui.Call(dlg.InfoAreaControl, "linkLabel_save_LinkClicked");
             });
-            WithDialog<DlgReportMakeAnalysis>(form, "Make Analysis Report...", dlg =>
+            Ui.Open<DlgReportMakeAnalysis>(form, "&Reports", "Make A&nalysis Report...", dlg =>
             {
-                Field<ComboBox>(dlg.InfoAreaControl, "m_style").Text = "Failed Words (Top 100)";
-                Click(dlg.InfoAreaControl, "linkLabel_make_LinkClicked");
-                Click(dlg.InfoAreaControl, "linkLabel_save_LinkClicked");
+                Ui.Get<ComboBox>(dlg.InfoAreaControl, "m_style").Text = "Failed Words (Top 100)";
+                Ui.Call(dlg.InfoAreaControl, "linkLabel_make_LinkClicked");
+                Ui.Call(dlg.InfoAreaControl, "linkLabel_save_LinkClicked");
             });
-            WithDialog<DlgHost>(form, "View Reports...", dlg =>
+            Ui.Open<DlgHost>(form, "&Reports", "&View Reports...", dlg =>
             {
                 ReportViewPanel view = (ReportViewPanel)dlg.InfoAreaControl;
-                ComboBox category = Field<ComboBox>(view, "comboBox_category");
+                ComboBox category = Ui.Get<ComboBox>(view, "comboBox_category");
                 Assert.Equal(new[] { "Activity Manual", "Analysis Manual" }, category.Items.Cast<object>().Select(i => i.ToString()).OrderBy(s => s));
                 category.SelectedItem = category.Items.Cast<object>().First(i => i.ToString() == "Activity Manual");
-                Assert.Contains("Days with activity: 3", Field<string>(view, "reportContent"));
+                Assert.Contains("Days with activity: 3", Ui.Get<string>(view, "reportContent"));
 
-                string mail = CatchMail(() => Click(view, "linkLabel_send_LinkClicked"));
+                string mail = Ui.CatchMail(() => Ui.Call(view, "linkLabel_send_LinkClicked"));
                 Assert.Contains("Content-Type: text/html", mail);
                 Assert.Single(view.m_sendList.Items);
 
-                Click(view, "linkLabel_delete_LinkClicked");
+                Ui.Call(view, "linkLabel_delete_LinkClicked");
                 Assert.Empty(Directory.GetFiles(ReportFolder(), "*_activity_manual.ann"));
                 Assert.Empty(view.m_report_files.Items);
             });

@@ -1,8 +1,6 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using TalbeRel;
@@ -24,20 +22,9 @@ namespace TalbeRel.Tests
             // shown without the login that the first showing asks for
             form.Shown -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), form, "MainForm_Shown");
             form.Show();
-            TabControl tabs = form.Controls.OfType<TabControl>().First();
-            tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().First(p => p.Text == text);
+            ReviewPanel panel = Ui.Tab<ReviewPanel>(form, text);
             Application.DoEvents();
-            return (ReviewPanel)tabs.SelectedTab.Controls[0];
-        }
-
-        static IEnumerable<Control> All(Control c)
-        {
-            return c.Controls.Cast<Control>().SelectMany(x => new[] { x }.Concat(All(x)));
-        }
-
-        static void Click(Control panel, string text)
-        {
-            All(panel).OfType<Button>().First(b => b.Text == text).PerformClick();
+            return panel;
         }
 
         static DataGridViewRow Row(ReviewPanel panel, string word)
@@ -52,14 +39,13 @@ namespace TalbeRel.Tests
         static void Answer(ReviewPanel panel, string word, bool right, int seconds = 0)
         {
             DataGridViewRow row = Row(panel, word);
-            ReviewWordPanel card = All(panel).OfType<ReviewWordPanel>().First(c => c.Controls[0].Text == word);
-            typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(card, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0) });
-            ReviewWordAnswer answer = All(panel).OfType<ReviewWordAnswer>().First();
+            ReviewWordPanel card = Ui.Find<ReviewWordPanel>(panel, c => c.Controls[0].Text == word);
+            Ui.Call(card, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            ReviewWordAnswer answer = Ui.Find<ReviewWordAnswer>(panel);
             Assert.True(answer.Visible && answer.Width > 5);
             card.FirstVisit -= seconds * TimeSpan.TicksPerSecond;
             string meaning = row.Cells["Exp"].Value.ToString();
-            All(answer).OfType<RadioButton>().First(b => b.Text != "" && (b.Text == meaning) == right && b.Name != "radioButton_a6").Checked = true;
+            Ui.Find<RadioButton>(answer, b => b.Text != "" && (b.Text == meaning) == right && b.Name != "radioButton_a6").Checked = true;
             Assert.Equal(meaning == row.Cells["Explanation"].Value.ToString(), right);
             Assert.Equal(1, answer.Width);   // the pick closed the answer card
         }
@@ -83,14 +69,14 @@ namespace TalbeRel.Tests
             Assert.Equal(10, panel.m_review_grid.Rows.Count);
             Assert.Equal("ready", panel.status);
 
-            Click(panel, "Start Review");
+            Ui.Click(panel, "Start Review");
             Assert.True(Utilities.inTR);
             Row(panel, "word00").Cells["check"].Value = true;
             Answer(panel, "word01", false);
             Answer(panel, "word02", true, 15);
             for (int i = 3; i < 10; i++)
                 Answer(panel, "word0" + i, true);
-            Click(panel, "Submit Review");
+            Ui.Click(panel, "Submit Review");
 
             Assert.False(Utilities.inTR);
             Assert.Equal(3d, Word(form, "word00")["TryMark"]);
@@ -105,7 +91,7 @@ namespace TalbeRel.Tests
             Assert.Equal("2", WordNode(form, "R", "word00").GetAttribute("done"));
             Assert.Equal("0", WordNode(form, "R", "word01").GetAttribute("R"));
             // the failed word and the slow one are shown in detail
-            Assert.Equal(2, All(panel).OfType<WordDetail>().Count());
+            Assert.Equal(2, Ui.All(panel).OfType<WordDetail>().Count());
             Assert.Equal(new[] { "word01", "word02" }, panel.m_review_grid.Rows.Cast<DataGridViewRow>()
                 .Where(r => (bool)r.Cells[0].Value).Select(r => r.Cells["Word"].Value.ToString()));
 
@@ -122,16 +108,16 @@ namespace TalbeRel.Tests
             MainForm form = TestEnv.LoggedInMainForm(10);
             ReviewPanel panel = OpenTab(form, "Quick Test");
             Assert.Equal(0, panel.m_review_grid.Rows.Count);   // nothing planned for today yet
-            Click(panel, "Reload Words");
+            Ui.Click(panel, "Reload Words");
             Assert.Equal(12, panel.m_review_grid.Rows.Count);
             Assert.Equal("12", form.GetTodayNode().GetAttribute("learn"));
 
-            Click(panel, "Start Test");
+            Ui.Click(panel, "Start Test");
             Row(panel, "word10").Cells["check"].Value = true;
             Answer(panel, "word11", false);
             for (int i = 12; i < 22; i++)
                 Answer(panel, "word" + i, true);
-            Click(panel, "Submit Test");
+            Ui.Click(panel, "Submit Test");
 
             Assert.Equal(1d, Word(form, "word10")["TryMark"]);
             Assert.Equal(0d, Word(form, "word11")["TryMark"]);
@@ -155,10 +141,10 @@ namespace TalbeRel.Tests
         {
             MainForm form = TestEnv.LoggedInMainForm(10);
             ReviewPanel panel = OpenTab(form, "Quick Test");
-            Click(panel, "Reload Words");
+            Ui.Click(panel, "Reload Words");
             Utilities.contentLearnedWord = 101;
             DlgAsk.Answer = new[] { "cancel", "" };
-            Click(panel, "Start Test");
+            Ui.Click(panel, "Start Test");
             Assert.Contains(DlgMsg.Shown, m => m.Contains("subscribe basic Registry Key"));
             Assert.Equal("ready", panel.status);
             Assert.False(Utilities.inTR);

@@ -1,10 +1,5 @@
 using System;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
-using System.Reflection;
-using System.Runtime.ExceptionServices;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Xml;
 using TalbeRel;
@@ -12,78 +7,6 @@ using Xunit;
 
 namespace TalbeRel.Tests
 {
-    /// <summary>
-    /// Opens a dialog through MainForm's menu and works it while its modal loop runs: the
-    /// action gets the dialog when it shows; the dialog is hidden afterwards if still shown.
-    /// </summary>
-    internal static class Ui
-    {
-        public static void Open<T>(MainForm form, string menu, string item, Action<T> act) where T : Form
-        {
-            Run<T>(delegate
-            {
-                foreach (ToolStripMenuItem m in form.MainMenuStrip.Items)
-                    foreach (ToolStripItem i in m.DropDownItems)
-                        if (m.Text == menu && i.Text == item)
-                            i.PerformClick();
-            }, act);
-        }
-
-        /// <summary>
-        /// Runs start, and act on the dialog of type T that start shows modally.
-        /// </summary>
-        public static void Run<T>(Action start, Action<T> act) where T : Form
-        {
-            Exception failure = null;
-            bool seen = false;
-            EventHandler idle = null;
-            idle = delegate
-            {
-                foreach (Form f in Application.OpenForms)
-                {
-                    if (!(f is T) || !f.Visible || seen)
-                        continue;
-                    seen = true;
-                    try { act((T)f); }
-                    catch (Exception e) { failure = e; }
-                    if (f.Visible)
-                        f.Hide();
-                    return;
-                }
-            };
-            Application.Idle += idle;
-            start();
-            Application.Idle -= idle;
-            if (failure != null)
-                ExceptionDispatchInfo.Capture(failure).Throw();
-            Assert.True(seen, "no " + typeof(T).Name + " showed");
-        }
-
-        public static T Get<T>(object o, string field)
-        {
-            return (T)o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
-        /// <summary>
-        /// Runs a private event handler of a panel, as its link or button would.
-        /// </summary>
-        public static void Call(object o, string handler)
-        {
-            o.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, new object[] { null, null });
-        }
-
-        public static void Click(Control parent, string text)
-        {
-            foreach (Control c in parent.Controls)
-            {
-                if (c is Button && c.Text == text && c.Visible)
-                    ((Button)c).PerformClick();
-                else
-                    Click(c, text);
-            }
-        }
-    }
-
     public class SchoolTests
     {
         [Fact]
@@ -156,13 +79,7 @@ namespace TalbeRel.Tests
         public void QuickMailReachesTheMailServer()
         {
             MainForm form = TestEnv.LoggedInMainForm();
-            TcpListener server = new TcpListener(IPAddress.Loopback, 0);
-            server.Start();
-            Utilities.defaultReportSMTP = "127.0.0.1";
-            InternetOps.smtpPort = ((IPEndPoint)server.LocalEndpoint).Port;
-            Task<string> mail = Task.Run(() => ReceiveOneMail(server));
-
-            Ui.Open<DlgQuickSend>(form, "&Tools", "Quick Send...", dlg =>
+            string mail = Ui.CatchMail(() => Ui.Open<DlgQuickSend>(form, "&Tools", "Quick Send...", dlg =>
             {
                 QuickSendPanel panel = (QuickSendPanel)dlg.InfoAreaControl;
                 ComboBox purpose = Ui.Get<ComboBox>(panel, "comboBox_purpose");
@@ -170,38 +87,12 @@ namespace TalbeRel.Tests
                 Ui.Get<TextBox>(panel, "textBox_context").Text = "Please check word07.";
                 Ui.Click(dlg, "Send");
                 Assert.False(dlg.Visible);
-            });
-            server.Stop();
+            }));
 
             Assert.Equal(new[] { "Quick Send: Your message has been sent by email successfully." }, DlgMsg.Shown);
-            Assert.True(mail.Wait(5000));
-            Assert.Contains("To: tester1@example.org", mail.Result);
-            Assert.Contains("Subject: tester1: Send email to myself", mail.Result);
-            Assert.Contains("Please check word07.", mail.Result);
-        }
-
-        /// <summary>
-        /// The mail server's side of one SMTP session; returns the message's text.
-        /// </summary>
-        static string ReceiveOneMail(TcpListener server)
-        {
-            using (TcpClient client = server.AcceptTcpClient())
-            using (StreamReader reader = new StreamReader(client.GetStream()))
-            using (StreamWriter writer = new StreamWriter(client.GetStream()) { AutoFlush = true, NewLine = "\r\n" })
-            {
-                string data = null;
-                writer.WriteLine("220 test");
-                for (string line; (line = reader.ReadLine()) != null && !line.StartsWith("QUIT"); )
-                {
-                    if (data != null && line != ".")
-                        data += line + "\n";
-                    else if (line.StartsWith("DATA"))
-                        data = "";
-                    writer.WriteLine(line.StartsWith("DATA") ? "354 go on" : "250 OK");
-                }
-                writer.WriteLine("221 bye");
-                return data;
-            }
+            Assert.Contains("To: tester1@example.org", mail);
+            Assert.Contains("Subject: tester1: Send email to myself", mail);
+            Assert.Contains("Please check word07.", mail);
         }
 
         [Fact]

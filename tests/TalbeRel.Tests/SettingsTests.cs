@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using TalbeRel;
 using Xunit;
@@ -79,8 +78,7 @@ namespace TalbeRel.Tests
 
             ((System.Xml.XmlElement)form.gVars.curUsrNode.SelectSingleNode("backup_folder")).SetAttribute("auto", "1");
             // Closing the main window, as its X button does.
-            typeof(Form).GetMethod("OnFormClosing", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(form, new object[] { new FormClosingEventArgs(CloseReason.UserClosing, false) });
+            Ui.Call(form, "OnFormClosing", new FormClosingEventArgs(CloseReason.UserClosing, false));
             // The backup made before is kept under yesterday's date beside the new one.
             Assert.True(File.Exists(backup.Replace("_backup.dat", "_backup" + DateTime.Now.AddDays(-1).ToString("yyyyMMdd") + ".dat")));
         }

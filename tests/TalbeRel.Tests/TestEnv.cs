@@ -94,6 +94,14 @@ namespace TalbeRel.Tests
         {
             NewDataFolder();
             WriteAccount(learned, activity);
+            return LogIn();
+        }
+
+        /// <summary>
+        /// A new main window logged in through the login dialog, as after a restart.
+        /// </summary>
+        public static MainForm LogIn()
+        {
             MainForm form = new MainForm();
             DlgLogin dlg = new DlgLogin(form);
             dlg.appendOKJob = new AppendOKJob(form.LoadUserData);

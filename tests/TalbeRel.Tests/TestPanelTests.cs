@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
 using TalbeRel;
@@ -24,13 +23,6 @@ namespace TalbeRel.Tests
             test.ReloadNewWords();
             Assert.Equal("ready", test.status);
             return test;
-        }
-
-        private static void Click(Control panel, string button)
-        {
-            // PerformClick needs a shown window; this raises Click as a mouse click does.
-            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(panel.Controls.Find(button, true)[0], new object[] { EventArgs.Empty });
         }
 
         /// <summary>
@@ -58,7 +50,7 @@ namespace TalbeRel.Tests
             MainForm form = TestEnv.LoggedInMainForm();
             TestPanel test = ReadyTest(form);
             Assert.Equal(12, test.guids.Count);
-            Click(test, "button_start");
+            Ui.Click(test, "Start Test");
             Assert.True(Utilities.inTR);
 
             DataRow first = form.GetMainDicRowByGuid(test.guids[test.aac0[0]]);
@@ -70,7 +62,7 @@ namespace TalbeRel.Tests
             Answer(form, test, "testSentencePanel", "m_word_word", () => test.aac1[test.ac1], g => g >= 4);
             Answer(form, test, "testListenPanel", "m_listening_word", () => test.aac2[test.ac2], g => g % 2 == 0);
             string[] guids = test.guids.ToArray();
-            Click(test, "button_submit");
+            Ui.Click(test, "Submit Test");
             Assert.Equal("blank", test.status);
             Assert.False(Utilities.inTR);
 
@@ -95,9 +87,9 @@ namespace TalbeRel.Tests
         {
             MainForm form = TestEnv.LoggedInMainForm();
             TestPanel test = ReadyTest(form);
-            Click(test, "button_start");
+            Ui.Click(test, "Start Test");
             DlgAsk.Answer = new[] { "cancel", "" };
-            Click(test, "button_submit");
+            Ui.Click(test, "Submit Test");
 
             Assert.Contains("Word Meaning: 12", DlgMsg.Shown.Last());
             Assert.Equal("test", test.status);
@@ -111,7 +103,7 @@ namespace TalbeRel.Tests
             TestPanel test = ReadyTest(form);
             Utilities.contentLearnedWord = 101;
             DlgAsk.Answer = new[] { "cancel", "" };   // "ok" would open the payment page
-            Click(test, "button_start");
+            Ui.Click(test, "Start Test");
 
             Assert.Contains("subscribe basic Registry Key", DlgMsg.Shown.Last());
             Assert.Equal("ready", test.status);
