@@ -1,4 +1,5 @@
 using System;
+using System.Drawing.Printing;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
@@ -53,7 +54,7 @@ namespace TalbeRel.Tests
         }
 
         [Fact]
-        public void ChosenReminderWordsGoToTheStudyTab()
+        public void ChosenReminderWordsArePrintedAndGoToTheStudyTab()
         {
             MainForm form = TestEnv.LoggedInMainForm();
             form.GetMainDic().Rows[3]["rc"] = "1:2";
@@ -65,6 +66,14 @@ namespace TalbeRel.Tests
                 DataGridView grid = ((ReminderPanel)dlg.InfoAreaControl).m_grid;
                 Assert.Equal(2, grid.Rows.Count);
                 grid.Rows[1].Cells[0].Value = true;
+                Ui.Run<DlgPrint>(() => Ui.Call(dlg.InfoAreaControl, "linkLabel_print_LinkClicked"), print =>
+                {
+                    Assert.Equal("Chosen Reminder Words (1)", print.Document.DocumentName);
+                    PreviewPrintController preview = new PreviewPrintController();
+                    print.Document.PrintController = preview;
+                    print.Document.Print();
+                    Assert.Single(preview.GetPreviewPageInfo());
+                });
                 Ui.Call(dlg.InfoAreaControl, "linkLabel_exercise_LinkClicked");
             });
 
