@@ -32,16 +32,7 @@ namespace TalbeRel
             SuspendLayout();
 
             foreach (DataGridView grid in new[] { m_activity_grid, m_newword_grid })
-            {
-                grid.AllowUserToAddRows = false;
-                grid.AllowUserToDeleteRows = false;
-                grid.ReadOnly = true;
-                grid.RowHeadersVisible = false;
-                grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-                grid.MultiSelect = false;
-                grid.BackgroundColor = Color.White;
-                grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
-            }
+                CommonTools.SetListGrid(grid, true);
             DataGridViewColumn date = AddColumn(m_activity_grid, "Date", "Date", typeof(DateTime));
             date.DefaultCellStyle.Format = "yyyy-MM-dd ddd";
             date.FillWeight = 200;

@@ -60,6 +60,22 @@ namespace TalbeRel
         }
 
         /// <summary>
+        /// A list grid: whole rows selected one at a time, columns filling the width, no row
+        /// headers and no added or deleted rows.
+        /// </summary>
+        public static void SetListGrid(DataGridView grid, bool readOnly)
+        {
+            grid.AllowUserToAddRows = false;
+            grid.AllowUserToDeleteRows = false;
+            grid.ReadOnly = readOnly;
+            grid.RowHeadersVisible = false;
+            grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+            grid.MultiSelect = false;
+            grid.BackgroundColor = System.Drawing.Color.White;
+            grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
+        }
+
+        /// <summary>
         /// Gives an answer box a font no smaller than the localized explanations need.
         /// </summary>
         public static void SetControlFontBySize(Control c)

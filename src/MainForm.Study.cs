@@ -25,13 +25,7 @@ namespace TalbeRel
             wordGrid.Dock = DockStyle.Fill;
             // Its own context: binding through the form's one moves the activity grid off today (Mono).
             wordGrid.BindingContext = new BindingContext();
-            wordGrid.ReadOnly = true;
-            wordGrid.AllowUserToAddRows = false;
-            wordGrid.AllowUserToDeleteRows = false;
-            wordGrid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-            wordGrid.MultiSelect = false;
-            wordGrid.RowHeadersVisible = false;
-            wordGrid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
+            CommonTools.SetListGrid(wordGrid, true);
             wordGrid.CurrentCellChanged += delegate
             {
                 if (wordGrid.CurrentRow != null)

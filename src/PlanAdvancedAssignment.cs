@@ -37,15 +37,7 @@ namespace TalbeRel
             SuspendLayout();
 
             foreach (DataGridView grid in new[] { m_plan_grid, m_plan_word_grid })
-            {
-                grid.AllowUserToAddRows = false;
-                grid.AllowUserToDeleteRows = false;
-                grid.RowHeadersVisible = false;
-                grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-                grid.MultiSelect = false;
-                grid.BackgroundColor = Color.White;
-                grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
-            }
+                CommonTools.SetListGrid(grid, false);
             DataGridViewCheckBoxColumn check = new DataGridViewCheckBoxColumn();
             check.Name = "check";
             check.HeaderText = "";

@@ -38,16 +38,7 @@ namespace TalbeRel
             SuspendLayout();
 
             foreach (DataGridView grid in new[] { m_plan_grid, m_plan_word_grid })
-            {
-                grid.AllowUserToAddRows = false;
-                grid.AllowUserToDeleteRows = false;
-                grid.ReadOnly = true;
-                grid.RowHeadersVisible = false;
-                grid.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-                grid.MultiSelect = false;
-                grid.BackgroundColor = Color.White;
-                grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
-            }
+                CommonTools.SetListGrid(grid, true);
             m_plan_grid.Columns.Add(new DataGridViewCheckBoxColumn());
             m_plan_grid.Columns[0].Name = "check";
             m_plan_grid.Columns[0].Visible = false;

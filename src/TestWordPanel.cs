@@ -91,7 +91,7 @@ public class TestWordPanel : System.Windows.Forms.UserControl {
 		Utilities.MoveScrollOfRichBox(m_word_answer, A[AAC[k]]);
 	}
 	// Keeps the input and moves step questions on; the last is followed by the first.
-	private void Move(int step) {
+	private void MoveQuestion(int step) {
 		if (A == null || !test.status.Equals("test")) {
 			return;
 		}
@@ -104,14 +104,14 @@ public class TestWordPanel : System.Windows.Forms.UserControl {
 		this.m_word_word.Focus();
 	}
 	private void m_word_previous_Click(object sender, System.EventArgs e) {
-		Move(-1);
+		MoveQuestion(-1);
 	}
 	private void m_word_next_Click(object sender, System.EventArgs e) {
-		Move(1);
+		MoveQuestion(1);
 	}
 	private void m_word_word_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e) {
 		if (e.KeyCode == Keys.Return) {
-			Move(1);
+			MoveQuestion(1);
 		}
 	}
 	public void KeyDownActions(KeyEventArgs e) {
@@ -119,10 +119,10 @@ public class TestWordPanel : System.Windows.Forms.UserControl {
 			return;
 		}
 		if (e.KeyCode == Keys.Down) {
-			Move(1);
+			MoveQuestion(1);
 		}
 		if (e.KeyCode == Keys.Up) {
-			Move(-1);
+			MoveQuestion(-1);
 		}
 	}
 	public string UserInput() {
