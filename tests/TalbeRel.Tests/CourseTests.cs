@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
 using TalbeRel;
@@ -48,7 +49,7 @@ namespace TalbeRel.Tests
             Assert.False(dlg.Visible);
             MainForm again = TestEnv.LogIn();
             DataTable dic = again.GetMainDic();
-            Assert.Equal(TestEnv.WordCount + 6, dic.Rows.Count);   // the six basic-level words of 2024.30
+            Assert.Equal(TestEnv.WordCount + 46, dic.Rows.Count);   // the basic-level words of 2024.30
             Assert.Single(dic.Select("Word = 'eloquent'"));
             Assert.Empty(dic.Select("Word = 'gregarious'"));        // level 2 needs its key
             Assert.Equal("Tess Tester", again.gVars.curUsrNode.GetAttribute("register_name"));
@@ -66,10 +67,9 @@ namespace TalbeRel.Tests
             Ui.Call(le, "linkLabel_loadDefault_LinkClicked");
             Ui.WaitFor(() => le.m_grid.Rows.Count > 0, 10000);
 
-            Assert.Equal(8, le.m_grid.Rows.Count);   // the course file's words
-            DataGridViewRow row = le.m_grid.Rows[4];
-            Assert.Equal("eloquent", row.Cells["Word"].Value);
-            Assert.Equal("fluent and persuasive in speaking", row.Cells["Explanation"].Value);
+            Assert.Equal(79, le.m_grid.Rows.Count);   // the course file's words
+            DataGridViewRow row = le.m_grid.Rows.Cast<DataGridViewRow>().First(r => "eloquent".Equals(r.Cells["Word"].Value));
+            Assert.Equal("fluent and persuasive in speech", row.Cells["Explanation"].Value);
             Assert.Equal("elocuente", row.Cells["Explanation2"].Value);
 
             Ui.Call(Ui.Find<LinkLabel>(le, "linkLabel_apply"), "OnLinkClicked", new LinkLabelLinkClickedEventArgs(null));
@@ -87,12 +87,12 @@ namespace TalbeRel.Tests
             dlg.Show();
             Control panel = dlg.InfoAreaControl;
             Ui.Call(panel, "linkLabel_refresh_LinkClicked");
-            Assert.Equal(8, Ui.Find<DataGridView>(panel, "dataGridView").Rows.Count);
+            Assert.Equal(79, Ui.Find<DataGridView>(panel, "dataGridView").Rows.Count);
 
             Ui.Find<CheckBox>(panel, "checkBox_level2").Checked = false;
             Ui.Call(panel, "linkLabel_refresh_LinkClicked");
-            Assert.Equal(6, Ui.Find<DataGridView>(panel, "dataGridView").Rows.Count);
-            Assert.Contains("In total 6 words", Ui.Find<TextBox>(panel, "textBox_abstract").Text);
+            Assert.Equal(58, Ui.Find<DataGridView>(panel, "dataGridView").Rows.Count);
+            Assert.Contains("In total 58 words", Ui.Find<TextBox>(panel, "textBox_abstract").Text);
             dlg.Close();
         }
 
