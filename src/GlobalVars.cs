@@ -159,7 +159,7 @@ namespace TalbeRel
             Utilities.registerLevels = u.GetAttribute("register_levels");
             Utilities.registerFirstLanguage = u.GetAttribute("register_first_language");
             Utilities.reviewSkipValue = Utilities.getSafeInt(Utilities.GetElementAttribute(u, "review_skip_value", "2"));
-            Utilities.reportAnswer = Utilities.GetElementAttribute(u, "register_email_user", Utilities.defaultReportAnswer);
+            Utilities.reportAnswer = Utilities.defaultReportAnswer;
             Utilities.registerVerify = false;
             ApplyVoice();
         }

@@ -21,7 +21,6 @@ namespace TalbeRel
         private string localFile;
         private int saveMode;
         private AppendOKJob onDone;
-        private MainForm caller;
 
         /// <summary>
         /// saveMode 0 keeps the download as it is; 1 writes the bytes of the root's base64 value
@@ -33,7 +32,6 @@ namespace TalbeRel
             this.localFile = localFile;
             this.saveMode = saveMode;
             this.onDone = onDone;
-            this.caller = caller;
         }
 
         public void DownLoadFile100K()

@@ -46,6 +46,8 @@ namespace TalbeRel
             if (!Utilities.inLogin)
                 return;
             dlg.ShowDialog(this);
+            // Known words and review marks change how many words are learned.
+            Utilities.contentLearnedWord = mainDic.Select("TryMark > 0").Length;
             activityPanel.AddDataToMainGrid();
             SaveUserData();
             RefreshPlanParts();

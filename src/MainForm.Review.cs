@@ -6,7 +6,7 @@ namespace TalbeRel
 
         /// <summary>
         /// The Review tab (due words) and the Quick Test tab (today's new words). A panel loads its
-        /// words when it is first shown; one already shown reloads them for the account that logs in.
+        /// words when it is first shown; one already shown is cleared when an account logs in.
         /// </summary>
         partial void AddReviewParts()
         {
@@ -21,9 +21,10 @@ namespace TalbeRel
                 foreach (ReviewPanel panel in new[] { reviewPanel, quickTestPanel })
                 {
                     panel.SetInterfaceOptions();
-                    // The grid gets its columns in the panel's Load.
+                    // The grid gets its columns in the panel's Load; a panel already shown drops
+                    // the words of the account before, and Reload loads the new account's.
                     if (panel.m_review_grid.ColumnCount > 0)
-                        panel.ReloadWords();
+                        panel.CleanReviewPanel();
                 }
             };
         }

@@ -186,14 +186,14 @@ namespace TalbeRel
             Utilities.contentLearnedWord = mainDic.Select("TryMark > 0").Length;
 
             mainDoc = Utilities.ReadFromXML(new XmlDocument(), "activity", "<activity />");
+            // Known before the plan is extended, which may archive old days under original_start.
+            XmlNode first = mainDoc.SelectSingleNode("/activity/day");
+            Utilities.originalStartDay = Utilities.getSafeDate(Utilities.GetElementAttribute(mainDoc.DocumentElement, "original_start",
+                first == null ? WorkDay() : ((XmlElement)first).GetAttribute("date")));
             new ActivityHelper(this).CheckIfLastDayInActivity();
             XmlNodeList days = mainDoc.SelectNodes("/activity/day");
-            if (days.Count > 0)
-            {
-                Utilities.firstActivityDay = Utilities.getSafeDate(((XmlElement)days[0]).GetAttribute("date"));
-                Utilities.lastActivityDay = Utilities.getSafeDate(((XmlElement)days[days.Count - 1]).GetAttribute("date"));
-            }
-            Utilities.originalStartDay = Utilities.getSafeDate(Utilities.GetElementAttribute(mainDoc.DocumentElement, "original_start", Utilities.firstActivityDay.ToString("yyyyMMdd")));
+            Utilities.firstActivityDay = Utilities.getSafeDate(((XmlElement)days[0]).GetAttribute("date"));
+            Utilities.lastActivityDay = Utilities.getSafeDate(((XmlElement)days[days.Count - 1]).GetAttribute("date"));
             activityPanel.AddDataToMainGrid();
             activityPanel.SetActivityMainGridToday();
 
@@ -325,23 +325,32 @@ namespace TalbeRel
                     && !words.ContainsKey(row["guid"].ToString()) && words.Count < wanted)
                     words.Add(row["guid"].ToString(), row["Word"].ToString());
             }
+            List<DataRow> added = new List<DataRow>();
             if (autoSelect)
             {
                 foreach (DataRow row in mainDic.Rows)
                 {
-                    if (words.Count >= wanted)
+                    if (words.Count + added.Count >= wanted)
                         break;
                     if ((bool)row["visible"] && ContentUtilities.WordStatusTestNew(row, false) && !words.ContainsKey(row["guid"].ToString()))
-                    {
-                        AddWordNode(today, "L", row, row["Explanation"].ToString());
-                        ContentUtilities.WordStatusAdjust(row, ContentUtilities.PLANNED, DateTime.MinValue, 0);
-                        words.Add(row["guid"].ToString(), row["Word"].ToString());
-                    }
+                        added.Add(row);
                 }
+            }
+            if (words.Count + added.Count < wanted)
+                return null;
+            // The plan changes only when the test can take place.
+            foreach (DataRow row in added)
+            {
+                AddWordNode(today, "L", row, row["Explanation"].ToString());
+                ContentUtilities.WordStatusAdjust(row, ContentUtilities.PLANNED, DateTime.MinValue, 0);
+                words.Add(row["guid"].ToString(), row["Word"].ToString());
+            }
+            if (added.Count > 0)
+            {
                 today.SetAttribute("learn", today.SelectNodes("word[@type=\"L\"]").Count.ToString());
                 activityPanel.RefreshMainGridByRow(today, null);
             }
-            return words.Count < wanted ? null : words;
+            return words;
         }
 
         /// <summary>

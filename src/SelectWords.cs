@@ -52,10 +52,7 @@ namespace TalbeRel
             label_count.AutoSize = true;
             label_count.Location = new Point(370, 7);
 
-            m_grid.AllowUserToAddRows = false;
-            m_grid.AllowUserToDeleteRows = false;
-            m_grid.RowHeadersVisible = false;
-            m_grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
+            CommonTools.SetListGrid(m_grid, false);
             m_grid.Location = new Point(8, 32);
             m_grid.Size = new Size(464, 300);
             m_grid.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;

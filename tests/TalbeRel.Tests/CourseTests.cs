@@ -65,7 +65,8 @@ namespace TalbeRel.Tests
             LocalizedExplanation le = LocalizedExplanationTab(form);
             Ui.Find<ComboBox>(le, "comboBox_language").Text = "Spanish";
             Ui.Call(le, "linkLabel_loadDefault_LinkClicked");
-            Ui.WaitFor(() => le.m_grid.Rows.Count > 0, 10000);
+            // The rows come in from the download's worker thread.
+            Ui.WaitFor(() => le.m_grid.Rows.Count >= 79, 10000);
 
             Assert.Equal(79, le.m_grid.Rows.Count);   // the course file's words
             DataGridViewRow row = le.m_grid.Rows.Cast<DataGridViewRow>().First(r => "eloquent".Equals(r.Cells["Word"].Value));

@@ -61,6 +61,35 @@ namespace TalbeRel.Tests
         }
 
         [Fact]
+        public void ArchivingOldDaysAtLoginKeepsTheFirstStartDate()
+        {
+            XmlDocument activity = new XmlDocument();
+            activity.LoadXml("<activity />");
+            for (int i = 250; i > 50; i--)
+            {
+                XmlElement day = activity.CreateElement("day");
+                day.SetAttribute("date", DateTime.Now.AddDays(-i).ToString("yyyyMMdd"));
+                activity.DocumentElement.AppendChild(day);
+            }
+            MainForm form = TestEnv.LoggedInMainForm(0, activity);
+
+            string first = DateTime.Now.AddDays(-250).ToString("yyyyMMdd");
+            Assert.Equal(first, form.GetMainDoc().DocumentElement.GetAttribute("original_start"));
+            Assert.Equal(first, Utilities.originalStartDay.ToString("yyyyMMdd"));
+        }
+
+        [Fact]
+        public void TooFewNewWordsLeaveTodaysPlanAsItWas()
+        {
+            MainForm form = TestEnv.LoggedInMainForm(35);
+            string before = form.GetTodayNode().OuterXml;
+
+            Assert.Null(form.GetNewWords(true));
+            Assert.Equal(before, form.GetTodayNode().OuterXml);
+            Assert.Empty(form.GetMainDic().Select("TryTimes < -10000"));
+        }
+
+        [Fact]
         public void OptionListsRoundTripThroughComboAndSelectedValue()
         {
             TestEnv.NewDataFolder();
