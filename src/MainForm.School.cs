@@ -9,8 +9,8 @@ namespace TalbeRel
     {
         partial void AddSchoolParts()
         {
-            AddMenuItem(menuTools, "My Students...", delegate { new DlgStudentStatus(this).ShowDialog(this); });
-            AddMenuItem(menuTools, "Quick Send...", delegate { new DlgQuickSend(this).ShowDialog(this); });
+            AddMenuItem(menuTools, "My Students...", delegate { if (Utilities.inLogin) new DlgStudentStatus(this).ShowDialog(this); });
+            AddMenuItem(menuTools, "Quick Send...", delegate { if (Utilities.inLogin) new DlgQuickSend(this).ShowDialog(this); });
             AddMenuItem(menuWords, "Reminder...", delegate { ShowReminder(); });
         }
 
@@ -23,6 +23,8 @@ namespace TalbeRel
                 return;
             DlgReminder dlg = new DlgReminder(this);
             dlg.ShowDialog(this);
+            // Adding and removing words changes their reminder counts (rc).
+            SaveUserData();
             if (dlg.exitSource == "exercise" || dlg.exitSource == "study")
             {
                 // Shown first: the panel sets itself up when it loads.

@@ -1,5 +1,3 @@
-using System;
-using System.Reflection;
 using System.Windows.Forms;
 
 namespace TalbeRel
@@ -38,15 +36,10 @@ namespace TalbeRel
             new DlgPreferenceSpeeker(this).ShowDialog(this);
             gVars.ApplyVoice();
             gVars.SaveUsers();
-            foreach (TabPage page in tabControl.TabPages)
-            {
-                foreach (Control c in page.Controls)
-                {
-                    MethodInfo m = c.GetType().GetMethod("SetInterfaceOptions", Type.EmptyTypes);
-                    if (m != null)
-                        m.Invoke(c, null);
-                }
-            }
+            exercisePanel.SetInterfaceOptions();
+            reviewPanel.SetInterfaceOptions();
+            quickTestPanel.SetInterfaceOptions();
+            testPanel.SetInterfaceOptions();
         }
 
         /// <summary>

@@ -85,7 +85,7 @@ namespace TalbeRel
                     if (tmp.Name.Equals("speach_rate"))
                     {
                         this.caller.gVars.SetComboFromXMLNodeList(this.m_speachRate, tmp.ChildNodes, "option");
-                        // The node is assigned only after the combo is filled. Any TextChanged
+                        // The node is assigned only after the combo is filled. Any SelectedIndexChanged
                         // raised while filling finds it still null, so nothing is written back.
                         this.rateParaNode = tmp;
                     }

@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.IO;
-using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.Xml;
 
@@ -271,7 +270,7 @@ namespace TalbeRel
 
         private static string ShowDay(string day)
         {
-            return Regex.Replace(day, @"^([0-9]{4})([0-9]{2})([0-9]{2})$", @"$1-$2-$3");
+            return Utilities.getSafeDate(day).ToString("yyyy-MM-dd");
         }
 
         /// <summary>
