@@ -91,18 +91,27 @@ namespace TalbeRel.Tests
         }
 
         [Fact]
-        public void WrongPasswordIsRefused()
+        public void LoginChecksThePasswordOfTheChosenAccount()
         {
             TestEnv.NewDataFolder();
             TestEnv.WriteAccount(0, null);
             MainForm form = new MainForm();
             form.gVars.userList[0].SetAttribute("password", "right1");
+            XmlElement other = (XmlElement)form.gVars.userList[0].CloneNode(true);
+            other.SetAttribute("user_id", "tester2");
+            other.SetAttribute("password", "other2");
+            other.SetAttribute("selected", "0");
+            form.gVars.userList.Add((XmlElement)form.gVars.paraDoc.DocumentElement.AppendChild(other));
             DlgLogin dlg = new DlgLogin(form);
             dlg.Show();
-            Ui.Find<Control>(dlg, "textBox_password").Text = "wrong1";
+            Ui.Find<ComboBox>(dlg, "m_userId").SelectedIndex = 1;   // tester2
+            Ui.Find<Control>(dlg, "textBox_password").Text = "right1";   // tester1's
             Assert.False(((LoginPanel)dlg.InfoAreaControl).Login());
             Assert.Equal("Password is not right, please try again.", Ui.Find<Control>(dlg, "label_passwordTip").Text);
             Assert.False(Utilities.inLogin);
+            Ui.Find<Control>(dlg, "textBox_password").Text = "other2";
+            Assert.True(((LoginPanel)dlg.InfoAreaControl).Login());
+            Assert.Equal("tester2", form.gVars.curUsrNode.GetAttribute("user_id"));
             dlg.Close();
         }
 
