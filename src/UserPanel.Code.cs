@@ -118,7 +118,7 @@ namespace TalbeRel
             string[] gotDirs = Directory.GetDirectories(Utilities.defaultDataPath, "*", SearchOption.TopDirectoryOnly);
             for (int i = 0; i < gotDirs.Length; i++)
             {
-                int loc = gotDirs[i].LastIndexOf("\\");
+                int loc = gotDirs[i].LastIndexOfAny(new char[] { '\\', '/' });
                 string onlyPath = "";
                 if (loc > -1)
                 {
@@ -130,7 +130,7 @@ namespace TalbeRel
                 }
 
                 if (onlyPath.Equals(textBox_userName.Text.Trim().ToLower(), StringComparison.InvariantCultureIgnoreCase)
-                    || onlyPath.ToLower().Contains(textBox_userName.Text.Trim().ToLower() + "_"))
+                    || onlyPath.ToLower().StartsWith(textBox_userName.Text.Trim().ToLower() + "_"))
                 {
                     Utilities.g_AnneMessageBox.ShowMsg(Utilities.productName, "Create New Account", "This course account is existing, please choose others.", "info");
                     textBox_userName.Focus();

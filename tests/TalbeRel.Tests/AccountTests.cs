@@ -70,10 +70,25 @@ namespace TalbeRel.Tests
         public void AccountCreatedWhileLoggedInKeepsTheCurrentEntryInTheUsersDocument()
         {
             MainForm form = TestEnv.LoggedInMainForm(0);
-            Ui.Run<DlgHost>(form.ShowCreateAccount, f => Create(f, "student2"));
+            Utilities.defaultUrl = Ui.Serve(Ui.RepoPath("stubs/webserver/www"));
+            Ui.Run<DlgHost>(form.ShowCreateAccount, f =>
+            {
+                ComboBox language = Ui.Find<ComboBox>(f, "comboBox_localLanguage");
+                language.SelectedIndex = language.FindStringExact("Spanish");
+                CheckBox load = Ui.Find<CheckBox>(f, "checkBox_loadDefaultLocal");
+                Assert.True(load.Enabled);   // the server has bizdata/exbs/es.xml
+                load.Checked = true;
+                Create(f, "ester1");   // the end of tester1
+            });
             Assert.Equal(2, form.gVars.userList.Count);
             Assert.Same(form.gVars.paraDoc, form.gVars.curUsrNode.OwnerDocument);   // the document that is saved
             Assert.Equal("tester1", form.gVars.curUsrNode.GetAttribute("user_id"));
+            Func<XmlElement> abate = () => (XmlElement)Utilities.ReadFromXML(new XmlDocument(), Utilities.defaultDataPath + "\\ester1_exbs", "dictionary", "<items />")
+                .SelectSingleNode("/items/item[@Word='abate']");
+            // The explanations are merged by the download's worker thread.
+            Ui.WaitFor(() => abate()?.GetAttribute("explanation2") == "disminuir", 10000);
+            Assert.Equal("to become less strong", abate().GetAttribute("Explanation"));
+            Assert.Equal("disminuir", abate().GetAttribute("explanation2"));
         }
 
         [Fact]
