@@ -82,6 +82,8 @@ namespace TalbeRel
             this.m_userId.Name = "m_userId";
             this.m_userId.Size = new System.Drawing.Size(97, 21);
             this.m_userId.TabIndex = 35;
+            this.m_userId.TextChanged += new System.EventHandler(this.m_userId_TextChanged);
+            // A drop-down list changes its text only by selection, and Mono raises no TextChanged for it.
             this.m_userId.SelectedIndexChanged += new System.EventHandler(this.m_userId_TextChanged);
             // 
             // label1

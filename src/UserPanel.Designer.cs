@@ -229,6 +229,8 @@ namespace TalbeRel
             this.comboBox_localLanguage.Name = "comboBox_localLanguage";
             this.comboBox_localLanguage.Size = new System.Drawing.Size(116, 21);
             this.comboBox_localLanguage.TabIndex = 61;
+            this.comboBox_localLanguage.TextChanged += new System.EventHandler(this.comboBox_localLanguage_TextChanged);
+            // A drop-down list changes its text only by selection, and Mono raises no TextChanged for it.
             this.comboBox_localLanguage.SelectedIndexChanged += new System.EventHandler(this.comboBox_localLanguage_TextChanged);
             // 
             // checkBox_loadDefaultLocal
