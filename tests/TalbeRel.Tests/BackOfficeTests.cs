@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using System.Xml;
 using TalbeRel;
@@ -48,19 +49,23 @@ namespace TalbeRel.Tests
             Ui.Run<Form>(() => Ui.Call(dic, "l_save_LinkClicked"), f => f.Close());
             Assert.Contains("Explanation=\"become less intense\"", File.ReadAllText(Utilities.defaultBackEndMGN + "/dic/genDic.xml"));
 
+            // Make Dictionary from the shipped master list gives the served course's words, guids and levels again.
+            Func<XmlDocument, string[]> words = d => d.DocumentElement.ChildNodes.Cast<XmlElement>()
+                .Select(w => w.GetAttribute("Word") + " " + w.GetAttribute("guid") + " " + w.GetAttribute("Code")).ToArray();
+            XmlDocument served = Published(Utilities.defaultBackEndWEB + "/bizdata/exbs64.xml");
             Ui.Find<ComboBox>(dic, "comboBox_course").SelectedIndex = 1;
             Ui.Call(dic, "l_refresh_LinkClicked");
-            Assert.Equal(8, Ui.Find<DataGridView>(dic, "dataGridView").Rows.Count);   // the SAT words
             Ui.Find<TextBox>(dic, "textBox_version").Text = "2024.31";
             Ui.Call(dic, "l_makeShortDic_LinkClicked");
             XmlDocument course = Published(Utilities.defaultBackEndWEB + "/bizdata/exbs64.xml");
             Assert.Equal("2024.31", course.DocumentElement.GetAttribute("content_version"));
-            Assert.Equal("6|2", course.DocumentElement.GetAttribute("content_numbers"));
+            Assert.Equal(words(served), words(course));
+            Assert.Equal(served.DocumentElement.GetAttribute("content_numbers"), course.DocumentElement.GetAttribute("content_numbers"));
             Assert.Equal("become less intense", ((XmlElement)course.DocumentElement.FirstChild).GetAttribute("Explanation"));
             Assert.Contains("parameter15=\"2024.31\"", File.ReadAllText(Utilities.defaultBackEndWEB + "/puredata/channels.xml"));
 
             XmlDocument led = new XmlDocument();
-            led.LoadXml("<words><word guid=\"{b24ba711-9089-4e72-bec4-ad6b6f7d416d}\" Explanation2=\"menguar\" />"
+            led.LoadXml("<words><word guid=\"{30f0d3b1-8a2f-43ce-b869-15db7a03913c}\" Explanation2=\"menguar\" />"
                 + "<word guid=\"{93ffa798-cbd4-4ecb-ae55-495ca761a971}\" Explanation2=\"iconoclasta\" /></words>");
             Utilities.SaveXML(led, Utilities.defaultBackEndMGN + "/dic/languages", "led_es");
             Ui.Call(dic, "l_publishLanguageFiles_LinkClicked");
