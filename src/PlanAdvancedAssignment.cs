@@ -82,12 +82,14 @@ namespace TalbeRel
             AddButton("Reset by Settings", delegate { planHelper.AdvancedRefresh(); });
             AddButton("Refresh Reviews", delegate
             {
-                planHelper.RefreshReview(Utilities.getSafeInt(Utilities.GetElementAttribute(caller.gVars.curUsrNode, "planning_days", "90")));
+                // A helper with no grid takes the new words of every plan day; this tab's keeps those of its last job.
+                new PlanHelper(null, null, null, caller).RefreshReview(Utilities.getSafeInt(Utilities.GetElementAttribute(caller.gVars.curUsrNode, "planning_days", "90")));
                 planHelper.InitDataForAdvance();
             });
             AddButton("Release Words From", delegate
             {
                 planHelper.ReleasePlannedWordsAfterEndDate(dateTimePicker_release.Value.Date);
+                caller.GetActivityPanel().AddDataToMainGrid();
                 planHelper.InitDataForAdvance();
             });
             dateTimePicker_release.Format = DateTimePickerFormat.Short;

@@ -232,6 +232,7 @@ namespace TalbeRel
         public void InitDataForAdvance()
         {
             mainGrid.Rows.Clear();
+            endDate = startDate;    // a rebuild finds the last day again, as the first one does
             caller.GetActivityMainGrid().Sort(caller.GetActivityMainGrid().Columns["Date"], ListSortDirection.Ascending);
             for (int i = 0; i < caller.GetActivityMainGrid().Rows.Count; i++)
             {

@@ -96,6 +96,24 @@ namespace TalbeRel.Tests
         }
 
         [Fact]
+        public void RefreshReviewsKeepsThePlannedForecastAndReleaseShowsTheFreedDaysUpToTheLastPlanDay()
+        {
+            MainForm form = TestEnv.LoggedInMainForm(10);
+            form.gVars.curUsrNode.SetAttribute("plan_include_today", "1");     // as the plan was made at login
+            XmlNodeList plan = form.GetMainDoc().SelectNodes("/activity/day");
+            string[] forecast = plan.Cast<XmlElement>().Select(d => d.GetAttribute("review")).ToArray();
+            PlanAdvancedAssignment assign = Ui.Tab<PlanAdvancedAssignment>(form, "Plan Words");
+            Ui.Click(assign, "Refresh Reviews");
+            Assert.Equal(forecast, plan.Cast<XmlElement>().Select(d => d.GetAttribute("review")).ToArray());
+
+            Ui.Find<DateTimePicker>(assign).Value = DateTime.Now.AddDays(2);
+            Ui.Click(assign, "Release Words From");
+            DataGridView days = Ui.Find<DataGridView>(assign);
+            Assert.Equal(new object[] { 12, 0 }, new[] { days.Rows[0].Cells["Learn"].Value, days.Rows[1].Cells["Learn"].Value });
+            Assert.Equal(((XmlElement)plan[plan.Count - 1]).GetAttribute("date"), ((DateTime)days.Rows[days.Rows.Count - 1].Cells["Date"].Value).ToString("yyyyMMdd"));
+        }
+
+        [Fact]
         public void MarkKnownWordsSetsTheChosenMark()
         {
             MainForm form = TestEnv.LoggedInMainForm(10);
