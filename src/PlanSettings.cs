@@ -75,12 +75,26 @@ namespace TalbeRel
 
         private NumericUpDown AddNumber(GroupBox group, string caption, decimal min, decimal max, int decimals)
         {
-            NumericUpDown number = new NumericUpDown();
+            NumericUpDown number = new NumberBox();
             number.Minimum = min;
             number.Maximum = max;
             number.DecimalPlaces = decimals;
             number.Increment = decimals == 0 ? 1 : 0.1m;
             return AddRow(group, caption, number, 60);
+        }
+
+        /// <summary>
+        /// Mono's NumericUpDown keeps ChangingText set when it writes the text already shown (its
+        /// first value, a typed value committed), and then takes the next keystroke for its own
+        /// write, so a one-key edit never reaches Value. The flag is cleared once the text is written.
+        /// </summary>
+        private class NumberBox : NumericUpDown
+        {
+            protected override void UpdateEditText()
+            {
+                base.UpdateEditText();
+                ChangingText = false;
+            }
         }
 
         private CheckBox AddCheck(GroupBox group, string caption)

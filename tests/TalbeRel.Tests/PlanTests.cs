@@ -80,9 +80,10 @@ namespace TalbeRel.Tests
             Day(form, 1).AppendChild(l);
             ContentUtilities.WordStatusAdjust(word, ContentUtilities.PLANNED, DateTime.MinValue, 0);
 
+            form.gVars.curUsrNode.SetAttribute("new_word_per_day", "1");
             Ui.Open<DlgPlanSettings>(form, "&Plan", "Plan &Options...", dlg =>
             {
-                Ui.Find<NumericUpDown>(dlg).Value = 5;     // new words per day
+                Ui.Find<TextBox>(Ui.Find<NumericUpDown>(dlg)).Text = "5";     // new words per day, one key typed over 1
                 Ui.Find<NumericUpDown>(dlg, n => n.Maximum == 10 && n.DecimalPlaces == 0).Value = 4;     // skip value
                 Ui.Click(dlg, "Close");
             });
