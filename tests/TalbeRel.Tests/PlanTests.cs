@@ -80,9 +80,10 @@ namespace TalbeRel.Tests
             Day(form, 1).AppendChild(l);
             ContentUtilities.WordStatusAdjust(word, ContentUtilities.PLANNED, DateTime.MinValue, 0);
 
+            form.gVars.curUsrNode.SetAttribute("new_word_per_day", "1");
             Ui.Open<DlgPlanSettings>(form, "&Plan", "Plan &Options...", dlg =>
             {
-                Ui.Find<NumericUpDown>(dlg).Value = 5;     // new words per day
+                Ui.Find<TextBox>(Ui.Find<NumericUpDown>(dlg)).Text = "5";     // new words per day, one key typed over 1
                 Ui.Find<NumericUpDown>(dlg, n => n.Maximum == 10 && n.DecimalPlaces == 0).Value = 4;     // skip value
                 Ui.Click(dlg, "Close");
             });
@@ -93,6 +94,24 @@ namespace TalbeRel.Tests
             Assert.Equal(0, Day(form, 1).ChildNodes.Count);
             Assert.True(ContentUtilities.WordStatusTestNew(word, false));
             Assert.Equal(5, ActivityTabLearn(form, 1));
+        }
+
+        [Fact]
+        public void RefreshReviewsKeepsThePlannedForecastAndReleaseShowsTheFreedDaysUpToTheLastPlanDay()
+        {
+            MainForm form = TestEnv.LoggedInMainForm(10);
+            form.gVars.curUsrNode.SetAttribute("plan_include_today", "1");     // as the plan was made at login
+            XmlNodeList plan = form.GetMainDoc().SelectNodes("/activity/day");
+            string[] forecast = plan.Cast<XmlElement>().Select(d => d.GetAttribute("review")).ToArray();
+            PlanAdvancedAssignment assign = Ui.Tab<PlanAdvancedAssignment>(form, "Plan Words");
+            Ui.Click(assign, "Refresh Reviews");
+            Assert.Equal(forecast, plan.Cast<XmlElement>().Select(d => d.GetAttribute("review")).ToArray());
+
+            Ui.Find<DateTimePicker>(assign).Value = DateTime.Now.AddDays(2);
+            Ui.Click(assign, "Release Words From");
+            DataGridView days = Ui.Find<DataGridView>(assign);
+            Assert.Equal(new object[] { 12, 0 }, new[] { days.Rows[0].Cells["Learn"].Value, days.Rows[1].Cells["Learn"].Value });
+            Assert.Equal(((XmlElement)plan[plan.Count - 1]).GetAttribute("date"), ((DateTime)days.Rows[days.Rows.Count - 1].Cells["Date"].Value).ToString("yyyyMMdd"));
         }
 
         [Fact]
