@@ -244,7 +244,7 @@ namespace TalbeRel
                 doc.DocumentElement.SetAttribute("content", reportContent);
                 // Each successful send appends "|address=yyyy-MM-dd HH:mm:ss" to the send_list
                 // attribute.
-                doc.DocumentElement.SetAttribute("send_list", sendList + "|" + tmp[1] + "=" + Utilities.workDate.NowF(caller).ToString("yyyy-MM-dd HH:mm:ss"));
+                doc.DocumentElement.SetAttribute("send_list", sendList += "|" + tmp[1] + "=" + Utilities.workDate.NowF(caller).ToString("yyyy-MM-dd HH:mm:ss"));
                 Utilities.SaveXML(doc, reportFilePath, reportFileName);
             }
             else

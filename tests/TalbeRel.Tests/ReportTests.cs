@@ -170,6 +170,7 @@ namespace TalbeRel.Tests
             {
                 Ui.Get<ComboBox>(dlg.InfoAreaControl, "m_style").Text = "Failed Words (Top 100)";
                 Ui.Call(dlg.InfoAreaControl, "linkLabel_make_LinkClicked");
+                Ui.CatchMail(() => Ui.Call(dlg.InfoAreaControl, "linkLabel_send_LinkClicked"));
                 Ui.Call(dlg.InfoAreaControl, "linkLabel_save_LinkClicked");
             });
             Ui.Open<DlgHost>(form, "&Reports", "&View Reports...", dlg =>
@@ -177,6 +178,9 @@ namespace TalbeRel.Tests
                 ReportViewPanel view = (ReportViewPanel)dlg.InfoAreaControl;
                 ComboBox category = Ui.Get<ComboBox>(view, "comboBox_category");
                 Assert.Equal(new[] { "Activity Manual", "Analysis Manual" }, category.Items.Cast<object>().Select(i => i.ToString()).OrderBy(s => s));
+                // The analysis report, sent and then saved, keeps its send record.
+                category.SelectedItem = category.Items.Cast<object>().First(i => i.ToString() == "Analysis Manual");
+                Assert.Single(view.m_sendList.Items);
                 category.SelectedItem = category.Items.Cast<object>().First(i => i.ToString() == "Activity Manual");
                 Assert.Contains("Days with activity: 3", Ui.Get<string>(view, "reportContent"));
 
