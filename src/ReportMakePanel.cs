@@ -291,7 +291,11 @@ namespace TalbeRel
                 // Dates are yyyyMMdd strings, so they compare in date order.
                 if (date.CompareTo(beginDay) < 0 || date.CompareTo(endDay) > 0)
                     continue;
-                days++;
+                // A day counts when words were learned or reviewed on it (passed or failed, as
+                // for its mark), not when they were only planned.
+                if (Utilities.getSafeInt(day.GetAttribute("learn_done")) + Utilities.getSafeInt(day.GetAttribute("learn_fail"))
+                    + Utilities.getSafeInt(day.GetAttribute("review_done")) + Utilities.getSafeInt(day.GetAttribute("review_fail")) > 0)
+                    days++;
                 rows += "<tr><td>" + ShowDay(date) + "</td>";
                 for (int i = 0; i < names.Length; i++)
                 {
@@ -304,7 +308,7 @@ namespace TalbeRel
                     rows += "<tr><td></td><td colspan='9'>" + GetDayWords(day) + "</td></tr>";
             }
 
-            // Averages are per day in range, e.g. 36 words over 3 days give 12.
+            // Averages are per day with activity, e.g. 36 words over 3 days give 12.
             int divisor = Math.Max(days, 1);
             string str = "<h4>Abstract (Days with activity: " + days + ")</h4><table border='1'>";
             str += "<tr><td>Learned words</td><td>" + totals[1] + "</td><td>" + Math.Round(totals[1] / divisor, 1) + " words per day</td></tr>";

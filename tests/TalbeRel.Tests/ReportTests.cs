@@ -117,6 +117,10 @@ namespace TalbeRel.Tests
         {
             MainForm form = LoggedIn();
             FailWord(form, -2, 1);
+            // Yesterday's words were planned, not learned or reviewed.
+            XmlElement planned = (XmlElement)form.GetMainDoc().SelectSingleNode("/activity/day[@date=\"" + Day(-1) + "\"]");
+            planned.SetAttribute("learn_done", "0");
+            planned.SetAttribute("review_done", "0");
             string mail = null;
             Ui.Open<DlgReportMake>(form, "&Reports", "Make &Activity Report...", dlg =>
             {
@@ -129,7 +133,7 @@ namespace TalbeRel.Tests
             string file = Directory.GetFiles(ReportFolder(), "*_activity_manual.ann").Single();
             Assert.EndsWith("_" + Day(-2) + "_" + Day(-1) + "_activity_manual.ann", file);
             XmlElement report = Utilities.ReadFromXML(new XmlDocument(), ReportFolder(), Path.GetFileNameWithoutExtension(file), "<report />").DocumentElement;
-            Assert.Contains("Days with activity: 2", report.GetAttribute("content"));
+            Assert.Contains("Days with activity: 1", report.GetAttribute("content"));
             Assert.Contains("word01 (Learn: Meaning Yes, Match Failed, Listening Failed)", report.GetAttribute("content"));
             Assert.StartsWith("|tester1@example.org=", report.GetAttribute("send_list"));
             Assert.Contains("Content-Type: text/html", mail);
