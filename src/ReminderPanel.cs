@@ -111,7 +111,7 @@ namespace TalbeRel
             this.m_grid.Columns["select"].HeaderText = " ";
             this.m_grid.Columns["select"].Visible = true;
             this.m_grid.Columns["select"].Width = 20;
-            this.m_grid.Columns["select"].ReadOnly = false;
+            this.m_grid.Columns["select"].ReadOnly = true;
             // Frozen columns stay visible while the other columns scroll horizontally.
             this.m_grid.Columns["select"].Frozen = true;
 
@@ -374,7 +374,7 @@ namespace TalbeRel
                 {
                     // A click on the header has RowIndex -1. The indexer then throws, and the
                     // empty catch swallows it.
-                    bool keyWasChecked = (bool)m_grid.Rows[e.RowIndex].Cells[0].Value;
+                    bool keyWasChecked = true.Equals(m_grid.Rows[e.RowIndex].Cells[0].Value);
                     m_grid.Rows[e.RowIndex].Cells[0].Value = !keyWasChecked;
                 }
                 else if (e.RowIndex >= 0 && e.RowIndex < m_grid.Rows.Count)

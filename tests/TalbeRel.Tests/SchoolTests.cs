@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Drawing.Printing;
 using System.IO;
 using System.Windows.Forms;
@@ -65,7 +66,14 @@ namespace TalbeRel.Tests
             {
                 DataGridView grid = ((ReminderPanel)dlg.InfoAreaControl).m_grid;
                 Assert.Equal(2, grid.Rows.Count);
-                grid.Rows[1].Cells[0].Value = true;
+                // Clicks on the boxes: the second row's ticked, the first's ticked and unticked.
+                foreach (int row in new[] { 1, 0, 0 })
+                {
+                    Rectangle box = grid.GetCellDisplayRectangle(0, row, false);
+                    MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, box.X + box.Width / 2, box.Y + box.Height / 2, 0);
+                    foreach (string step in new[] { "OnMouseDown", "OnMouseUp", "OnMouseClick" })
+                        Ui.Call(grid, step, click);
+                }
                 Ui.Run<DlgPrint>(() => Ui.Call(dlg.InfoAreaControl, "linkLabel_print_LinkClicked"), print =>
                 {
                     Assert.Equal("Chosen Reminder Words (1)", print.Document.DocumentName);
