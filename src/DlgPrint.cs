@@ -35,6 +35,17 @@ namespace TalbeRel
             Document.PrintPage += new PrintPageEventHandler(Document_PrintPage);
             Text = Utilities.productName + " - " + title;
             ClientSize = new Size(600, 700);
+            // Mono's preview only logs a click on its Print button (the tool bar button tagged 0)
+            // and leaves the document on its preview controller: that click prints here.
+            foreach (Control bar in Controls)
+                if (bar is ToolBar)
+                    ((ToolBar)bar).ButtonClick += delegate (object s, ToolBarButtonClickEventArgs e)
+                    {
+                        if (!0.Equals(e.Button.Tag))
+                            return;
+                        Document.PrintController = new StandardPrintController();
+                        Document.Print();
+                    };
         }
 
         private void Document_PrintPage(object sender, PrintPageEventArgs e)

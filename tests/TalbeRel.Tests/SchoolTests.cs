@@ -81,6 +81,12 @@ namespace TalbeRel.Tests
                     print.Document.PrintController = preview;
                     print.Document.Print();
                     Assert.Single(preview.GetPreviewPageInfo());
+                    // The preview's Print button sends the words to the printer.
+                    bool printed = false;
+                    print.Document.EndPrint += delegate { printed = !print.Document.PrintController.IsPreview; };
+                    ToolBar bar = Ui.Find<ToolBar>(print);
+                    Ui.Call(bar, "OnButtonClick", new ToolBarButtonClickEventArgs(bar.Buttons[0]));
+                    Assert.True(printed);
                 });
                 Ui.Call(dlg.InfoAreaControl, "linkLabel_exercise_LinkClicked");
             });
