@@ -117,6 +117,10 @@ namespace TalbeRel.Tests
         {
             MainForm form = LoggedIn();
             FailWord(form, -2, 1);
+            // Yesterday's words were planned, not learned or reviewed.
+            XmlElement planned = (XmlElement)form.GetMainDoc().SelectSingleNode("/activity/day[@date=\"" + Day(-1) + "\"]");
+            planned.SetAttribute("learn_done", "0");
+            planned.SetAttribute("review_done", "0");
             string mail = null;
             Ui.Open<DlgReportMake>(form, "&Reports", "Make &Activity Report...", dlg =>
             {
@@ -129,7 +133,7 @@ namespace TalbeRel.Tests
             string file = Directory.GetFiles(ReportFolder(), "*_activity_manual.ann").Single();
             Assert.EndsWith("_" + Day(-2) + "_" + Day(-1) + "_activity_manual.ann", file);
             XmlElement report = Utilities.ReadFromXML(new XmlDocument(), ReportFolder(), Path.GetFileNameWithoutExtension(file), "<report />").DocumentElement;
-            Assert.Contains("Days with activity: 2", report.GetAttribute("content"));
+            Assert.Contains("Days with activity: 1", report.GetAttribute("content"));
             Assert.Contains("word01 (Learn: Meaning Yes, Match Failed, Listening Failed)", report.GetAttribute("content"));
             Assert.StartsWith("|tester1@example.org=", report.GetAttribute("send_list"));
             Assert.Contains("Content-Type: text/html", mail);
@@ -170,6 +174,7 @@ namespace TalbeRel.Tests
             {
                 Ui.Get<ComboBox>(dlg.InfoAreaControl, "m_style").Text = "Failed Words (Top 100)";
                 Ui.Call(dlg.InfoAreaControl, "linkLabel_make_LinkClicked");
+                Ui.CatchMail(() => Ui.Call(dlg.InfoAreaControl, "linkLabel_send_LinkClicked"));
                 Ui.Call(dlg.InfoAreaControl, "linkLabel_save_LinkClicked");
             });
             Ui.Open<DlgHost>(form, "&Reports", "&View Reports...", dlg =>
@@ -177,6 +182,9 @@ namespace TalbeRel.Tests
                 ReportViewPanel view = (ReportViewPanel)dlg.InfoAreaControl;
                 ComboBox category = Ui.Get<ComboBox>(view, "comboBox_category");
                 Assert.Equal(new[] { "Activity Manual", "Analysis Manual" }, category.Items.Cast<object>().Select(i => i.ToString()).OrderBy(s => s));
+                // The analysis report, sent and then saved, keeps its send record.
+                category.SelectedItem = category.Items.Cast<object>().First(i => i.ToString() == "Analysis Manual");
+                Assert.Single(view.m_sendList.Items);
                 category.SelectedItem = category.Items.Cast<object>().First(i => i.ToString() == "Activity Manual");
                 Assert.Contains("Days with activity: 3", Ui.Get<string>(view, "reportContent"));
 
