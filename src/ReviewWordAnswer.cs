@@ -282,14 +282,15 @@ namespace TalbeRel
             // "\cf1 " is the RTF control word that selects colour-table entry 1.
             Utilities.SetRtfStringColor(rich_example, label_word.Text, "\\cf1 ");
 
-            // The cell's Items must hold at least six entries (0 to 5), or the indexes below
-            // throw.
+            // The cell holds fewer than five choices when the dictionary has fewer fitting words;
+            // the buttons past them are hidden.
             DataGridViewComboBoxCell    cell = (DataGridViewComboBoxCell)row.Cells["Explanation"];
-            radioButton_a1.Text = ((ExplanationItem)cell.Items[1]).ToString();
-            radioButton_a2.Text = ((ExplanationItem)cell.Items[2]).ToString();
-            radioButton_a3.Text = ((ExplanationItem)cell.Items[3]).ToString();
-            radioButton_a4.Text = ((ExplanationItem)cell.Items[4]).ToString();
-            radioButton_a5.Text = ((ExplanationItem)cell.Items[5]).ToString();
+            RadioButton[] choices = { radioButton_a1, radioButton_a2, radioButton_a3, radioButton_a4, radioButton_a5 };
+            for (int i = 0; i < choices.Length; i++)
+            {
+                choices[i].Visible = i + 1 < cell.Items.Count;
+                choices[i].Text = i + 1 < cell.Items.Count ? ((ExplanationItem)cell.Items[i + 1]).ToString() : null;
+            }
 
             RefreshRadioButtons(true);
         }
@@ -311,7 +312,10 @@ namespace TalbeRel
 
             if (initial)
             {
-                if (radioButton_a1.Text.Equals(curExplanation))
+                // No meaning picked yet: the hidden buttons' empty text must not match it.
+                if (curExplanation.Length == 0)
+                    radioButton_a6.Checked = true;
+                else if (radioButton_a1.Text.Equals(curExplanation))
                     radioButton_a1.Checked = true;
                 else if (radioButton_a2.Text.Equals(curExplanation))
                     radioButton_a2.Checked = true;

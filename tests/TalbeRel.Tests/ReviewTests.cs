@@ -65,6 +65,7 @@ namespace TalbeRel.Tests
         {
             MainForm form = TestEnv.LoggedInMainForm(10);
             form.GetMainDic().Select("Word = 'word00'")[0]["TryMark"] = 2d;   // may be skipped
+            Word(form, "word03")["Type"] = "v.";   // no other verb: a card of one choice
             ReviewPanel panel = OpenTab(form, "Review");
             Assert.Equal(10, panel.m_review_grid.Rows.Count);
             Assert.Equal("ready", panel.status);
