@@ -788,7 +788,8 @@ namespace TalbeRel
                 m_select_dataGridView.Enabled = true;
                 m_select_dataGridView.Visible = true;
 
-                if (select_loc > -1)
+                // A cleared list (Blank, a new login, General cancelled) keeps select_loc but no row.
+                if (select_loc > -1 && m_select_dataGridView.Rows.Count > 0)
                 {
                     // Returns to the row that was last asked, found through select_sort, rather
                     // than the row selected before the exercise started.

@@ -116,6 +116,10 @@ namespace TalbeRel.Tests
             Assert.Equal(Color.Coral, grid.Rows[second].Cells["WordYouInput"].Style.ForeColor);
             Ui.Get<RadioButton>(panel, "radioButton_showInput").Checked = true;
             Assert.True(grid.Columns["WordYouInput"].Visible);
+            Ui.Get<RadioButton>(panel, "radioButton_exercise").Checked = true;
+            Ui.Get<RadioButton>(panel, "radioButton_blank").Checked = true;
+            Ui.Get<RadioButton>(panel, "radioButton_showInput").Checked = true;
+            Assert.Equal(0, grid.Rows.Count);
         }
 
         [Fact]
