@@ -506,7 +506,7 @@ namespace TalbeRel
                 }
                 if (!string.IsNullOrEmpty(m_example.Text) && !Utilities.WordsInExampleOnce(m_word.Text.Trim(), m_example.Text))
                 {
-                    message = "\n\rWord is not in Example or appears more than once.";
+                    message += "\n\rWord is not in Example or appears more than once.";
                 }
                 if (!string.IsNullOrEmpty(message))
                 {
@@ -553,7 +553,7 @@ namespace TalbeRel
                 }
                 if (!string.IsNullOrEmpty(m_example.Text) && !Utilities.WordsInExampleOnce(m_word.Text.Trim(), m_example.Text))
                 {
-                    message = "\n\rWord is not in Example or appears more than once.";
+                    message += "\n\rWord is not in Example or appears more than once.";
                 }
                 if (!string.IsNullOrEmpty(message))
                 {
@@ -718,7 +718,7 @@ namespace TalbeRel
             // The word-in-example check runs only when the example text is not empty.
             if (!string.IsNullOrEmpty(m_example.Text) && !Utilities.WordsInExampleOnce(m_word.Text.Trim(), m_example.Text))
             {
-                message = "\n\rWord is not in Example or appears more than once.";
+                message += "\n\rWord is not in Example or appears more than once.";
             }
             if (!string.IsNullOrEmpty(message))
             {
@@ -804,7 +804,7 @@ namespace TalbeRel
             }
             if (!string.IsNullOrEmpty(m_example.Text) && !Utilities.WordsInExampleOnce(m_word.Text.Trim(), m_example.Text))
             {
-                message = "\n\rWord is not in Example or appears more than once.";
+                message += "\n\rWord is not in Example or appears more than once.";
             }
             if (string.IsNullOrEmpty(message))
             {

@@ -58,11 +58,11 @@ namespace TalbeRel.Tests
             Ui.Open<DlgHost>(form, "&Words", "&Add Word...", dlg =>
             {
                 WordDetail d = (WordDetail)dlg.InfoAreaControl;
-                Ui.Get<TextBox>(d, "m_word").Text = "zephyr";
                 Ui.Get<TextBox>(d, "m_type").Text = " n ";
                 Ui.Get<TextBox>(d, "m_example").Text = "A zephyr came.";
                 Ui.Click(dlg, "Submit");
                 added = form.GetMainDic().Rows.Count;
+                Ui.Get<TextBox>(d, "m_word").Text = "zephyr";
                 Ui.Get<LocalizedExplanationPanel>(d, "m_lePanel").Controls[0].Text = "a gentle breeze";
                 Ui.Click(dlg, "Submit");
                 Ui.Click(dlg, "Cancel");
@@ -70,6 +70,7 @@ namespace TalbeRel.Tests
 
             Assert.Equal(TestEnv.WordCount, added);
             Assert.Contains("Explanation cannot be empty.", DlgMsg.Shown.Single());
+            Assert.Contains("Word cannot be empty.", DlgMsg.Shown.Single());
             Assert.DoesNotContain("Type cannot be empty", DlgMsg.Shown.Single());
             Assert.Equal(TestEnv.WordCount + 1, Ui.Get<DataGridView>(form, "wordGrid").Rows.Count);
             DataRow row = TestEnv.LogIn().GetMainDic().Select("Word = 'zephyr'")[0];
