@@ -16,6 +16,8 @@ namespace TalbeRel
         private MainForm caller;
         private int requestNumber;
         private int type;
+        // The ticked words, guid to Word, kept while the list is filtered.
+        private Dictionary<string, string> ticked = new Dictionary<string, string>();
 
         private RadioButton radioButton_new;
         private RadioButton radioButton_learned;
@@ -106,20 +108,14 @@ namespace TalbeRel
             foreach (DataRow row in caller.GetMainDic().Rows)
             {
                 if (Offered(row) && row["Word"].ToString().StartsWith(find, StringComparison.OrdinalIgnoreCase))
-                    m_grid.Rows.Add(false, row["Word"], row["Explanation"], row["guid"]);
+                    m_grid.Rows.Add(ticked.ContainsKey(row["guid"].ToString()), row["Word"], row["Explanation"], row["guid"]);
             }
             ShowCount();
         }
 
         private int CheckedCount()
         {
-            int n = 0;
-            foreach (DataGridViewRow row in m_grid.Rows)
-            {
-                if (true.Equals(row.Cells["check"].Value))
-                    n++;
-            }
-            return n;
+            return ticked.Count;
         }
 
         private void ShowCount()
@@ -129,10 +125,15 @@ namespace TalbeRel
 
         private void m_grid_CellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
-            if (e.RowIndex < 0 || e.ColumnIndex != m_grid.Columns["check"].Index)
+            // Mono raises this while Rows.Add fills a row, before its guid is set.
+            if (e.RowIndex < 0 || e.ColumnIndex != m_grid.Columns["check"].Index || m_grid.Rows[e.RowIndex].Cells["guid"].Value == null)
                 return;
+            DataGridViewRow row = m_grid.Rows[e.RowIndex];
+            ticked.Remove(row.Cells["guid"].Value.ToString());
+            if (true.Equals(row.Cells["check"].Value))
+                ticked[row.Cells["guid"].Value.ToString()] = row.Cells["Word"].Value.ToString();
             if (CheckedCount() > requestNumber)
-                m_grid.Rows[e.RowIndex].Cells["check"].Value = false;
+                row.Cells["check"].Value = false;
             ShowCount();
         }
 
@@ -141,13 +142,7 @@ namespace TalbeRel
         /// </summary>
         public Dictionary<string, string> SaveSelectedWords()
         {
-            Dictionary<string, string> words = new Dictionary<string, string>();
-            foreach (DataGridViewRow row in m_grid.Rows)
-            {
-                if (true.Equals(row.Cells["check"].Value))
-                    words[row.Cells["guid"].Value.ToString()] = row.Cells["Word"].Value.ToString();
-            }
-            return words;
+            return new Dictionary<string, string>(ticked);
         }
     }
 }

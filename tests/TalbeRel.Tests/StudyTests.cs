@@ -98,6 +98,7 @@ namespace TalbeRel.Tests
                 DataGridView pick = Ui.Get<DataGridView>(dlg.InfoAreaControl, "m_grid");
                 pick.Rows[0].Cells["check"].Value = true;
                 pick.Rows[2].Cells["check"].Value = true;
+                Ui.Get<TextBox>(dlg.InfoAreaControl, "textBox_find").Text = "word3";   // the ticks stay
                 Ui.Click(dlg, "Submit");
             });
             Assert.Equal(2, grid.Rows.Count);
