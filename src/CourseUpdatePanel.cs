@@ -437,7 +437,7 @@ namespace TalbeRel
                         string explanation = ((XmlElement)allWord[i]).GetAttribute(@"Explanation");
                         string example = ((XmlElement)allWord[i]).GetAttribute(@"Example");
                         string sound = Utilities.GetElementAttribute((XmlElement)allWord[i], @"Pronounce", "");
-                        string antonym = Utilities.GetElementAttribute((XmlElement)allWord[i], @"Antonym", "");
+                        string antonym = Utilities.GetElementAttribute((XmlElement)allWord[i], @"Code", "");
 
 
                         DataRow dr = caller.GetMainDicRowByGuid(guid);
@@ -466,6 +466,7 @@ namespace TalbeRel
                         else
                         {
                             Utilities.AddXMLNodeToMainDic(dt, (XmlElement)allWord[i]);
+                            dt.Rows[dt.Rows.Count - 1]["Antonym"] = antonym;
                         }
                     }
                 }
@@ -556,7 +557,7 @@ namespace TalbeRel
                 Utilities.contentVersion = Utilities.GetElementAttribute(newFile.DocumentElement, "content_version", Utilities.contentVersion);
                 Utilities.contentAuthor = Utilities.GetElementAttribute(newFile.DocumentElement, "content_author", Utilities.contentAuthor);
                 Utilities.contentNumberPerTest = Utilities.GetElementAttribute(newFile.DocumentElement, "content_number_per_test", Utilities.contentNumberPerTest);
-                Utilities.contentTotalNumber = Utilities.GetElementAttribute(newFile.DocumentElement, "content_total_number", Utilities.contentTotalNumber);
+                Utilities.contentTotalNumber = Utilities.GetElementAttribute(newFile.DocumentElement, "content_numbers", Utilities.contentTotalNumber);
 
                 ((XmlElement)caller.gVars.curUsrNode).SetAttribute("content_version", Utilities.contentVersion);
                 ((XmlElement)caller.gVars.curUsrNode).SetAttribute("content_author", Utilities.contentAuthor);

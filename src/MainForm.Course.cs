@@ -27,14 +27,15 @@ namespace TalbeRel
 
         /// <summary>
         /// The profile, the course and its explanation files may change in the dialog: all is
-        /// saved when it closes, and the localized explanations tab follows the course.
+        /// saved when it closes and loaded again, so the welcome page and the localized
+        /// explanations tab follow the course.
         /// </summary>
         private void ShowCourseUpdate()
         {
             if (!Utilities.inLogin) return;
             CourseUpdateDialog().ShowDialog(this);
             SaveUserData();
-            RebuildLocalizedExplanationTab();
+            LoadUserData();
         }
 
         private void ShowWordsInCourse()

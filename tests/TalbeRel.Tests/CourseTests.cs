@@ -12,14 +12,14 @@ namespace TalbeRel.Tests
     public class CourseTests
     {
         /// <summary>
-        /// The update dialog as the File menu builds it, after the course was downloaded from
-        /// url and (apply) applied.
+        /// The update dialog as the File menu builds it (or dlg), after the course was downloaded
+        /// from url and (apply) applied.
         /// </summary>
-        private static CompanyDefault UpdateCourse(MainForm form, string url, bool apply)
+        private static CompanyDefault UpdateCourse(MainForm form, string url, bool apply, CompanyDefault dlg = null)
         {
             Utilities.defaultUrl = url;
             Utilities.channelDoc = null;
-            CompanyDefault dlg = (CompanyDefault)Ui.Call(form, "CourseUpdateDialog");
+            dlg = dlg ?? (CompanyDefault)Ui.Call(form, "CourseUpdateDialog");
             Ui.Call(dlg.InfoAreaControl, "linkLabel_downloadcore_LinkClicked");
             if (apply)
                 Ui.Call(dlg.InfoAreaControl, "linkLabel_updatecore_LinkClicked");
@@ -40,13 +40,27 @@ namespace TalbeRel.Tests
         public void CourseUpdateAppliesTheNewerCourseWithinTheLevelKeysAndKeepsTheProfile()
         {
             MainForm form = TestEnv.LoggedInMainForm();
-            CompanyDefault dlg = UpdateCourse(form, Ui.Serve(Ui.RepoPath("stubs/webserver/www")), true);
-            Ui.Find<TextBox>(dlg, "m_registerName").Text = "Tess Tester";
-            Ui.Call(dlg, "OKButton_Click", null, EventArgs.Empty);
-            form.SaveUserData();    // as the menu item does when the dialog closes
+            form.Shown -= (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), form, "MainForm_Shown");   // logged in already
+            form.Show();
+            string url = Ui.Serve(Ui.RepoPath("stubs/webserver/www"));
+            Ui.Open<CompanyDefault>(form, "&File", "&Update Course Account...", dlg =>
+            {
+                UpdateCourse(form, url, true, dlg);
+                // The course file's level codes, on the words added and then on those Replace All updates.
+                Assert.Equal(46, form.GetMainDic().Select("Antonym = 'S1'").Length);
+                Ui.Find<RadioButton>(dlg, "m_replace").Checked = true;
+                Ui.Call(dlg.InfoAreaControl, "linkLabel_updatecore_LinkClicked");
+                Assert.Equal(46, form.GetMainDic().Select("Antonym = 'S1'").Length);
+                Ui.Find<TextBox>(dlg, "m_registerName").Text = "Tess Tester";
+                Ui.Call(dlg, "OKButton_Click", null, EventArgs.Empty);
+                Assert.False(dlg.Visible);
+            });
+            Control welcome = Ui.Tab<WelcomePanel>(form, "Welcome");
+            Assert.Contains("2024.30", Ui.Find<TextBox>(welcome, "m_dict_value").Text);
+            Assert.Equal("Total Word Number : 86", Ui.Find<Label>(welcome, "m_activity_totalWordNumber_label").Text);
+            form.Close();
 
             Assert.Empty(DlgMsg.Shown);
-            Assert.False(dlg.Visible);
             MainForm again = TestEnv.LogIn();
             DataTable dic = again.GetMainDic();
             Assert.Equal(TestEnv.WordCount + 46, dic.Rows.Count);   // the basic-level words of 2024.30
@@ -54,6 +68,7 @@ namespace TalbeRel.Tests
             Assert.Empty(dic.Select("Word = 'gregarious'"));        // level 2 needs its key
             Assert.Equal("Tess Tester", again.gVars.curUsrNode.GetAttribute("register_name"));
             Assert.Equal("2024.30", again.gVars.curUsrNode.GetAttribute("content_version"));
+            Assert.Equal("46|21|12", again.gVars.curUsrNode.GetAttribute("content_total_number"));
         }
 
         [Fact]
