@@ -213,7 +213,7 @@ namespace TalbeRel
 
             //record this report file
             reportContent = "<html><head><meta http-equiv=\"content-type\" content=\"text/html\" charset=\"utf-8\"/></head><body>" + contentStr + "</body></html>";
-
+            sendList = "";
             m_browser.Url = new System.Uri(WriteCurrentReport(reportContent));
 
             updateFlag = false;

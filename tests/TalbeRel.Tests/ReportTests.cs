@@ -176,15 +176,19 @@ namespace TalbeRel.Tests
                 Ui.Call(dlg.InfoAreaControl, "linkLabel_make_LinkClicked");
                 Ui.CatchMail(() => Ui.Call(dlg.InfoAreaControl, "linkLabel_send_LinkClicked"));
                 Ui.Call(dlg.InfoAreaControl, "linkLabel_save_LinkClicked");
+                // A report made next in the same dialog starts with no send records.
+                Ui.Get<ComboBox>(dlg.InfoAreaControl, "m_style").Text = "Skipped Words (Top 100)";
+                Ui.Call(dlg.InfoAreaControl, "linkLabel_make_LinkClicked");
+                Ui.Call(dlg.InfoAreaControl, "linkLabel_save_LinkClicked");
             });
             Ui.Open<DlgHost>(form, "&Reports", "&View Reports...", dlg =>
             {
                 ReportViewPanel view = (ReportViewPanel)dlg.InfoAreaControl;
                 ComboBox category = Ui.Get<ComboBox>(view, "comboBox_category");
                 Assert.Equal(new[] { "Activity Manual", "Analysis Manual" }, category.Items.Cast<object>().Select(i => i.ToString()).OrderBy(s => s));
-                // The analysis report, sent and then saved, keeps its send record.
+                // The analysis report, sent and then saved, keeps its send record; the next has none.
                 category.SelectedItem = category.Items.Cast<object>().First(i => i.ToString() == "Analysis Manual");
-                Assert.Single(view.m_sendList.Items);
+                Assert.Equal(new[] { 0, 1 }, Enumerable.Range(0, 2).Select(i => { view.m_report_files.ClearSelected(); view.m_report_files.SelectedIndex = i; return view.m_sendList.Items.Count; }).OrderBy(n => n));
                 category.SelectedItem = category.Items.Cast<object>().First(i => i.ToString() == "Activity Manual");
                 Assert.Contains("Days with activity: 3", Ui.Get<string>(view, "reportContent"));
 
@@ -196,7 +200,7 @@ namespace TalbeRel.Tests
                 Assert.Empty(Directory.GetFiles(ReportFolder(), "*_activity_manual.ann"));
                 Assert.Empty(view.m_report_files.Items);
             });
-            Assert.Single(Directory.GetFiles(ReportFolder(), "*_analysis_manual.ann"));
+            Assert.Equal(2, Directory.GetFiles(ReportFolder(), "*_analysis_manual.ann").Length);
         }
     }
 }
