@@ -70,7 +70,7 @@ namespace TalbeRel
             m_grid.Columns["Explanation"].ReadOnly = true;
             m_grid.Columns["Explanation"].FillWeight = 200;
             m_grid.Columns["guid"].Visible = false;
-            m_grid.CurrentCellDirtyStateChanged += delegate { m_grid.CommitEdit(DataGridViewDataErrorContexts.Commit); };
+            m_grid.CellContentClick += delegate { m_grid.CommitEdit(DataGridViewDataErrorContexts.Commit); };
             m_grid.CellValueChanged += new DataGridViewCellEventHandler(m_grid_CellValueChanged);
 
             Controls.AddRange(new Control[] { radioButton_new, radioButton_learned, textBox_find, label_count, m_grid });

@@ -96,12 +96,27 @@ namespace TalbeRel.Tests
             Ui.Run<DlgSelectWords>(Ui.Get<RadioButton>(panel, "radioButton_general").PerformClick, dlg =>
             {
                 DataGridView pick = Ui.Get<DataGridView>(dlg.InfoAreaControl, "m_grid");
-                pick.Rows[0].Cells["check"].Value = true;
-                pick.Rows[2].Cells["check"].Value = true;
+                Label count = Ui.Get<Label>(dlg.InfoAreaControl, "label_count");
+                Action<int> tick = row =>
+                {
+                    pick.FirstDisplayedScrollingRowIndex = row;
+                    Rectangle box = pick.GetCellDisplayRectangle(0, row, false);
+                    MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, box.X + box.Width / 2, box.Y + box.Height / 2, 0);
+                    Ui.Call(pick, "OnMouseDown", click);
+                    Ui.Call(pick, "OnMouseUp", click);
+                    Ui.Call(pick, "OnMouseClick", click);
+                };
+                for (int row = 0; row < 13; row++)   // each click counts at once; the 13th is over the limit of 12
+                {
+                    tick(row);
+                    Assert.Equal("Selected " + Math.Min(row + 1, 12) + " of 12", count.Text);
+                }
+                tick(1);
+                Assert.Equal("Selected 11 of 12", count.Text);
                 Ui.Get<TextBox>(dlg.InfoAreaControl, "textBox_find").Text = "word3";   // the ticks stay
                 Ui.Click(dlg, "Submit");
             });
-            Assert.Equal(2, grid.Rows.Count);
+            Assert.Equal(11, grid.Rows.Count);
 
             DataTable dic = form.GetMainDic();
             panel.SetReminderWords(new Dictionary<string, string> { { (string)dic.Rows[5]["guid"], "word05" }, { (string)dic.Rows[6]["guid"], "word06" } });
