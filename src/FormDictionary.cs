@@ -653,8 +653,7 @@ namespace TalbeRel
                 t_guid.Text = row.Cells["guid"].Value.ToString();
                 t_freq.Text = row.Cells["freq"].Value.ToString();
                 t_word.Focus();
-                // RefreshRow writes into CurrentRow, and only when that row's guid equals t_guid.
-                // Without this line, edits to the row shown in the boxes would be dropped.
+                // t_example_Leave goes on from CurrentRow, so it is set to the row shown.
                 dataGridView.CurrentCell = dataGridView.SelectedRows[0].Cells[0];
                 label_index.Text = Convert.ToString(dataGridView.CurrentRow.Index);
             }
@@ -675,26 +674,27 @@ namespace TalbeRel
         }
 
         /// <summary>
-        /// Writes the edit boxes back into the current row as the user types. The guid check keeps
-        /// edits from going into a row other than the one shown.
+        /// Writes the edit boxes back into the row shown as the user types. That row is found in
+        /// workDic by its guid rather than taken from the grid: a sorted grid re-sorts as soon as
+        /// a cell of its sort column is written, and its rows then stand for other words.
         /// </summary>
         private void RefreshRow()
         {
             if (inUpdate) return;
-            DataGridViewRow row = dataGridView.CurrentRow;
-            if (t_guid.Text.Equals(row.Cells["guid"].Value.ToString()))
-            {
-                row.Cells["Word"].Value = t_word.Text.Trim();
-                row.Cells["Pronounce"].Value = textBox_pronounce.Text.Trim();
-                // Each field is trimmed differently: Type and Synonym lose spaces and ';', and
-                // Code loses spaces and '|' at the ends, e.g. "|T2|" becomes "T2".
-                row.Cells["Type"].Value = t_type.Text.Trim(new char[] { ' ', ';' });
-                row.Cells["Explanation"].Value = t_explanation.Text.Trim(new char[] { ' ', '\r', '\n' });
-                row.Cells["Example"].Value = t_example.Text.Trim(new char[] { ' ', '\r', '\n' });
-                row.Cells["Synonym"].Value = t_sym.Text.Trim(new char[] { ' ', ';' });
-                row.Cells["Code"].Value = t_code.Text.Trim(new char[] { ' ', '|' });
-                row.Cells["freq"].Value = Utilities.getSafeDouble(t_freq.Text.Trim());
-            }
+            foreach (DataRow row in workDic.Rows)
+                if (t_guid.Text.Equals(row["guid"].ToString()))
+                {
+                    row["Word"] = t_word.Text.Trim();
+                    row["Pronounce"] = textBox_pronounce.Text.Trim();
+                    // Each field is trimmed differently: Type and Synonym lose spaces and ';', and
+                    // Code loses spaces and '|' at the ends, e.g. "|T2|" becomes "T2".
+                    row["Type"] = t_type.Text.Trim(new char[] { ' ', ';' });
+                    row["Explanation"] = t_explanation.Text.Trim(new char[] { ' ', '\r', '\n' });
+                    row["Example"] = t_example.Text.Trim(new char[] { ' ', '\r', '\n' });
+                    row["Synonym"] = t_sym.Text.Trim(new char[] { ' ', ';' });
+                    row["Code"] = t_code.Text.Trim(new char[] { ' ', '|' });
+                    row["freq"] = Utilities.getSafeDouble(t_freq.Text.Trim());
+                }
         }
 
         private void dataGridView_CellClick(object sender, DataGridViewCellEventArgs e)

@@ -73,6 +73,16 @@ namespace TalbeRel.Tests
             Assert.Equal(1, es.DocumentElement.ChildNodes.Count);   // only the course's words
             Assert.Equal("menguar", ((XmlElement)es.DocumentElement.FirstChild).GetAttribute("Explanation2"));
             Assert.Equal("Spanish", es.DocumentElement.GetAttribute("local_language"));
+
+            // Sorted by Word: an edit that moves the word in the order, then one of its explanation, land on that word.
+            DataGridView grid = Ui.Find<DataGridView>(dic, "dataGridView");
+            grid.Sort(grid.Columns["Word"], System.ComponentModel.ListSortDirection.Ascending);
+            int candid = grid.Rows.Cast<DataGridViewRow>().First(r => r.Cells["Word"].Value.Equals("candid")).Index;
+            Ui.Call(dic, "dataGridView_CellClick", grid, new DataGridViewCellEventArgs(0, candid));
+            Ui.Find<TextBox>(dic, "t_word").Text = "zzcandid";
+            Ui.Find<TextBox>(dic, "t_explanation").Text = "frank";
+            Ui.Run<Form>(() => Ui.Call(dic, "l_save_LinkClicked"), f => f.Close());
+            Assert.Contains("Word=\"zzcandid\" Pronounce=\"\" Type=\"adj.\" Explanation=\"frank\"", File.ReadAllText(Utilities.defaultBackEndMGN + "/dic/genDic.xml"));
             dic.Close();
         }
 
