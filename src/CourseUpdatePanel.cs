@@ -446,6 +446,7 @@ namespace TalbeRel
                             if (dr["Antonym"].ToString().Contains("M") && (!m_replace.Checked))
                             {
                                 dr["select"] = false;
+                                dr["Antonym"] = dr["Antonym"].ToString().Replace("OP#", "");
                             }
                             else
                             {

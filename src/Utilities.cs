@@ -1577,7 +1577,7 @@ namespace TalbeRel
             bool first = WordsInExample(w, e);
             if (first)
             {
-                int pos = e.IndexOf(w);
+                int pos = e.ToLower().IndexOf(w.ToLower());
                 if (pos > -1)
                 {
                     first = !WordsInExample(w, e.Substring(pos + w.Length));

@@ -49,10 +49,13 @@ namespace TalbeRel.Tests
             Ui.Run<Form>(() => Ui.Call(dic, "l_save_LinkClicked"), f => f.Close());
             Assert.Contains("Explanation=\"become less intense\"", File.ReadAllText(Utilities.defaultBackEndMGN + "/dic/genDic.xml"));
 
-            // Make Dictionary from the shipped master list gives the served course's words, guids and levels again.
+            // Make Dictionary from the shipped master list gives the served course's words, guids, levels and examples again,
+            // each example holding its word once.
             Func<XmlDocument, string[]> words = d => d.DocumentElement.ChildNodes.Cast<XmlElement>()
-                .Select(w => w.GetAttribute("Word") + " " + w.GetAttribute("guid") + " " + w.GetAttribute("Code")).ToArray();
+                .Select(w => w.GetAttribute("Word") + " " + w.GetAttribute("guid") + " " + w.GetAttribute("Code") + " " + w.GetAttribute("Example")).ToArray();
             XmlDocument served = Published(Utilities.defaultBackEndWEB + "/bizdata/exbs64.xml");
+            Assert.Empty(served.DocumentElement.ChildNodes.Cast<XmlElement>()
+                .Where(w => !Utilities.WordsInExampleOnce(w.GetAttribute("Word"), w.GetAttribute("Example"))).Select(w => w.GetAttribute("Word")));
             Ui.Find<ComboBox>(dic, "comboBox_course").SelectedIndex = 1;
             Ui.Call(dic, "l_refresh_LinkClicked");
             Ui.Find<TextBox>(dic, "textBox_version").Text = "2024.31";

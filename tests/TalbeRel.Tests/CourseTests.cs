@@ -48,6 +48,11 @@ namespace TalbeRel.Tests
                 UpdateCourse(form, url, true, dlg);
                 // The course file's level codes, on the words added and then on those Replace All updates.
                 Assert.Equal(46, form.GetMainDic().Select("Antonym = 'S1'").Length);
+                // Remove Legacy keeps a word the user edited (code S1|M) that the course still has, with the user's text.
+                form.GetMainDic().Select("Word = 'pragmatic'")[0]["Antonym"] = "S1|M";
+                Ui.Find<RadioButton>(dlg, "m_merge").Checked = true;
+                Ui.Call(dlg.InfoAreaControl, "linkLabel_updatecore_LinkClicked");
+                Assert.Single(form.GetMainDic().Select("Word = 'pragmatic' AND Antonym = 'S1|M'"));
                 Ui.Find<RadioButton>(dlg, "m_replace").Checked = true;
                 Ui.Call(dlg.InfoAreaControl, "linkLabel_updatecore_LinkClicked");
                 Assert.Equal(46, form.GetMainDic().Select("Antonym = 'S1'").Length);

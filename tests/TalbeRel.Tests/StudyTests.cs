@@ -37,6 +37,7 @@ namespace TalbeRel.Tests
             Assert.Equal("word03", Ui.Get<TextBox>(detail, "m_word").Text);
             Ui.Get<CheckBox>(detail, "checkBox_explanation").Checked = true;
             Ui.Get<LocalizedExplanationPanel>(detail, "m_lePanel").Controls[0].Text = "a changed meaning";
+            Ui.Get<TextBox>(detail, "m_example").Text = "Word03 begins this example.";
             SpVoice.Spoken.Clear();
             Ui.Get<Button>(detail, "m_word_speech").PerformClick();
             Ui.Get<Button>(detail, "m_explanation_speech").PerformClick();
@@ -47,6 +48,7 @@ namespace TalbeRel.Tests
 
             DataRow row = TestEnv.LogIn().GetMainDic().Select("Word = 'word03'")[0];
             Assert.Equal("a changed meaning", row["Explanation"]);
+            Assert.Equal("Word03 begins this example.", row["Example"]);
             Assert.Equal("|M", row["Antonym"]);
         }
 
