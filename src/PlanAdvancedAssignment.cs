@@ -52,7 +52,7 @@ namespace TalbeRel
                 m_plan_grid.Columns[name].ReadOnly = true;
             m_plan_grid.Location = new Point(8, 8);
             m_plan_grid.Size = new Size(300, 400);
-            m_plan_grid.CurrentCellDirtyStateChanged += delegate { m_plan_grid.CommitEdit(DataGridViewDataErrorContexts.Commit); };
+            m_plan_grid.CellContentClick += delegate { m_plan_grid.CommitEdit(DataGridViewDataErrorContexts.Commit); };
             m_plan_grid.CellClick += new DataGridViewCellEventHandler(m_plan_grid_CellClick);
 
             m_plan_word_grid.ReadOnly = true;
