@@ -414,6 +414,10 @@ namespace TalbeRel
             string localName = GetLocalCourseFileName(contentCode, 0);
             DataTable dt = caller.GetMainDic();
             XmlDocument newFile = new XmlDocument();
+            bool isCore = contentCode.Equals(Utilities.courseId);
+            bool replaceMode = isCore ? m_replace.Checked : m_replace2.Checked;
+            bool mergeMode = isCore ? m_merge.Checked : m_merge2.Checked;
+            bool appendMode = isCore ? m_append.Checked : m_append2.Checked;
             try
             {
                 Utilities.ReadFromXML(newFile, accountFolder, localName, "<items/>");
@@ -443,7 +447,7 @@ namespace TalbeRel
                         DataRow dr = caller.GetMainDicRowByGuid(guid);
                         if (dr != null)
                         {
-                            if (dr["Antonym"].ToString().Contains("M") && (!m_replace.Checked))
+                            if (dr["Antonym"].ToString().Contains("M") && (!replaceMode))
                             {
                                 dr["select"] = false;
                                 dr["Antonym"] = dr["Antonym"].ToString().Replace("OP#", "");
@@ -458,7 +462,7 @@ namespace TalbeRel
                                 dr["sound"] = sound;
                                 dr["select"] = false;
                                 dr["Antonym"] = antonym;
-                                if (m_replace.Checked)
+                                if (replaceMode)
                                 {
                                     dr["Note"] = "";
                                 }
@@ -471,14 +475,14 @@ namespace TalbeRel
                         }
                     }
                 }
-                if (m_replace.Checked || m_merge.Checked)
+                if (replaceMode || mergeMode)
                 {
                     {
                         for (int i = dt.Rows.Count - 1; i >= 0; i--)
                         {
                             if (dt.Rows[i]["Antonym"].ToString().StartsWith("OP#"))
                             {
-                                if (m_replace.Checked)
+                                if (replaceMode)
                                 {
                                     dt.Rows.RemoveAt(i);
                                 }
@@ -498,7 +502,7 @@ namespace TalbeRel
                     }
                 }
 
-                if (m_append.Checked)
+                if (appendMode)
                 {
                     {
                         for (int i = dt.Rows.Count - 1; i >= 0; i--)
