@@ -664,9 +664,9 @@ namespace TalbeRel
                 // seeds it, so the starting 0 is never compared.
                 double max = 0;
 
-                // The loop starts at row 1, so row 0 is never a candidate for the minimum or
+                // The loop starts at row 0, so every row is a candidate for the minimum or
                 // maximum.
-                for (int i = 1; i < grid.Rows.Count; i++)
+                for (int i = 0; i < grid.Rows.Count; i++)
                 {
                     if (grid.Rows[i].Cells[colName].Value != null)
                     {
@@ -697,7 +697,7 @@ namespace TalbeRel
                 int index = -1;
                 string max = "";
 
-                for (int i = 1; i < grid.Rows.Count; i++)
+                for (int i = 0; i < grid.Rows.Count; i++)
                 {
                     if (grid.Rows[i].Cells[colName].Value != null)
                     {
@@ -726,7 +726,7 @@ namespace TalbeRel
                 int index = -1;
                 string max = "";
 
-                for (int i = 1; i < grid.Rows.Count; i++)
+                for (int i = 0; i < grid.Rows.Count; i++)
                 {
                     if (grid.Rows[i].Cells[colName].Value != null)
                     {

@@ -94,6 +94,14 @@ namespace TalbeRel.Tests
             SpVoice.Spoken.Clear();
             Ui.Call(panel, "m_select_dataGridView_KeyDown", grid, new KeyEventArgs(Keys.Down));
             Assert.EndsWith("|word11", SpVoice.Spoken.Single());
+            // The grid helper, opened by a right click, finds the minimum of Word in the first row.
+            GridHelper helper = Ui.Get<GridHelper>(panel, "gridExerciseHelper");
+            form.Size = new Size(1200, 900);   // room for the helper's panel
+            Ui.Call(grid, "OnMouseClick", new MouseEventArgs(MouseButtons.Right, 1, 5, 5, 0));
+            ComboBox findIn = (ComboBox)Ui.Get<List<Control>>(helper, "contentControls")[0];
+            findIn.SelectedItem = findIn.Items.Cast<ColumnNameCaption>().First(c => c.Name == "Word");
+            Ui.Call(helper, "linkLabelMin_LinkClicked", null, null);
+            Assert.Equal(0, grid.CurrentCell.RowIndex);
 
             Ui.Run<DlgSelectWords>(Ui.Get<RadioButton>(panel, "radioButton_general").PerformClick, dlg =>
             {
