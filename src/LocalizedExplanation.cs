@@ -305,6 +305,7 @@ namespace TalbeRel
                         dr.Selected = true;
                         showCurrenRow(dr);
                     }
+                    e.Handled = true;
                 }
                 else if (e.KeyCode == Keys.Down)
                 {
@@ -314,6 +315,7 @@ namespace TalbeRel
                         dr.Selected = true;
                         showCurrenRow(dr);
                     }
+                    e.Handled = true;
                 }
             }
             catch(Exception ex)
@@ -550,6 +552,10 @@ namespace TalbeRel
         /// </summary>
         private void VerifyLEKey()
         {
+            if (this.loadDoc == null)
+            {
+                return;
+            }
             if (this.loadDoc.DocumentElement.GetAttribute("need_code").Equals("1"))
             {
                 if (String.IsNullOrEmpty(this.textBox_verify.Text) || dicHelper.VerifyLEKey(Utilities.courseId, Utilities.registerEmail, this.loadDoc.DocumentElement.GetAttribute("vendor_code"), this.textBox_verify.Text) == false)
