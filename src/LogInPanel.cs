@@ -273,7 +273,7 @@ namespace TalbeRel
             }
 
             // With a DropDownList this assignment can raise m_userId_TextChanged, which picks
-            // selectedNode again by user id alone.
+            // selectedNode again by user id and defaultCourse, so the stored course stays.
             m_userId.Text = defaultUser;
 
             SetCourse();
@@ -315,7 +315,7 @@ namespace TalbeRel
             // A blank id is ignored so selectedNode keeps its last value.
             if (m_userId.Text.Trim().Length > 0)
             {
-                GetNewSelectedNode(false);
+                GetNewSelectedNode(m_userId.Text.Equals(defaultUser));
 
                 SetCourse();
             }

@@ -117,8 +117,14 @@ namespace TalbeRel.Tests
             other.SetAttribute("password", "other2");
             other.SetAttribute("selected", "0");
             form.gVars.userList.Add((XmlElement)form.gVars.paraDoc.DocumentElement.AppendChild(other));
+            XmlElement otherCourse = (XmlElement)form.gVars.userList[0].CloneNode(true);
+            otherCourse.SetAttribute("content_name", "Other Words");
+            otherCourse.SetAttribute("selected", "0");
+            form.gVars.userList.Add((XmlElement)form.gVars.paraDoc.DocumentElement.AppendChild(otherCourse));
             DlgLogin dlg = new DlgLogin(form);
             dlg.Show();
+            // tester1's stored course, not the last one of tester1's entries
+            Assert.Equal("SAT 3600 Words", Ui.Find<Control>(dlg, "label_courseName").Text);
             Ui.Find<ComboBox>(dlg, "m_userId").SelectedIndex = 1;   // tester2
             Ui.Find<Control>(dlg, "textBox_password").Text = "right1";   // tester1's
             Assert.False(((LoginPanel)dlg.InfoAreaControl).Login());
