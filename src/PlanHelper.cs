@@ -140,8 +140,8 @@ namespace TalbeRel
                 int n2 = itemRow.Cells["Review"].Value == null ? 0 : (int)itemRow.Cells["Review"].Value;
                 if (date.ToString("yyyy-MM-dd").CompareTo(startDate.ToString("yyyy-MM-dd")) >= 0)
                 {
-                    // When the last activity day is not after endDate, the method returns here,
-                    // before the summary labels and the chart are filled.
+                    // When the last activity day is not after endDate, it is left out of the
+                    // listing, as in InitDataForAdvance.
                     if (i == caller.GetActivityMainGrid().Rows.Count - 1)//last date
                     {                        
                         if (date.ToString("yyyy-MM-dd").CompareTo(endDate.ToString("yyyy-MM-dd")) > 0)
@@ -150,7 +150,7 @@ namespace TalbeRel
                         }
                         else
                         {
-                            return;
+                            break;
                         }
                     }
                     dateAve++;
