@@ -315,6 +315,11 @@ namespace TalbeRel
                 Utilities.g_AnneMessageBox.ShowMsg(Utilities.productName, "View Reports", "Please specify receiver for this report. \r\n\r\n(You can set report receivers from Report Options.)", "info");
                 return;
             }
+            if (shownFileIndex < 0 || doc == null)
+            {
+                Utilities.g_AnneMessageBox.ShowMsg(Utilities.productName, "View Reports", "There is no report selected to send.", "info");
+                return;
+            }
             String[] str2 = comboBox_receivers.Text.Trim().Split(':');
             if (InternetOps.SendMail(str2[1].Trim(), Utilities.contentName + " 's report for " + Utilities.userName + " --- " + reportFileName, reportContent, Utilities.reportAnswer, true))
             {

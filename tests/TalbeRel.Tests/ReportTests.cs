@@ -199,6 +199,10 @@ namespace TalbeRel.Tests
                 Ui.Call(view, "linkLabel_delete_LinkClicked");
                 Assert.Empty(Directory.GetFiles(ReportFolder(), "*_activity_manual.ann"));
                 Assert.Empty(view.m_report_files.Items);
+                // With no report shown, Send mails nothing and writes no report back.
+                Ui.Call(view, "linkLabel_send_LinkClicked");
+                Assert.Contains("View Reports: There is no report selected to send.", DlgMsg.Shown);
+                Assert.Empty(Directory.GetFiles(ReportFolder(), "*_activity_manual.ann"));
             });
             Assert.Equal(2, Directory.GetFiles(ReportFolder(), "*_analysis_manual.ann").Length);
         }
