@@ -140,6 +140,7 @@ namespace TalbeRel
             arp = arp.Replace("ɛ", "eh");
             arp = arp.Replace("ɪ", "ih");
             arp = arp.Replace("ɒ", "aa");
+            arp = arp.Replace("ɑ", "aa");
             arp = arp.Replace("ɔ", "ao");
             arp = arp.Replace("ʊ", "uh");
             arp = arp.Replace("ʌ", "ah");
