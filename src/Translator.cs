@@ -113,7 +113,7 @@ namespace TalbeRel
             string trans = res.InnerText;
             // Splits on the first character of the delimiter only, so a longer delimiter would
             // leave its other characters inside each part.
-            string[] arr = trans.Split(textBox_deli.Text[0]);
+            string[] arr = textBox_deli.Text.Length > 0 ? trans.Split(textBox_deli.Text[0]) : new string[] { trans };
             // Rows are written only when the part count matches the pending count. Otherwise
             // nothing is saved, but guidPair is still cleared below so a later TryGet can retry.
             if (arr.Length == guidPair.Count)
