@@ -1060,6 +1060,7 @@ namespace TalbeRel
             int pieceBytes = 4096;
 
             byte[] buffer = new byte[pieceBytes+32];
+            Decoder decoder = Encoding.UTF8.GetDecoder();
             int readBytes;
             while ((readBytes = input.Read(buffer, 0, pieceBytes)) != 0)
             {
@@ -1106,7 +1107,8 @@ namespace TalbeRel
                     }
                 }
 
-                string str = Encoding.UTF8.GetString(buffer, 0, readBytes + appendBytes);
+                char[] str = new char[decoder.GetCharCount(buffer, 0, readBytes + appendBytes)];
+                decoder.GetChars(buffer, 0, readBytes + appendBytes, str, 0);
                 sb.Append(str);
             }
 
