@@ -97,6 +97,8 @@ namespace TalbeRel
 
             // 以下是生成图形
             GraphPane pane = zedGraphC1.GraphPane;
+            pane.CurveList.Clear();
+            pane.GraphObjList.Clear();
 
             // Set the Titles
             pane.Title.Text = "Word Number by Marks";
