@@ -730,6 +730,7 @@ namespace TalbeRel
                         row = dataGridView.Rows[ind - 1];
                         row.Selected = true;
                     }
+                    e.Handled = true;
                 }
                 else if (e.KeyCode == Keys.Down)
                 {
@@ -738,6 +739,7 @@ namespace TalbeRel
                         row = dataGridView.Rows[ind + 1];
                         row.Selected = true;
                     }
+                    e.Handled = true;
                 }
                 ShowRow();
             }
