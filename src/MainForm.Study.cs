@@ -77,13 +77,13 @@ namespace TalbeRel
         }
 
         /// <summary>
-        /// a clears whatever the exercise tab holds; b clears it only when it holds today's new
-        /// words, as after a test (TestPanel) those are no longer new.
+        /// clearAll clears whatever the exercise tab holds; clearNewWords clears it only when
+        /// it holds today's new words, as after a test (TestPanel) those are no longer new.
         /// </summary>
-        partial void CleanStudyExercisePart(bool a, bool b)
+        partial void CleanStudyExercisePart(bool clearAll, bool clearNewWords)
         {
-            if (a || b)
-                exercisePanel.CleanExercisePanel(!a);
+            if (clearAll || clearNewWords)
+                exercisePanel.CleanExercisePanel(!clearAll);
         }
     }
 }

@@ -43,7 +43,7 @@ namespace TalbeRel
         partial void AddBackOfficeParts();
         partial void CleanTestPart();
         partial void CleanQuickTestPart();
-        partial void CleanStudyExercisePart(bool a, bool b);
+        partial void CleanStudyExercisePart(bool clearAll, bool clearNewWords);
 
         public MainForm()
         {
@@ -417,9 +417,9 @@ namespace TalbeRel
             CleanQuickTestPart();
         }
 
-        public void CleanStudyExercisePanels(bool a, bool b)
+        public void CleanStudyExercisePanels(bool clearAll, bool clearNewWords)
         {
-            CleanStudyExercisePart(a, b);
+            CleanStudyExercisePart(clearAll, clearNewWords);
         }
         #endregion
     }
