@@ -25,7 +25,7 @@ namespace TalbeRel
             this.fileType = _fileType;
             if (_opElement == null)
             {
-                this.opElement = (XmlElement)this.caller.gVars.curUsrNode;
+                this.opElement = this.caller.gVars.curUsrNode;
             }
             else
             {

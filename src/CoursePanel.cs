@@ -170,7 +170,7 @@ namespace TalbeRel
                     if (iCount < 500)
                     {
                         this.dataGridView.Rows.Add();
-                        DataGridViewRow r = (DataGridViewRow)this.dataGridView.Rows[this.dataGridView.RowCount - 1];
+                        DataGridViewRow r = this.dataGridView.Rows[this.dataGridView.RowCount - 1];
                         r.Cells["Word"].Value = word;
                         r.Cells["Type"].Value = type;
                         r.Cells["Explanation"].Value = explanation;

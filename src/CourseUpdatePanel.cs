@@ -564,11 +564,11 @@ namespace TalbeRel
                 Utilities.contentNumberPerTest = Utilities.GetElementAttribute(newFile.DocumentElement, "content_number_per_test", Utilities.contentNumberPerTest);
                 Utilities.contentTotalNumber = Utilities.GetElementAttribute(newFile.DocumentElement, "content_numbers", Utilities.contentTotalNumber);
 
-                ((XmlElement)caller.gVars.curUsrNode).SetAttribute("content_version", Utilities.contentVersion);
-                ((XmlElement)caller.gVars.curUsrNode).SetAttribute("content_author", Utilities.contentAuthor);
-                ((XmlElement)caller.gVars.curUsrNode).SetAttribute("content_number_per_test", Utilities.contentNumberPerTest);
-                ((XmlElement)caller.gVars.curUsrNode).SetAttribute("content_total_number", Utilities.contentTotalNumber);
-                ((XmlElement)caller.gVars.curUsrNode).SetAttribute("word_number_per_test", Utilities.contentNumberPerTest);
+                caller.gVars.curUsrNode.SetAttribute("content_version", Utilities.contentVersion);
+                caller.gVars.curUsrNode.SetAttribute("content_author", Utilities.contentAuthor);
+                caller.gVars.curUsrNode.SetAttribute("content_number_per_test", Utilities.contentNumberPerTest);
+                caller.gVars.curUsrNode.SetAttribute("content_total_number", Utilities.contentTotalNumber);
+                caller.gVars.curUsrNode.SetAttribute("word_number_per_test", Utilities.contentNumberPerTest);
             }
         }
         #endregion

@@ -75,7 +75,7 @@ namespace TalbeRel
 
 					string freq = (frqdic.ContainsKey(word)) ? frqdic[word] : "1";
 
-					XmlElement item = (XmlElement)desc.CreateElement("item");
+					XmlElement item = desc.CreateElement("item");
 					desc.DocumentElement.AppendChild(item);
 					item.SetAttribute("Word", word);
 
@@ -103,7 +103,7 @@ namespace TalbeRel
 
 					string freq = (frqdic.ContainsKey(word)) ? frqdic[word] : "1";
 
-					XmlElement item = (XmlElement)desc.CreateElement("item");
+					XmlElement item = desc.CreateElement("item");
 					desc.DocumentElement.AppendChild(item);
 					item.SetAttribute("Word", word);
 
@@ -133,7 +133,7 @@ namespace TalbeRel
 
 					string freq = (frqdic.ContainsKey(word)) ? frqdic[word] : "1";
 
-					XmlElement item = (XmlElement)desc.CreateElement("item");
+					XmlElement item = desc.CreateElement("item");
 					desc.DocumentElement.AppendChild(item);
 					item.SetAttribute("Word", word);
 

@@ -379,7 +379,7 @@ namespace TalbeRel
                     numericUpDownFont.ValueChanged += new EventHandler(numericUpDownFont_ValueChanged);
 
                     LinkLabel linkLabelFont = new LinkLabel();
-                    linkLabelFont.Location = new Point(High + 7, posY + (int)(2 * height));
+                    linkLabelFont.Location = new Point(High + 7, posY + 2 * height);
                     linkLabelFont.Text = "Back to original";
                     linkLabelFont.Size = new Size(linkLabelFont.PreferredSize.Width, height);
                     linkLabelFont.LinkClicked += new
@@ -389,7 +389,7 @@ namespace TalbeRel
                     gridHelperHanel.Controls.Add(current);
                     gridHelperHanel.Controls.Add(numericUpDownFont);
                     gridHelperHanel.Controls.Add(linkLabelFont);
-                    posY += (int)(3 * height);
+                    posY += 3 * height;
                 }
 
                 if (content_find > 0)
@@ -429,14 +429,14 @@ namespace TalbeRel
 
 
                     LinkLabel linkLabelMax = new LinkLabel();
-                    linkLabelMax.Location = new Point(High + 7, posY + (int)(3 * height));
+                    linkLabelMax.Location = new Point(High + 7, posY + 3 * height);
                     linkLabelMax.Text = "Go to maximum value";
                     linkLabelMax.Size = new Size(linkLabelMax.PreferredSize.Width, height);
                     linkLabelMax.LinkClicked += new
                         LinkLabelLinkClickedEventHandler(linkLabelMax_LinkClicked);
 
                     LinkLabel linkLabelMin = new LinkLabel();
-                    linkLabelMin.Location = new Point(High + 7, posY + (int)(4 * height));
+                    linkLabelMin.Location = new Point(High + 7, posY + 4 * height);
                     linkLabelMin.Text = "Go to minimum value";
                     linkLabelMin.Size = new Size(linkLabelMin.PreferredSize.Width, height);
                     linkLabelMin.LinkClicked += new
@@ -463,7 +463,7 @@ namespace TalbeRel
                     gridHelperHanel.Controls.Add(range);
                     gridHelperHanel.Controls.Add(linkLabelMax);
                     gridHelperHanel.Controls.Add(linkLabelMin);
-                    posY += (int)(5 * height);
+                    posY += 5 * height;
                 }
 
                 gridHelperHanel.BringToFront();

@@ -733,7 +733,7 @@ namespace TalbeRel
                 row.Cells["Explanation2"].Value = dr["Explanation2"].ToString();
             }
 
-            localLanguage = Utilities.GetElementAttribute((XmlElement)caller.gVars.curUsrNode, "register_first_language", "");
+            localLanguage = Utilities.GetElementAttribute(caller.gVars.curUsrNode, "register_first_language", "");
             comboBox_language.Text = localLanguage;
 
             checkBox_vendorCode.Checked = false;
@@ -804,7 +804,7 @@ namespace TalbeRel
                     courseFilesLE.ModifyCourseFileLEAttribute(xmlDoc1.DocumentElement, courseId);
                     courseFilesLE.SetKeyByCode(Utilities.courseId, this.textBox_verify.Text);
                     RefreshContentLE(xmlDoc1);
-                    ((XmlElement)caller.gVars.curUsrNode).SetAttribute("register_first_language", comboBox_language.Text);
+                    caller.gVars.curUsrNode.SetAttribute("register_first_language", comboBox_language.Text);
                 }
                 catch
                 {
@@ -891,7 +891,7 @@ namespace TalbeRel
                     drSource["Explanation2"] = dr.Cells["Explanation2"].Value.ToString();
                 }
             }
-            ((XmlElement)caller.gVars.curUsrNode).SetAttribute("register_first_language", comboBox_language.Text);
+            caller.gVars.curUsrNode.SetAttribute("register_first_language", comboBox_language.Text);
             this.Cursor = Cursors.Default;
         }
 
@@ -919,7 +919,7 @@ namespace TalbeRel
             }
 
             XmlDocument docDir = new XmlDocument();
-            Utilities.ReadFromXML(docDir, Utilities.defaultDataPath + "\\" + caller.gVars.curUserId + "_" + ((XmlElement)caller.gVars.curUsrNode).GetAttribute("course_id"), "dictionary2", "<items />");
+            Utilities.ReadFromXML(docDir, Utilities.defaultDataPath + "\\" + caller.gVars.curUserId + "_" + caller.gVars.curUsrNode.GetAttribute("course_id"), "dictionary2", "<items />");
             XmlNodeList xnl2 = docDir.DocumentElement.ChildNodes;
             for (int j = 0; j < xnl2.Count; j++)
             {
@@ -931,7 +931,7 @@ namespace TalbeRel
                 }
             }
             docDir.DocumentElement.SetAttribute("local_language", comboBox_language.Text);
-            Utilities.SaveXML(docDir, Utilities.defaultDataPath + "\\" + caller.gVars.curUserId + "_" + ((XmlElement)caller.gVars.curUsrNode).GetAttribute("course_id"), "dictionary2");
+            Utilities.SaveXML(docDir, Utilities.defaultDataPath + "\\" + caller.gVars.curUserId + "_" + caller.gVars.curUsrNode.GetAttribute("course_id"), "dictionary2");
             this.Cursor = Cursors.Default;
         }
 

@@ -380,9 +380,9 @@ namespace TalbeRel
             {
                 // Show codes: 0 shows English with the local text in brackets, 1 shows local with
                 // English in brackets, 3 shows local only, and anything else shows English only.
-                showCode = Utilities.GetElementAttribute((XmlElement)caller.gVars.curUsrNode, "explanation_show_detail", "2");
+                showCode = Utilities.GetElementAttribute(caller.gVars.curUsrNode, "explanation_show_detail", "2");
 
-                string sTemp = Utilities.GetElementAttribute((XmlElement)caller.gVars.curUsrNode, "register_first_language", "");
+                string sTemp = Utilities.GetElementAttribute(caller.gVars.curUsrNode, "register_first_language", "");
                 // A user with no first language, or with English, always sees English only,
                 // whatever setting is saved.
                 if (string.IsNullOrEmpty(sTemp) || sTemp.Equals("English"))
@@ -445,7 +445,7 @@ namespace TalbeRel
 
         public Boolean HasLocalizedExplanation()
         {
-            string sTemp = Utilities.GetElementAttribute((XmlElement)caller.gVars.curUsrNode, "register_first_language", "");
+            string sTemp = Utilities.GetElementAttribute(caller.gVars.curUsrNode, "register_first_language", "");
             if (string.IsNullOrEmpty(sTemp) || sTemp.Equals("English"))
             {
                 return false;
@@ -456,9 +456,9 @@ namespace TalbeRel
         public void AdjustExplanationColumns(DataGridView grid)
         {
             int eIndex = grid.Columns["Explanation"].Index;
-            string showLevel = Utilities.GetElementAttribute((XmlElement)caller.gVars.curUsrNode, "explanation_show", "1");
+            string showLevel = Utilities.GetElementAttribute(caller.gVars.curUsrNode, "explanation_show", "1");
 
-            string sTemp = Utilities.GetElementAttribute((XmlElement)caller.gVars.curUsrNode, "register_first_language", "");
+            string sTemp = Utilities.GetElementAttribute(caller.gVars.curUsrNode, "register_first_language", "");
             if (string.IsNullOrEmpty(sTemp) || sTemp.Equals("English"))
             {
                 grid.Columns["Explanation"].Visible = true;
@@ -488,7 +488,7 @@ namespace TalbeRel
 
         public float GetMinimumSizeByCode()
         {
-            string sTemp = Utilities.GetElementAttribute((XmlElement)caller.gVars.curUsrNode, "register_first_language", "");
+            string sTemp = Utilities.GetElementAttribute(caller.gVars.curUsrNode, "register_first_language", "");
             string code = GetCodeByCultureName(sTemp);
             // These scripts get a 10-point minimum font size; 0 means no minimum is applied.
             if (code.StartsWith("zh") || code.Equals("ja") || code.Equals("ko") || code.Equals("ar") || code.Equals("hi") || code.Equals("he"))

@@ -147,7 +147,7 @@ namespace TalbeRel
             // CheckedChanged fires on both check and uncheck. Only the newly checked button
             // writes, so each switch writes once.
             if(radioButton_no.Checked){
-                XmlElement userElement = (XmlElement)this.caller.gVars.curUsrNode;
+                XmlElement userElement = this.caller.gVars.curUsrNode;
                 userElement.SetAttribute("pronounce_type", "0");
             }
         }
@@ -156,7 +156,7 @@ namespace TalbeRel
         {
             if (radioButton_ira.Checked)
             {
-                XmlElement userElement = (XmlElement)this.caller.gVars.curUsrNode;
+                XmlElement userElement = this.caller.gVars.curUsrNode;
                 userElement.SetAttribute("pronounce_type", "1");
             }
         }
@@ -165,7 +165,7 @@ namespace TalbeRel
         {
             if (radioButton_arpabet.Checked)
             {
-                XmlElement userElement = (XmlElement)this.caller.gVars.curUsrNode;
+                XmlElement userElement = this.caller.gVars.curUsrNode;
                 userElement.SetAttribute("pronounce_type", "2");
             }
         }

@@ -65,8 +65,8 @@ namespace TalbeRel
             
             // Minutes per reviewed and per new word, read from the user node with 0.2 and 2 as
             // defaults; they feed every time estimate below.
-            reviewTimePerWord = Utilities.getSafeDouble(Utilities.GetElementAttribute((XmlElement)caller.gVars.curUsrNode, "time_per_review", "0.2"));
-            newTimePerWord = Utilities.getSafeDouble(Utilities.GetElementAttribute((XmlElement)caller.gVars.curUsrNode, "time_per_new", "2"));
+            reviewTimePerWord = Utilities.getSafeDouble(Utilities.GetElementAttribute(caller.gVars.curUsrNode, "time_per_review", "0.2"));
+            newTimePerWord = Utilities.getSafeDouble(Utilities.GetElementAttribute(caller.gVars.curUsrNode, "time_per_new", "2"));
             // Which init runs depends on the control passed in: general data shows statistics,
             // advanced assignment shows a checkable grid, anything else only fills newWords.
             if (planGeneralData != null)
@@ -172,14 +172,14 @@ namespace TalbeRel
                 return;
             }
 
-            CourseFileHelper c = new CourseFileHelper(caller, (XmlElement)caller.gVars.curUsrNode, "course_files");
+            CourseFileHelper c = new CourseFileHelper(caller, caller.gVars.curUsrNode, "course_files");
             planGeneralData.m_plan_label_nameVersion.Text = "Learn content : " + Utilities.contentName + " " + Utilities.contentVersion;
             planGeneralData.m_plan_label_totalWord.Text = "All words : " + Convert.ToString(Utilities.contentWord);
             planGeneralData.m_plan_label_learnRest.Text = "Learned words : " + Convert.ToString(Utilities.contentLearnedWord) + "   (Rest words : "
                 + Convert.ToInt16(Utilities.contentWord - Utilities.contentLearnedWord) + ")";
             planGeneralData.m_plan_label_addCourses.Text = "Additional courses : " + c.GetAllCourses(true);
-            planGeneralData.m_plan_label_newPerDay.Text = "New word per day : " + Utilities.GetElementAttribute((XmlElement)caller.gVars.curUsrNode, "new_word_per_day", "12");
-            planGeneralData.m_plan_label_NewTimePerWord.Text = "Time per new word : " + Utilities.GetElementAttribute((XmlElement)caller.gVars.curUsrNode, "time_per_new", "2") + " minutes";
+            planGeneralData.m_plan_label_newPerDay.Text = "New word per day : " + Utilities.GetElementAttribute(caller.gVars.curUsrNode, "new_word_per_day", "12");
+            planGeneralData.m_plan_label_NewTimePerWord.Text = "Time per new word : " + Utilities.GetElementAttribute(caller.gVars.curUsrNode, "time_per_new", "2") + " minutes";
             planGeneralData.m_plan_newWordSunday.Text = "Weekend learn new word : " + (caller.gVars.GetCurBoolAttribute("weekend_learn_new_word", "") ? "Yes" : "No");
             
             planGeneralData.m_plan_label_newWordMerge.Text = "Auto merge un-done word to new day : " + (caller.gVars.GetCurBoolAttribute("auto_new_next_day", "") ? "Yes" : "No");
@@ -990,7 +990,7 @@ namespace TalbeRel
         {
             int restWord = Utilities.contentWord - Utilities.contentLearnedWord;
             int restWordPlanned = 0;
-            int newWordPerDay = Utilities.getSafeInt( Utilities.GetElementAttribute((XmlElement)caller.gVars.curUsrNode, "new_word_per_day", "12"));
+            int newWordPerDay = Utilities.getSafeInt( Utilities.GetElementAttribute(caller.gVars.curUsrNode, "new_word_per_day", "12"));
             foreach (DateTime date in newWords.Keys)
             {
                 String dateText = date.ToString("yyyyMMdd");

@@ -33,19 +33,19 @@ namespace TalbeRel
         {
             // With no tutor address on the user node, the tutor entries go to the developer
             // address instead.
-            string tutorEmail = Utilities.GetElementAttribute((XmlElement)caller.gVars.curUsrNode, "report_school_tutor", "");
+            string tutorEmail = Utilities.GetElementAttribute(caller.gVars.curUsrNode, "report_school_tutor", "");
             if (String.IsNullOrEmpty(tutorEmail))
                 tutorEmail = Utilities.defaultErrorReciever;
             // The student address falls back through the node attribute, then registerEmailUser,
             // then registerEmail. The "myself" entry is only added if one of them is non-empty.
-            string studentEmail = Utilities.GetElementAttribute((XmlElement)caller.gVars.curUsrNode, "report_school_student", "");
+            string studentEmail = Utilities.GetElementAttribute(caller.gVars.curUsrNode, "report_school_student", "");
             if (String.IsNullOrEmpty(studentEmail))
                 studentEmail = Utilities.registerEmailUser;
             if (String.IsNullOrEmpty(studentEmail))
                 studentEmail = Utilities.registerEmail;
             // The parent address has no fallback, so the parent entry is left out when this
             // attribute is empty.
-            string parentEmail = Utilities.GetElementAttribute((XmlElement)caller.gVars.curUsrNode, "report_school_parent", "");
+            string parentEmail = Utilities.GetElementAttribute(caller.gVars.curUsrNode, "report_school_parent", "");
 
 
             comboBox_purpose.Items.Clear();

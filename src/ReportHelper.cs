@@ -47,7 +47,7 @@ namespace TalbeRel{
             int maxLearn = 0;
             int maxReview = 0;
 
-            string attr = Utilities.GetElementAttribute((XmlElement)caller.gVars.curUsrNode, "report_period", "Week");
+            string attr = Utilities.GetElementAttribute(caller.gVars.curUsrNode, "report_period", "Week");
             if (attr.Equals("Week")) {
                 period = 7;
                 generalData.m_report_abstractGroup.Text = "Abstract For 7 Days";
@@ -155,20 +155,20 @@ namespace TalbeRel{
                    generalData.m_report_label_AverageReviewWord1.Text = "Average review : ";
                    generalData.m_report_label_AverageLearnWord1.Text = "Average learn : ";
                    generalData.m_report_label_AverageMark1.Text = "Average point per day : ";
-                   generalData.m_report_label_sent.Text = "Latest study status sent on : " + Utilities.GetElementAttribute((XmlElement)caller.gVars.curUsrNode, "report_school_last_date", "");
+                   generalData.m_report_label_sent.Text = "Latest study status sent on : " + Utilities.GetElementAttribute(caller.gVars.curUsrNode, "report_school_last_date", "");
                    generalData.m_report_label_auto.Text = "Auto update study status : " + (caller.gVars.GetCurBoolAttribute("report_auto", "") ? "Yes" : "No");
                    generalData.m_report_label_today.Text = "Include today : " + (caller.gVars.GetCurBoolAttribute("report_include_today", "") ? "Yes" : "No");
-                   string strStyle = Utilities.GetElementAttribute((XmlElement)caller.gVars.curUsrNode, "report_style", "Abstract");
+                   string strStyle = Utilities.GetElementAttribute(caller.gVars.curUsrNode, "report_style", "Abstract");
                    if (strStyle.Equals("Detail")) { generalData.m_report_label_style.Text = "Report Style : Detail"; }
                    else if (strStyle.Equals("Simple")) { generalData.m_report_label_style.Text = "Report Style : Simple"; }
                    else { generalData.m_report_label_style.Text = "Report Style : Abstract"; }
                    return;
             } else {
-                generalData.m_report_label_tutorEmail.Text = "Tutor email : " + Utilities.GetElementAttribute((XmlElement)caller.gVars.curUsrNode, "report_school_tutor", "");
-                generalData.m_report_label_tutorName.Text = "Tutor name : " + Utilities.GetElementAttribute((XmlElement)caller.gVars.curUsrNode, "report_tutor_name", "");
-                generalData.m_report_label_school.Text = "School : " + Utilities.GetElementAttribute((XmlElement)caller.gVars.curUsrNode, "report_school_name", "");
-                generalData.m_report_label_tutorWeb.Text = "Web site : " + Utilities.GetElementAttribute((XmlElement)caller.gVars.curUsrNode, "report_web_site", "");
-                int tutorType = Utilities.getSafeInt(Utilities.GetElementAttribute((XmlElement)caller.gVars.curUsrNode, "report_tutor_type", "0"));
+                generalData.m_report_label_tutorEmail.Text = "Tutor email : " + Utilities.GetElementAttribute(caller.gVars.curUsrNode, "report_school_tutor", "");
+                generalData.m_report_label_tutorName.Text = "Tutor name : " + Utilities.GetElementAttribute(caller.gVars.curUsrNode, "report_tutor_name", "");
+                generalData.m_report_label_school.Text = "School : " + Utilities.GetElementAttribute(caller.gVars.curUsrNode, "report_school_name", "");
+                generalData.m_report_label_tutorWeb.Text = "Web site : " + Utilities.GetElementAttribute(caller.gVars.curUsrNode, "report_web_site", "");
+                int tutorType = Utilities.getSafeInt(Utilities.GetElementAttribute(caller.gVars.curUsrNode, "report_tutor_type", "0"));
                 string report_label_tutorType = "Tutor type : ";
                 // A tutor type outside 0 to 3 leaves the label with no value after "Tutor type :
                 // ".
@@ -275,10 +275,10 @@ namespace TalbeRel{
                     }
                     showCurrenReportRow(mainGrid.Rows[mainGrid.Rows.Count - 1]);
                 }
-                generalData.m_report_label_sent.Text = "Latest study status sent on : " + Utilities.GetElementAttribute((XmlElement)caller.gVars.curUsrNode, "report_school_last_date", "");
+                generalData.m_report_label_sent.Text = "Latest study status sent on : " + Utilities.GetElementAttribute(caller.gVars.curUsrNode, "report_school_last_date", "");
                 generalData.m_report_label_auto.Text = "Auto update study status : " + (caller.gVars.GetCurBoolAttribute("report_auto", "") ? "Yes" : "No");
                 generalData.m_report_label_today.Text = "Include today : " + (caller.gVars.GetCurBoolAttribute("report_include_today", "") ? "Yes" : "No");
-                string strStyle = Utilities.GetElementAttribute((XmlElement)caller.gVars.curUsrNode, "report_style", "Abstract");
+                string strStyle = Utilities.GetElementAttribute(caller.gVars.curUsrNode, "report_style", "Abstract");
                 if (strStyle.Equals("Detail")) { generalData.m_report_label_style.Text = "Report Style : Detail"; }
                 else if (strStyle.Equals("Simple")) { generalData.m_report_label_style.Text = "Report Style : Simple"; }
                 else { generalData.m_report_label_style.Text = "Report Style : Abstract"; }

@@ -117,13 +117,13 @@ namespace TalbeRel
             this.m_style.Items.Add("");
             this.m_style.Items.Add("Planned Words Next 7 Days");
 
-            this.m_style.Text = Utilities.GetElementAttribute((XmlElement)(caller.gVars.curUsrNode), "report_style", "Abstract");
+            this.m_style.Text = Utilities.GetElementAttribute(caller.gVars.curUsrNode, "report_style", "Abstract");
 
             this.comboBox_receivers.Items.Clear();
-            string value = Utilities.GetElementAttribute((XmlElement)(caller.gVars.curUsrNode), "report_school_tutor", "");
+            string value = Utilities.GetElementAttribute(caller.gVars.curUsrNode, "report_school_tutor", "");
             if (!String.IsNullOrEmpty(value))
                 this.comboBox_receivers.Items.Add("Tutor: " + value);
-            value = Utilities.GetElementAttribute((XmlElement)(caller.gVars.curUsrNode), "report_school_student", "");
+            value = Utilities.GetElementAttribute(caller.gVars.curUsrNode, "report_school_student", "");
             // The student address falls back first to the registered user email and then to the
             // registered email.
             if (String.IsNullOrEmpty(value))
@@ -132,7 +132,7 @@ namespace TalbeRel
                 value = Utilities.registerEmail;
             if (!String.IsNullOrEmpty(value))
                 this.comboBox_receivers.Items.Add("Student: " + value);
-            value = Utilities.GetElementAttribute((XmlElement)(caller.gVars.curUsrNode), "report_school_parent", "");
+            value = Utilities.GetElementAttribute(caller.gVars.curUsrNode, "report_school_parent", "");
             if (!String.IsNullOrEmpty(value))
                 this.comboBox_receivers.Items.Add("Parent: " + value);
             // The first receiver is preselected; with no receivers, sending is refused.
@@ -283,7 +283,7 @@ namespace TalbeRel
 
         private string GetPublishHead(string makeDay)
         {
-            CourseFileHelper cfHelper = new CourseFileHelper(caller, (XmlElement)(caller.gVars.curUsrNode), "course_files");
+            CourseFileHelper cfHelper = new CourseFileHelper(caller, caller.gVars.curUsrNode, "course_files");
             // After "Words" is removed, text that is exactly "No" means no course files are
             // appended, and then no "Appended" note is shown.
             string cfs = cfHelper.GetAllCourses(true).Replace("Words", "");

@@ -93,12 +93,12 @@ namespace TalbeRel
             }
             // Clears the placeholder items the designer adds.
             comboBox_receivers.Items.Clear();
-            String str = Utilities.GetElementAttribute((XmlElement)caller.gVars.curUsrNode, "report_school_tutor", "");
+            String str = Utilities.GetElementAttribute(caller.gVars.curUsrNode, "report_school_tutor", "");
             if (!string.IsNullOrEmpty(str))
             {
                 comboBox_receivers.Items.Add("Tutor: " + str);
             }
-            str = Utilities.GetElementAttribute((XmlElement)caller.gVars.curUsrNode, "report_school_student", "");
+            str = Utilities.GetElementAttribute(caller.gVars.curUsrNode, "report_school_student", "");
             // The student address falls back to the registered user e-mail, then to the registered
             // e-mail.
             if (string.IsNullOrEmpty(str))
@@ -113,7 +113,7 @@ namespace TalbeRel
             {
                 comboBox_receivers.Items.Add("Student: " + str);
             }
-            str = Utilities.GetElementAttribute((XmlElement)caller.gVars.curUsrNode, "report_school_parent", "");
+            str = Utilities.GetElementAttribute(caller.gVars.curUsrNode, "report_school_parent", "");
             if (!string.IsNullOrEmpty(str))
             {
                 comboBox_receivers.Items.Add("Parent: " + str);

@@ -523,7 +523,7 @@ namespace TalbeRel
             // Environment.TickCount is a wrapping int. The unchecked subtraction still gives the
             // elapsed milliseconds for intervals shorter than int.MaxValue ms. Example: 119880 ms
             // elapsed adds 2.
-            int EJ_seconds = (int)(Environment.TickCount - this.tickCounts) / 59940;
+            int EJ_seconds = (Environment.TickCount - this.tickCounts) / 59940;
             Val_LearnTime += EJ_seconds;
 
             // Index i ties guids[i], the stored word and slot a0[i]/a1[i]/a2[i] together. The
