@@ -681,20 +681,20 @@ namespace TalbeRel
         private void RefreshRow()
         {
             if (inUpdate) return;
-            foreach (DataRow row in workDic.Rows)
-                if (t_guid.Text.Equals(row["guid"].ToString()))
-                {
-                    row["Word"] = t_word.Text.Trim();
-                    row["Pronounce"] = textBox_pronounce.Text.Trim();
-                    // Each field is trimmed differently: Type and Synonym lose spaces and ';', and
-                    // Code loses spaces and '|' at the ends, e.g. "|T2|" becomes "T2".
-                    row["Type"] = t_type.Text.Trim(new char[] { ' ', ';' });
-                    row["Explanation"] = t_explanation.Text.Trim(new char[] { ' ', '\r', '\n' });
-                    row["Example"] = t_example.Text.Trim(new char[] { ' ', '\r', '\n' });
-                    row["Synonym"] = t_sym.Text.Trim(new char[] { ' ', ';' });
-                    row["Code"] = t_code.Text.Trim(new char[] { ' ', '|' });
-                    row["freq"] = Utilities.getSafeDouble(t_freq.Text.Trim());
-                }
+            DataRow row = dicHelper.GetRowByGuid(workDic, t_guid.Text);
+            if (row != null)
+            {
+                row["Word"] = t_word.Text.Trim();
+                row["Pronounce"] = textBox_pronounce.Text.Trim();
+                // Each field is trimmed differently: Type and Synonym lose spaces and ';', and
+                // Code loses spaces and '|' at the ends, e.g. "|T2|" becomes "T2".
+                row["Type"] = t_type.Text.Trim(new char[] { ' ', ';' });
+                row["Explanation"] = t_explanation.Text.Trim(new char[] { ' ', '\r', '\n' });
+                row["Example"] = t_example.Text.Trim(new char[] { ' ', '\r', '\n' });
+                row["Synonym"] = t_sym.Text.Trim(new char[] { ' ', ';' });
+                row["Code"] = t_code.Text.Trim(new char[] { ' ', '|' });
+                row["freq"] = Utilities.getSafeDouble(t_freq.Text.Trim());
+            }
         }
 
         private void dataGridView_CellClick(object sender, DataGridViewCellEventArgs e)
