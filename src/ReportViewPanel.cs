@@ -315,7 +315,7 @@ namespace TalbeRel
                 Utilities.g_AnneMessageBox.ShowMsg(Utilities.productName, "View Reports", "Please specify receiver for this report. \r\n\r\n(You can set report receivers from Report Options.)", "info");
                 return;
             }
-            if (shownFileIndex < 0 || doc == null)
+            if (shownFileIndex < 0)
             {
                 Utilities.g_AnneMessageBox.ShowMsg(Utilities.productName, "View Reports", "There is no report selected to send.", "info");
                 return;
