@@ -348,17 +348,18 @@ namespace TalbeRel
                     row2.Cells["Example"].Value = row["Example"].ToString();
                 }
             }
-            // Each load resets the mode to From Explanation and disables the input box. If
-            // Exercise is still checked, the mode's CheckedChanged handler runs DoExercise at
-            // once.
-            m_select_from_explanation_to_word.Checked = true;
-            m_select_try.Enabled = false;
             // Sized from the key count, but rows exist only for guids found in the main
-            // dictionary, so the grid may hold fewer rows.
-            select_sort = new int[words.Count];
+            // dictionary, so the grid may hold fewer rows. The order is drawn for the new rows
+            // before the mode changes below.
+            select_sort = Utilities.ProduceRandom(new int[words.Count], m_select_dataGridView.Rows.Count);
             // Marks a list as loaded, so leaving Exercise mode can restore the selection from
             // select_sort.
             select_loc = 0;
+            // Each load resets the mode to From Explanation and disables the input box. If
+            // Exercise is still checked, the mode's CheckedChanged handler runs DoExercise at
+            // once, over the new rows.
+            m_select_from_explanation_to_word.Checked = true;
+            m_select_try.Enabled = false;
         }
 
         private void ExercisePanel_KeyDown(object sender, KeyEventArgs e)

@@ -65,9 +65,8 @@ namespace TalbeRel
             XmlDocument xdoc = new XmlDocument();
             try
             {
-                // Any failure while reading genDic.xml, including a freq attribute that is not a
-                // number, ends the loop silently. Rows added before the failure stay, and the rest
-                // are missing.
+                // A genDic.xml that cannot be read or parsed ends the load silently and leaves the
+                // list empty.
                 xdoc.Load(Utilities.defaultBackEndMGN + "\\dic\\genDic.xml");
                 XmlNodeList xitems = xdoc.SelectNodes("/general_dictionary/item");
                 workDic.Clear();
@@ -146,8 +145,8 @@ namespace TalbeRel
 
         /// <summary>
         /// Copies one &lt;item&gt; element into a new row. Missing attributes become empty text and
-        /// freq defaults to 0. An item without a guid gets a fresh braced guid, which changes on
-        /// every load until the dictionary is saved.
+        /// freq defaults to 0, as does a freq that is not a number. An item without a guid gets a
+        /// fresh braced guid, which changes on every load until the dictionary is saved.
         /// </summary>
         private void AddXMLNodeToWorkDic(DataTable dic, XmlElement listingNode)
         {
@@ -172,7 +171,7 @@ namespace TalbeRel
             n = Utilities.GetElementAttribute(listingNode, "Type", "");
             newRow["Type"] = n;
             n = Utilities.GetElementAttribute(listingNode, "freq", "0");
-            newRow["freq"] = Convert.ToDouble(n);
+            newRow["freq"] = Utilities.getSafeDouble(n);
             dic.Rows.Add(newRow);
         }
 
@@ -950,6 +949,7 @@ namespace TalbeRel
                 }
                 len = fs.Read(btemp, 0, 4098);
             }
+            fs.Close();
             string filebyte = Convert.ToBase64String(bytes);
             XmlDocument xdoc2 = new XmlDocument();
             xdoc2.LoadXml("<items />");
@@ -1815,7 +1815,9 @@ namespace TalbeRel
                         {
                             // Drops the "GUID:" prefix.
                             line = line.Substring(5);
-                            string s = line + "|" + type + "|" + exp + "|" + ex + "|" + sym;
+                            // Joined with line breaks, which no line read here holds, so a '|' in
+                            // the text stays inside its field.
+                            string s = line + "\n" + type + "\n" + exp + "\n" + ex + "\n" + sym;
                             lines.Add(s);
                         }
                     }
@@ -1825,7 +1827,7 @@ namespace TalbeRel
             {
                 for (int i = 0; i < lines.Count; i++)
                 {
-                    string[] states = lines[i].Split(new char[] { '|' });
+                    string[] states = lines[i].Split(new char[] { '\n' });
                     string guid = states[0];
                     string type = states[1];
                     string exp = states[2];
@@ -2694,6 +2696,7 @@ namespace TalbeRel
                 string path2 = "c:\\\\enk12\\\\fry\\words\\" + wordFile + "\\s2.wav";
                 try
                 {
+                    System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(path1));
                     System.Speech.Synthesis.SpeechSynthesizer sa = new System.Speech.Synthesis.SpeechSynthesizer();
                     sa.SelectVoiceByHints(System.Speech.Synthesis.VoiceGender.Female, System.Speech.Synthesis.VoiceAge.Child);
                     sa.SetOutputToWaveFile(path1);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
@@ -225,8 +226,9 @@ namespace TalbeRel {
             String dirsite = @"";
             String outfile = Utilities.defaultBackEndDAT + @"\pages\ftp\ftpexe.txt";
             String the_server = "ftp.vocabhost.example";
-            String the_user = "<FTP_USER>";
-            String the_password = "<FTP_PASSWORD>";
+            // The account comes from the settings (App.config ftpUser and ftpPassword).
+            String the_user = ConfigurationManager.AppSettings["ftpUser"];
+            String the_password = ConfigurationManager.AppSettings["ftpPassword"];
             // Collapses doubled backslashes so $WORKDIR$ expands to a path with single separators.
             String dirweb2 = dirweb.Replace(@"\\", @"\");
             String cmdFile2;
@@ -260,6 +262,9 @@ namespace TalbeRel {
             pInfo.Arguments = Arg;
             System.Diagnostics.Process p = new Process();
             p.StartInfo = pInfo;
+            // The script holds the password, so it is deleted once ftp.exe has ended.
+            p.EnableRaisingEvents = true;
+            p.Exited += delegate { File.Delete(outfile); };
             p.Start();
         }
 

@@ -116,7 +116,7 @@ namespace TalbeRel
                 radioButton_p1.Enabled = false;
                 radioButton_p2.Checked = true;
                 radioButton_2.Checked = true;
-                tabControl.SelectedIndex = 1;
+                tabControl.SelectedIndex = 0;
             }
             else
             {

@@ -156,11 +156,8 @@ namespace TalbeRel
 
         private void button_browser_Click(object sender, EventArgs e)
         {
-            if (!halt)
-            {
-                halt = true;
-                return;
-            }
+            // Resume navigates again whether or not a result has set halt, and clears halt so the
+            // timer keeps the form open.
             looking = true;
             halt = false;
             webBrowser_gg.Url = new Uri(textBox_url.Text);

@@ -1246,6 +1246,8 @@ namespace TalbeRel
             }
             catch
             {
+                // The caller warns that the backup has not been completed.
+                throw;
             }
         }
 

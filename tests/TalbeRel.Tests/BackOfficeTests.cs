@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -42,8 +43,14 @@ namespace TalbeRel.Tests
         public void DictionarySupportSavesAnEditedWordAndPublishesTheCourseAndItsLanguageFile()
         {
             MainForm form = BackOffice();
+            // A freq that is not a number loads as 0, and the items after it load too.
+            XmlDocument gen = new XmlDocument();
+            gen.Load(Utilities.defaultBackEndMGN + "/dic/genDic.xml");
+            ((XmlElement)gen.DocumentElement.ChildNodes[2]).SetAttribute("freq", "abc");
+            gen.Save(Utilities.defaultBackEndMGN + "/dic/genDic.xml");
             FormDictionary dic = new FormDictionary(form);
             dic.Show();
+            Assert.Equal(gen.DocumentElement.ChildNodes.Count, Ui.Find<DataGridView>(dic, "dataGridView").Rows.Count);
             Ui.Find<TextBox>(dic, "t_explanation").Text = "become less intense";   // the first word, abate
             // l_save confirms with a MessageBox, answered inside its modal loop.
             Ui.Run<Form>(() => Ui.Call(dic, "l_save_LinkClicked"), f => f.Close());
@@ -86,7 +93,27 @@ namespace TalbeRel.Tests
             Ui.Find<TextBox>(dic, "t_explanation").Text = "frank";
             Ui.Run<Form>(() => Ui.Call(dic, "l_save_LinkClicked"), f => f.Close());
             Assert.Contains("Word=\"zzcandid\" Pronounce=\"\" Type=\"adj.\" Explanation=\"frank\"", File.ReadAllText(Utilities.defaultBackEndMGN + "/dic/genDic.xml"));
+
+            // A text block imported with a '|' in its fields keeps each field in its place.
+            File.WriteAllText(Utilities.defaultPath + "/import.txt", "GUID:{30f0d3b1-8a2f-43ce-b869-15db7a03913c}\nS1\nabate\nv.\nless | weaker\nIt began to abate | slowly.\nlessen\n");
+            Ui.Call(dic, "ImportFromTXT", Utilities.defaultPath + "/import.txt");
+            DataRow abate = Ui.Get<DataTable>(dic, "workDic").Select("Word = 'abate'")[0];
+            Assert.Equal(new object[] { "less | weaker", "It began to abate | slowly.", "lessen" }, new[] { abate["Explanation"], abate["Example"], abate["Synonym"] });
             dic.Close();
+
+            // The translator's Resume navigates again and keeps the form open.
+            DataTable need = new DataTable();
+            need.Columns.Add("guid");
+            need.Columns.Add("Word");
+            need.Columns.Add("Explanation2");
+            using (Translator api = new Translator(need, "es", "en"))
+            {
+                api.Show();
+                Ui.Find<TextBox>(api, "textBox_url").Text = Ui.Serve(Utilities.defaultPath);
+                Ui.Click(api, "Resume");
+                Ui.Call(api, "timer1_Tick");
+                Assert.True(api.Visible);
+            }
         }
 
         [Fact]
@@ -106,6 +133,9 @@ namespace TalbeRel.Tests
             string script = File.ReadAllText(Directory.GetFiles(kept)[0]);
             Assert.StartsWith("open ftp.vocabhost.example\r\n", script);
             Assert.Contains("lcd " + Utilities.defaultBackEndWEB + "\\bizdata\nmput *.xml\nquit\r\n", script);
+            // The script holds the password: it is gone once ftp.exe has ended.
+            Ui.WaitFor(() => !File.Exists(Utilities.defaultBackEndDAT + "/pages/ftp/ftpexe.txt"), 5000);
+            Assert.False(File.Exists(Utilities.defaultBackEndDAT + "/pages/ftp/ftpexe.txt"));
 
             // Update Pads, with a program version that holds no blank.
             Directory.CreateDirectory(Utilities.defaultBackEndWEB + "/englishvocabularybuilder");

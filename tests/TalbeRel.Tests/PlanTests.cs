@@ -141,8 +141,8 @@ namespace TalbeRel.Tests
                 Ui.Click(dlg, "Save");
             });
             DataRow row = form.GetMainDic().Rows[1];
-            Assert.Equal(2d, (double)row["TryMark"]);   // "Set as: 2", from mark 1
-            Assert.Equal("1", row["sc"].ToString());
+            Assert.Equal(3d, (double)row["TryMark"]);   // "Add 2", the step the dialog opens on, from mark 1
+            Assert.Equal("2", row["sc"].ToString());
             Assert.Equal(1d, (double)form.GetMainDic().Rows[0]["TryMark"]);
         }
 

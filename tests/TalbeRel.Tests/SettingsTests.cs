@@ -84,6 +84,16 @@ namespace TalbeRel.Tests
         }
 
         [Fact]
+        public void ABackupThatCannotBeWrittenWarns()
+        {
+            MainForm form = TestEnv.LoggedInMainForm();
+            // A folder stands where the backup file goes.
+            Directory.CreateDirectory((Utilities.defaultBackupPath + "\\tester1_exbs_backup.dat").Replace('\\', '/'));
+            Ui.Open<DlgHost>(form, "&File", "Backup...", dlg => Ui.Click(dlg, "Backup"));
+            Assert.Equal(new[] { "Backup: For some reason, this backup has not been completed, please try later." }, DlgMsg.Shown);
+        }
+
+        [Fact]
         public void RestoreFromAMissingBackupFileIsRefused()
         {
             MainForm form = TestEnv.LoggedInMainForm();

@@ -128,6 +128,11 @@ namespace TalbeRel.Tests
             });
             Assert.Equal(11, grid.Rows.Count);
 
+            // Exercise stays on in another mode while a shorter list loads: it asks over the new rows.
+            Ui.Get<RadioButton>(panel, "radioButton_exercise").Checked = true;
+            Ui.Get<RadioButton>(panel, "m_select_follow_word").Checked = true;
+            while (panel.select_sort[panel.select_loc] < 2)
+                panel.NewInputString();
             DataTable dic = form.GetMainDic();
             panel.SetReminderWords(new Dictionary<string, string> { { (string)dic.Rows[5]["guid"], "word05" }, { (string)dic.Rows[6]["guid"], "word06" } });
             Assert.Equal(new[] { "word05", "word06" }, grid.Rows.Cast<DataGridViewRow>().Select(r => (string)r.Cells["Word"].Value));
